@@ -1,0 +1,77 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace BririDor {
+	/// <summary>
+	/// Base for tools that create a new drawing object on the active layer and drag it with the
+	/// mouse.
+	/// </summary>
+	internal abstract class ToolObject : Tool {
+		Cursor cursor;
+		protected Cursor Cursor {
+			set { cursor = value; }
+			get { return cursor; }
+		}
+		public override void OnMouseUp(DrawArea drawArea, MouseEventArgs e) {
+			int ActiveLayer = drawArea.TheLayers.ActiveLayerIndex;
+			// Works on Graphics[0] only; the count check keeps an empty layer from throwing.
+			if (drawArea.TheLayers[ActiveLayer].Graphics.Count > 0) {
+				drawArea.TheLayers[ActiveLayer].Graphics[0].Normalize();
+				// Without stroking, the finished object is left with a pen width of 0.
+				if (!drawArea.IsStrock) {
+					drawArea.TheLayers[ActiveLayer].Graphics[0].PenWidth = 0;
+				}
+			}
+			// Releases the capture taken in AddNewObject.
+			drawArea.Capture = false;
+			drawArea.Refresh();
+		}
+		protected void AddNewObject(DrawArea drawArea, DrawObject o) {
+			// get objects from the active layer
+			int ActiveLayer = drawArea.TheLayers.ActiveLayerIndex;
+			// turn off selection of all current objects
+			drawArea.TheLayers[ActiveLayer].Graphics.UnselectAll();
+			// leave the new one unselected
+			o.Selected = false;
+			o.Dirty = true;
+			//set ID
+			int id=0;
+			for (int j=0;j<drawArea.TheLayers.Count;j++)
+				id = drawArea.TheLayers[j].Graphics.Count;
+			id=id+1;
+			o.ID=id;
+			// link the new object for tracking in objects lists
+			drawArea.TheLayers[ActiveLayer].Graphics.Add(o);
+			// make sure we're capturing mouse events
+			drawArea.Capture = true;
+			//refresh the selection marks
+			drawArea.Refresh();
+		}
+		/// <summary>
+		/// Same as AddNewObject, but returns the ID it assigned so the caller can keep it.
+		/// </summary>
+		protected int AddNewObject1(DrawArea drawArea, DrawObject o) {
+			// get objects from the active layer
+			int ActiveLayer = drawArea.TheLayers.ActiveLayerIndex;
+			// turn off selection of all current objects
+			drawArea.TheLayers[ActiveLayer].Graphics.UnselectAll();
+			// leave the new one unselected
+			o.Selected = false;
+			o.Dirty = true;
+			//set ID
+			int id=0;
+			for (int j=0;j<drawArea.TheLayers.Count;j++)
+				id = drawArea.TheLayers[j].Graphics.Count;
+			id=id+1;
+			o.ID=id;
+			// link the new object for tracking in objects lists
+			drawArea.TheLayers[ActiveLayer].Graphics.Add(o);
+			// make sure we're capturing mouse events
+			drawArea.Capture = true;
+			//refresh the selection marks
+			drawArea.Refresh();
+			return id;
+		}
+	}
+}
