@@ -198,5 +198,29 @@ namespace Microsoft.Office.Interop.PowerPoint
 	#endregion
 	}
 	#endregion
+
+	#region Collection
+	[ComImport, Guid("91493450-5A91-11CF-8700-00AA0060263B"), TypeIdentifier]
+	public interface Collection
+	{
+	}
+	#endregion
+
+	#region Application
+	/// <summary>
+	/// The coclass interface that the application object is cast to.
+	/// </summary>
+	[ComImport, Guid("91493442-5A91-11CF-8700-00AA0060263B"), TypeIdentifier]
+	public interface Application : _Application
+	{
+	}
+	#endregion
+
+	#region Presentation (coclass interface)
+	[ComImport, Guid("9149349D-5A91-11CF-8700-00AA0060263B"), TypeIdentifier]
+	public interface Presentation : _Presentation
+	{
+	}
+	#endregion
 	#endregion
 }
