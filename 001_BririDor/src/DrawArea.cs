@@ -903,9 +903,11 @@ namespace BririDor
 			lastPoint = BackTrackMouse(new Point(e.X, e.Y));
 			if (e.Button == MouseButtons.Left) 
 			{
-				// Text and equation objects are not recorded on mouse up. Every other tool except
-				// Bezier, PolyLine and Image adds one history entry per left-button release.
-				if(ActiveTool != DrawArea.DrawToolType.EquationNew  && ActiveTool != DrawArea.DrawToolType.Equation && ActiveTool !=DrawToolType.Text && ActiveTool!=DrawToolType.Bezier && ActiveTool!=DrawToolType.PolyLine && ActiveTool!=DrawToolType.Image && IsLocalEvent)
+				// Text and equation objects are not recorded on mouse up, nor the tools that add no
+				// object. Every other tool except Bezier, PolyLine and Image adds one history entry
+				// per left-button release.
+				bool addsNoObject = ActiveTool == DrawToolType.Pointer || ActiveTool == DrawToolType.RecSelection || ActiveTool == DrawToolType.Content;
+				if(!addsNoObject && ActiveTool != DrawArea.DrawToolType.EquationNew  && ActiveTool != DrawArea.DrawToolType.Equation && ActiveTool !=DrawToolType.Text && ActiveTool!=DrawToolType.Bezier && ActiveTool!=DrawToolType.PolyLine && ActiveTool!=DrawToolType.Image && IsLocalEvent)
 				{
 					AddCommandToHistory(new CommandAdd(_layers[index].Graphics[0]));
 				}

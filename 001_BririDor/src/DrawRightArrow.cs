@@ -21,7 +21,7 @@ namespace BririDor
 
         public override DrawObject Clone()
         {
-            DrawObject newdo = new DrawRightArrow();
+            DrawRightArrow newdo = new DrawRightArrow();
             // Clone copies the rectangle and passes the rest to FillDrawObjectFields.
             newdo.Rectangle = this.Rectangle;
             FillDrawObjectFields(newdo);

@@ -15,8 +15,8 @@ namespace BririDor
 	public class GraphicsList
 	{
 		/// <summary>
-		/// The count key ends with the list's order number, e.g. "ObjectCount0". Type keys end with
-		/// the object's index in the list.
+		/// The count key ends with the list's order number, e.g. "ObjectCount0". Type keys add the
+		/// object's index in the list, e.g. "ObjectType0-3".
 		/// </summary>
 		private const string entryCount = "ObjectCount";
 		private const string entryType = "ObjectType";
@@ -74,7 +74,7 @@ namespace BririDor
 			int count = info.GetInt32(string.Format(CultureInfo.InvariantCulture, "{0}{1}", entryCount, orderNumber));
 			for (int i=0;i<count;i++)
 			{
-				string className = info.GetString(string.Format(CultureInfo.InvariantCulture, "{0}{1}", entryType, i));
+				string className = info.GetString(string.Format(CultureInfo.InvariantCulture, "{0}{1}-{2}", entryType, orderNumber, i));
 				object d = System.Reflection.Assembly.GetExecutingAssembly().CreateInstance(className);
 				((DrawObject)d).LoadFromStream(info,orderNumber, i);
 				graphicsList.Add(d);
@@ -90,7 +90,7 @@ namespace BririDor
 			int n = 0;
 			foreach (DrawObject d in graphicsList)
 			{
-				info.AddValue(string.Format(CultureInfo.InvariantCulture, "{0}{1}", entryType, n), d.GetType().FullName);
+				info.AddValue(string.Format(CultureInfo.InvariantCulture, "{0}{1}-{2}", entryType, orderNumber, n), d.GetType().FullName);
 				d.SaveToStream(info, orderNumber, n);
 				n++;
 			}

@@ -25,7 +25,7 @@ namespace BririDor{
 		public override void OnMouseDown(DrawArea drawArea, MouseEventArgs e)
 		{
 			Point p = drawArea.BackTrackMouse(new Point(e.X, e.Y));
-			if (drawArea.PenType == BririDor.PenType.Solid)
+			if (drawArea.PenType == DrawingPens.PenType.Generic)
 				newPolygon = new DrawPolygon1(p.X, p.Y, p.X + 1, p.Y + 1, drawArea.LineColor, 
 				                      drawArea.LineWidth, drawArea.FillColor, drawArea.DrawFilled);
 			else
@@ -86,7 +86,7 @@ namespace BririDor{
 		public override void OnMouseDown(DrawArea drawArea, MouseEventArgs e)
 		{
 			Point p = drawArea.BackTrackMouse(new Point(e.X, e.Y));
-			if (drawArea.PenType ==  BririDor.PenType.Solid)
+			if (drawArea.PenType ==  DrawingPens.PenType.Generic)
 				AddNewObject(drawArea, new DrawPolygons(p.X, p.Y, 1, 1, drawArea.LineColor, drawArea.FillColor, drawArea.DrawFilled, drawArea.LineWidth)); 
 			else
 				AddNewObject(drawArea, new DrawPolygons(p.X, p.Y, 1, 1, drawArea.PenType, drawArea.FillColor, drawArea.DrawFilled)); 
@@ -127,7 +127,7 @@ namespace BririDor{
             if (drawArea.IsLocalEvent)
             {
                 Point p = drawArea.BackTrackMouse(new Point(e.X, e.Y));
-                if (drawArea.PenType == BririDor.PenType.Solid)
+                if (drawArea.PenType == DrawingPens.PenType.Generic)
                 {
                     newCube = new DrawCube(p.X, p.Y, 1, 1, drawArea.LineColor, drawArea.FillColor, drawArea.DrawFilled, drawArea.LineWidth);
                     ObjectID = AddNewObject1(drawArea, newCube);
@@ -202,7 +202,7 @@ namespace BririDor{
         {
             // A received cube uses this side's pen, colours and fill settings, since the message
             // carries none.
-            if (drawArea.PenType == BririDor.PenType.Solid)
+            if (drawArea.PenType == DrawingPens.PenType.Generic)
             {
                 newCube = new DrawCube(X, Y, width, height, drawArea.LineColor, drawArea.FillColor, drawArea.DrawFilled, drawArea.LineWidth);
                 // Remembers the sender's ID so the cube can be matched with its remote original.

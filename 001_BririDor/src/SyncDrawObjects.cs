@@ -19,7 +19,7 @@ namespace BririDor
             {
                 DrawObject SelectItem = TheList[index];
                 string SelectItemString = "";
-                if (SelectItem.PenType == EPenType.PenPic)
+                if (SelectItem.PenType == DrawingPens.PenType.Generic)
                 {
                     SelectItemString = SelectItem.Color.R.ToString() + ";" + SelectItem.Color.G.ToString() + ";" + SelectItem.Color.B.ToString() + ";" + SelectItem.PenWidth.ToString() + ";" + SelectItem.FillColor.R.ToString() + ";" + SelectItem.FillColor.G.ToString() + ";" + SelectItem.FillColor.B.ToString() + ";" + SelectItem.Filled.ToString() + ";" + ((int)(SelectItem.PenType)).ToString() + ";" + SelectItem.ID.ToString();
                 }
@@ -212,7 +212,7 @@ namespace BririDor
             {
                 DrawObject SelectItem = TheList[index];
                 string SelectItemString = "";
-                if (SelectItem.PenType == EPenType.PenPic)
+                if (SelectItem.PenType == DrawingPens.PenType.Generic)
                 {
                     SelectItemString = SelectItem.Color.R.ToString() + ";" + SelectItem.Color.G.ToString() + ";" + SelectItem.Color.B.ToString() + ";" + SelectItem.PenWidth.ToString() + ";" + SelectItem.FillColor.R.ToString() + ";" + SelectItem.FillColor.G.ToString() + ";" + SelectItem.FillColor.B.ToString() + ";" + SelectItem.Filled.ToString() + ";" + ((int)(SelectItem.PenType)).ToString() + ";" + SelectItem.ID.ToString();
                 }

@@ -30,7 +30,7 @@ namespace BririDor
 
             // if the LineType is solid, then use LineColor, LineWidth and BottomCap
             // to construct the rectangle
-            if (drawArea.PenType == DashStyle.Solid)
+            if (drawArea.PenType == DrawingPens.PenType.Generic)
             {
                 this.AddNewObject(drawArea,
                     new DrawHeart(backPoint.X, backPoint.Y, 1, 1, 
@@ -246,7 +246,7 @@ namespace BririDor
                 newDrawBezier = null;
             }
             Point backPoint = drawArea.BackTrackMouse(new Point(e.X, e.Y));
-            if (drawArea.PenType == DashStyle.Solid)
+            if (drawArea.PenType == DrawingPens.PenType.Generic)
             {
                 // The first press makes a two-point curve one pixel long; later presses add points
                 // to that same curve.
@@ -376,7 +376,7 @@ namespace BririDor
 
             if (this.newDrawBezier == null)
             {
-                if (drawArea.PenType == DashStyle.Solid)
+                if (drawArea.PenType == DrawingPens.PenType.Generic)
                 {
                     newDrawBezier = new DrawBezier(Points, drawArea.LineColor,
                         drawArea.LineWidth);

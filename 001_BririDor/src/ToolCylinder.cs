@@ -25,7 +25,7 @@ namespace BririDor
 			if (drawArea.IsLocalEvent)
 			{
 				Point P = drawArea.BackTrackMouse(new Point(e.X, e.Y));				
-				if (drawArea.PenType == PenType.NormalPen)
+				if (drawArea.PenType == DrawingPens.PenType.Generic)
 				{
 					// A normal pen uses line colour and width; other pen types carry their own
 					// style.
@@ -99,7 +99,7 @@ namespace BririDor
 		private void ProcessRemoteEvent(DrawArea drawArea, int X, int Y, int width, int height, int RemoteObjectID)
 		{
 
-			if (drawArea.PenType == PenType.NormalPen)
+			if (drawArea.PenType == DrawingPens.PenType.Generic)
 			{
 				newCylinder = new DrawCylinder(X, Y, width, height, drawArea.LineColor, drawArea.FillColor, drawArea.DrawFilled, drawArea.LineWidth);
 				newCylinder.RemoteID = RemoteObjectID;

@@ -25,7 +25,7 @@ namespace BririDor
 			if (drawArea.IsLocalEvent)
 			{
 				Point P = drawArea.BackTrackMouse(new Point(e.X, e.Y));				
-				if (drawArea.PenType == PenType.NormalPen)
+				if (drawArea.PenType == DrawingPens.PenType.Generic)
 				{
 					// A normal pen uses line colour and width; other pen types carry their own
 					// style.
@@ -99,7 +99,7 @@ namespace BririDor
 		/// </summary>
 		private void ProcessRemoteEvent(DrawArea drawArea, int X, int Y, int width, int height, int RemoteObjectID)
 		{
-			if (drawArea.PenType == PenType.NormalPen)
+			if (drawArea.PenType == DrawingPens.PenType.Generic)
 			{
 				newDiamond = new DrawDiamond(X, Y, width, height, drawArea.LineColor, drawArea.FillColor, drawArea.DrawFilled, drawArea.LineWidth);
 				newDiamond.RemoteID = RemoteObjectID;

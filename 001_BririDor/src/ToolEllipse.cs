@@ -32,7 +32,7 @@ namespace BririDor
 
 				// With the plain line pen, the current line colour and width are used; any other
 				// pen type supplies its own pen.
-				if (drawArea.PenType == DrawingPens.PenType.lines)
+				if (drawArea.PenType == DrawingPens.PenType.Generic)
 				{
 					// Starts as a 1x1 shape at the pressed point.
 					newEllipse = new DrawEllipse(p.X,p.Y,1, 1,drawArea.LineColor,drawArea.FillColor, drawArea.DrawFilled,drawArea.LineWidth);
@@ -111,7 +111,7 @@ namespace BririDor
 		{
 			// Only the geometry arrives, so colour, fill and pen come from this computer's current
 			// settings.
-			if (drawArea.PenType == DrawingPens.PenType.lines)
+			if (drawArea.PenType == DrawingPens.PenType.Generic)
 			{
 				newEllipse = new DrawEllipse(X,Y,width, height,drawArea.LineColor,drawArea.FillColor, drawArea.DrawFilled,drawArea.LineWidth);
 

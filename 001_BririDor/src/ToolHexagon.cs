@@ -27,7 +27,7 @@ namespace BririDor
             {
                 Point m = drawArea.BackTrackMouse(new Point(e.X,
                                                             e.Y));
-                if (drawArea.PenType == PenType.Normal)
+                if (drawArea.PenType == DrawingPens.PenType.Generic)
                 {
                     // The hexagon starts at 1 by 1 and is sized by dragging handle 5 while the
                     // left button is held.
@@ -130,7 +130,7 @@ namespace BririDor
         /// </summary>
         private void ProcessRemoteEvent(DrawArea drawArea, int X, int Y, int width, int height, int RemoteObjectID)
         {
-            if (drawArea.PenType == PenType.Normal)
+            if (drawArea.PenType == DrawingPens.PenType.Generic)
             {
                 // Style comes from this board's current settings, not from the message.
                 newHexagon = new DrawHexagon(X, Y, width, height, drawArea.LineColor, drawArea.FillColor, drawArea.DrawFilled, drawArea.LineWidth);

@@ -39,7 +39,7 @@ namespace BririDor
                p=drawArea.BackTrackMouse(new Point (e.X,e.Y));
                // PenType None means explicit line colour and width; any other pen type supplies
                // the line style itself.
-               if(drawArea.PenType==DrawLineWeight.None)
+               if(drawArea.PenType==DrawingPens.PenType.Generic)
                    newLeftArrow= new DrawLeftArrow(  p.X,p.Y,1,1,
                                                      drawArea.LineColor,
                                                      drawArea.FillColor,
@@ -111,7 +111,7 @@ namespace BririDor
        private void ProcessRemoteEvent(DrawArea drawArea, int X, int Y, int width, int height, int RemoteObjectID)
        {
            // Drawn with this side's current pen and colours, which may differ from the sender's.
-           if(drawArea.PenType==DrawLineWeight.None)
+           if(drawArea.PenType==DrawingPens.PenType.Generic)
                newLeftArrow= new DrawLeftArrow(  X,Y,width,height,
                                                  drawArea.LineColor,
                                                  drawArea.FillColor,

@@ -35,10 +35,11 @@ namespace BririDor {
 			// leave the new one unselected
 			o.Selected = false;
 			o.Dirty = true;
-			//set ID
+			//set ID: one above the highest on any layer
 			int id=0;
 			for (int j=0;j<drawArea.TheLayers.Count;j++)
-				id = drawArea.TheLayers[j].Graphics.Count;
+				for (int k=0;k<drawArea.TheLayers[j].Graphics.Count;k++)
+					id = Math.Max(id, drawArea.TheLayers[j].Graphics[k].ID);
 			id=id+1;
 			o.ID=id;
 			// link the new object for tracking in objects lists
@@ -59,10 +60,11 @@ namespace BririDor {
 			// leave the new one unselected
 			o.Selected = false;
 			o.Dirty = true;
-			//set ID
+			//set ID: one above the highest on any layer
 			int id=0;
 			for (int j=0;j<drawArea.TheLayers.Count;j++)
-				id = drawArea.TheLayers[j].Graphics.Count;
+				for (int k=0;k<drawArea.TheLayers[j].Graphics.Count;k++)
+					id = Math.Max(id, drawArea.TheLayers[j].Graphics[k].ID);
 			id=id+1;
 			o.ID=id;
 			// link the new object for tracking in objects lists

@@ -26,7 +26,7 @@ namespace BririDor
             {
                 Point m = drawArea.BackTrackMouse(new Point(e.X,
                                                             e.Y));
-                if (drawArea.PenType == PenType.Normal)
+                if (drawArea.PenType == DrawingPens.PenType.Generic)
                 {
                     // The shape starts 1 by 1 at the press point and grows as MoveHandleTo drags
                     // handle 5 in OnMouseMove.
@@ -126,7 +126,7 @@ namespace BririDor
         /// </summary>
         private void ProcessRemoteEvent(DrawArea drawArea, int X, int Y, int width, int height, int RemoteObjectID)
         {
-            if (drawArea.PenType == PenType.Normal)
+            if (drawArea.PenType == DrawingPens.PenType.Generic)
             {
                 // The remote shape is drawn with this board's current pen and colours, not the
                 // sender's, so the two boards can differ in style.

@@ -40,7 +40,7 @@ namespace BririDor
                p=drawArea.BackTrackMouse(new Point (e.X,e.Y));
                // With no pen type, line colour and width come from the draw area; otherwise the
                // pen type replaces both.
-               if(drawArea.PenType==DrawLineWeight.None)
+               if(drawArea.PenType==DrawingPens.PenType.Generic)
                    newPentagon= new DrawPentagon(  p.X,p.Y,1,1,
                                                      drawArea.LineColor,
                                                      drawArea.FillColor,
@@ -113,7 +113,7 @@ namespace BririDor
        {
            // Colours and pen come from the receiver's own settings, since only the geometry
            // arrives in the message.
-           if(drawArea.PenType==DrawLineWeight.None)
+           if(drawArea.PenType==DrawingPens.PenType.Generic)
                newPentagon = new DrawPentagon(X, Y, width, height,
                                                      drawArea.LineColor,
                                                      drawArea.FillColor,

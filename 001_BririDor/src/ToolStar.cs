@@ -21,7 +21,7 @@ namespace BririDor
             {
                 Point pt = drawArea.BackTrackMouse(new Point(e.X, e.Y));
                 
-                if (drawArea.PenType == PenTypes.Solid)
+                if (drawArea.PenType == DrawingPens.PenType.Generic)
                 {
                     // Starts as a 1x1 star at the pressed point and grows while the mouse drags.
                     newStar = new DrawStar(pt.X, pt.Y, 1, 1, drawArea.LineColor, drawArea.FillColor, drawArea.DrawFilled, drawArea.LineWidth);
@@ -96,7 +96,7 @@ namespace BririDor
            
             // The message carries geometry only, so colour, fill and width come from this
             // machine's current settings. The shape is added to undo history like a local one.
-            if (drawArea.PenType == PenTypes.Solid)
+            if (drawArea.PenType == DrawingPens.PenType.Generic)
             {
                 newStar = new DrawStar(X, Y, width, height, drawArea.LineColor, drawArea.FillColor, drawArea.DrawFilled, drawArea.LineWidth);
                 newStar.RemoteID = RemoteObjectID;
@@ -107,6 +107,7 @@ namespace BririDor
             else
             {
                 newStar = new DrawStar(X, Y, width, height, drawArea.PenType, drawArea.FillColor, drawArea.DrawFilled);
+                newStar.RemoteID = RemoteObjectID;
                 AddNewObject(drawArea, newStar);
                 drawArea.AddCommandToHistory(new CommandAdd(newStar));
                 drawArea.Refresh();

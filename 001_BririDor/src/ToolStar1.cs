@@ -38,7 +38,7 @@ namespace BririDor
 			    
                 // A Color pen takes the line color and width; other pen types use the PenType
                 // overload, which takes neither.
-                if (drawArea.PenType == BririDor.DrawShape.PenSettings.PenType.Color)
+                if (drawArea.PenType == DrawingPens.PenType.Generic)
                     newStar1 = new DrawStar1 (cursor.X, cursor.Y, 1, 1, 
                         drawArea.LineColor, drawArea.FillColor, 
                         drawArea.DrawFilled, drawArea.LineWidth);
@@ -138,7 +138,7 @@ namespace BririDor
         void ProcessRemoteEvent(DrawArea drawArea, int X, int Y, int width, int height, int RemoteObjectID)
         {
             // Pen, colors and fill come from this side's current settings, not from the sender.
-            if (drawArea.PenType == BririDor.DrawShape.PenSettings.PenType.Color)
+            if (drawArea.PenType == DrawingPens.PenType.Generic)
                 newStar1 = new DrawStar1 (X, Y, width, height, 
                     drawArea.LineColor, drawArea.FillColor, 
                     drawArea.DrawFilled, drawArea.LineWidth);

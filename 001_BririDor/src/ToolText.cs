@@ -35,10 +35,11 @@ namespace BririDor
 		public override void OnMouseDown(BririDor.DrawArea drawArea, MouseEventArgs e)
 		{
 			Point P = drawArea.BackTrackMouse(new Point(e.X, e.Y));						
-			TextBox textBox = new TextBox();
+			TextBox textBox = new TextEditor();
 			// Every box shares this name, so the Find on focus loss removes every box with it, not
 			// just this one.
 			textBox.Name = "textBox1";
+			ActiveControlName = textBox.Name;
 			textBox.Multiline = true;
 			BririDorBox box = new BririDorBox();
 			textBox.Size = new System.Drawing.Size(100, 50);

@@ -38,7 +38,7 @@ namespace BririDor
 			    
                 // A Color pen takes the line color and width; other pen types use the PenType
                 // overload, which takes neither.
-                if (drawArea.PenType == BririDor.DrawShape.PenSettings.PenType.Color)
+                if (drawArea.PenType == DrawingPens.PenType.Generic)
                     newTriangle = new DrawTriangle (cursor.X, cursor.Y, 1, 1, 
                         drawArea.LineColor, drawArea.FillColor, 
                         drawArea.DrawFilled, drawArea.LineWidth);
@@ -142,7 +142,7 @@ namespace BririDor
         {
             // Only position and size travel in the message, so pen, colors and fill come from this
             // side's current settings.
-            if (drawArea.PenType == BririDor.DrawShape.PenSettings.PenType.Color)
+            if (drawArea.PenType == DrawingPens.PenType.Generic)
                 newTriangle = new DrawTriangle (X, Y, width, height, 
                     drawArea.LineColor, drawArea.FillColor, 
                     drawArea.DrawFilled, drawArea.LineWidth);

@@ -26,7 +26,7 @@ namespace BririDor
             if (drawArea.IsLocalEvent) 
             {
                 Point ptClick = drawArea.BackTrackMouse(new Point(e.X, e.Y)); 
-                if (drawArea.PenType == PEN_TYPE.PT_LINE)
+                if (drawArea.PenType == DrawingPens.PenType.Generic)
                 {
                     newUpArrow = new DrawUpArrow(ptClick.X, ptClick.Y, 1, 1, drawArea.LineColor, drawArea.FillColor, drawArea.DrawFilled, drawArea.LineWidth);
                     AddNewObject(drawArea, newUpArrow);
@@ -103,7 +103,7 @@ namespace BririDor
         /// </summary>
         private void ProcessRemoteEvent(DrawArea drawArea, int X, int Y, int width, int height, int RemoteObjectID)
         {
-            if (drawArea.PenType == PEN_TYPE.PT_LINE)
+            if (drawArea.PenType == DrawingPens.PenType.Generic)
             {
                 newUpArrow = new DrawUpArrow(X, Y, width, height, drawArea.LineColor, drawArea.FillColor, drawArea.DrawFilled, drawArea.LineWidth);
                 // RemoteID links the local copy to the sender's object ID.

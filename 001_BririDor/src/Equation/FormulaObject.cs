@@ -3,8 +3,6 @@ namespace BririDor.Equation
     using System;
     using System.Drawing;
 
-    using SOLMERENWriterUtils;  
-
     /// <summary>
     /// Binary serialization includes the Font and both Point fields along with the text.
     /// </summary>
