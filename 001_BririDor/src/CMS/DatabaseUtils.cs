@@ -105,7 +105,7 @@ namespace BririDor.CMS
             string sQuery = "SELECT " + FieldList + " FROM " + dt.TableName + " WHERE 1=0";
             IDbConnection con = OpenConnection();
             IDbCommand cmd = DataFactory.CreateCommand(sQuery, dbtype, con);
-            OleDbDataAdapter da = (OleDbDataAdapter)DataFactory.CreateAdapter(cmd, dbtype);
+            DbDataAdapter da = DataFactory.CreateAdapter(cmd, dbtype);
             DbCommandBuilder cb = DataFactory.CreateCommandBuilder(da, dbtype);
             // Only the first row's key is set, and -1 fills it. Multi-row tables can still be
             // passed in, but only one ID is returned.
