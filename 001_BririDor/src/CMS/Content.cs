@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using System.Windows.Forms;
-using agsXMPP.protocol.client;
 using System.Net.NetworkInformation;
 namespace BririDor.CMS
 {

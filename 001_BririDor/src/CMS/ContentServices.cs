@@ -90,9 +90,7 @@ namespace BririDor.CMS
         /// <returns></returns>
         public Content[] GetAllContent(int CourseID)
         {
-            // The subquery filters Course_Content by CourseID but returns CourseID, so it matches
-            // Content rows whose ID equals the course id.
-            string strSql = "SELECT * FROM Content where [ID]  IN  (SELECT CourseID FROM Course_Content WHERE CourseID = " + CourseID + ")";
+            string strSql = "SELECT * FROM Content where [ID]  IN  (SELECT ContentID FROM Course_Content WHERE CourseID = " + CourseID + ")";
 
             DataTable dt = ut.ExecuteQuery(strSql);
             Content[] objects = new Content[dt.Rows.Count];

@@ -67,10 +67,19 @@ namespace BririDor.CMS
                 return null;
             return result;
         }
-        public DataTable ExecuteQuery(string sQuery)
+        /// <summary>
+        /// The values fill the query's ? placeholders in order.
+        /// </summary>
+        public DataTable ExecuteQuery(string sQuery, params object[] values)
         {
             IDbConnection con = OpenConnection();
             IDbCommand cmd = DataFactory.CreateCommand(sQuery, dbtype, con);
+            foreach (object value in values)
+            {
+                IDbDataParameter p = cmd.CreateParameter();
+                p.Value = value;
+                cmd.Parameters.Add(p);
+            }
             DbDataAdapter da = DataFactory.CreateAdapter(cmd, dbtype);
             DataTable dt = new DataTable();
             da.Fill(dt);

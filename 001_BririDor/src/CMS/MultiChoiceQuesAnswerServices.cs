@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using BririDor.CMS;
-using Cyotek.Windows.Forms;
 namespace BririDor.CMS
 {
     /// <summary>

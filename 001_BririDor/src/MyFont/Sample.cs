@@ -8,7 +8,7 @@ namespace MyFont
 
         private int _ID;
         private int _MyFontID;
-        private LetterDef _Letter;
+        private MyFont.LetterDef _Letter;
         private string _PixelMatrix;
         private float _StartX;
         private float _EndX;
@@ -20,7 +20,7 @@ namespace MyFont
         private string _Image1;
         public int ID { get { return _ID; } set { _ID = value; } }
         public int MyFontID { get { return _MyFontID; } set { _MyFontID = value; } }
-        public LetterDef Letter { get { return _Letter; } set { _Letter = value; } }
+        public MyFont.LetterDef Letter { get { return _Letter; } set { _Letter = value; } }
         public string PixelMatrix { get { return _PixelMatrix; } set { _PixelMatrix = value; } }
         public float StartX { get { return _StartX; } set { _StartX = value; } }
         public float EndX { get { return _EndX; } set { _EndX = value; } }

@@ -16,7 +16,7 @@ namespace MyFont
             return null;
         }
 
-        public Sample GetSample(Int32 MyFontID,LetterDef Letter,int SampleNo)
+        public Sample GetSample(Int32 MyFontID,MyFont.LetterDef Letter,int SampleNo)
         {
             // LetterDef is stored as its integer value, so renumbering the enum changes which rows
             // match existing data.
@@ -48,7 +48,7 @@ namespace MyFont
             return tbl;
         }
 
-        public Sample[] GetAllSample(Int32 MyFontID, LetterDef Letter)
+        public Sample[] GetAllSample(Int32 MyFontID, MyFont.LetterDef Letter)
         {
             // Ordered by SampleNo so callers get samples in sequence; the font-wide overload has
             // no ORDER BY, so its row order is up to the database.
@@ -84,7 +84,7 @@ namespace MyFont
             return ut.Delete("Sample", "ID", ID);
         }
 
-        public void DeleteSample(Int32 MyFontID,LetterDef Letter, int SampleNo)
+        public void DeleteSample(Int32 MyFontID,MyFont.LetterDef Letter, int SampleNo)
         {  
             // Only the first matching sample is deleted; when none matches, nothing happens and no
             // result is returned.
