@@ -67,10 +67,19 @@ namespace BririDor.CMS
                 return null;
             return result;
         }
-        public DataTable ExecuteQuery(string sQuery)
+        /// <summary>
+        /// The values fill the query's ? placeholders in order.
+        /// </summary>
+        public DataTable ExecuteQuery(string sQuery, params object[] values)
         {
             IDbConnection con = OpenConnection();
             IDbCommand cmd = DataFactory.CreateCommand(sQuery, dbtype, con);
+            foreach (object value in values)
+            {
+                IDbDataParameter p = cmd.CreateParameter();
+                p.Value = value;
+                cmd.Parameters.Add(p);
+            }
             DbDataAdapter da = DataFactory.CreateAdapter(cmd, dbtype);
             DataTable dt = new DataTable();
             da.Fill(dt);
@@ -105,7 +114,7 @@ namespace BririDor.CMS
             string sQuery = "SELECT " + FieldList + " FROM " + dt.TableName + " WHERE 1=0";
             IDbConnection con = OpenConnection();
             IDbCommand cmd = DataFactory.CreateCommand(sQuery, dbtype, con);
-            OleDbDataAdapter da = (OleDbDataAdapter)DataFactory.CreateAdapter(cmd, dbtype);
+            DbDataAdapter da = DataFactory.CreateAdapter(cmd, dbtype);
             DbCommandBuilder cb = DataFactory.CreateCommandBuilder(da, dbtype);
             // Only the first row's key is set, and -1 fills it. Multi-row tables can still be
             // passed in, but only one ID is returned.
