@@ -232,9 +232,9 @@ namespace BririDor.XMPPLogic
             #endregion
 
             #region If New
-            // Only presences that carry a resource create a contact, because the JID and Handle
-            // below are built from the resource.
-            if (!alreadyAdded && pres.From.Resource != null)
+            // Only available presences that carry a resource create a contact, because the JID and
+            // Handle below are built from the resource.
+            if (!alreadyAdded && pres.From.Resource != null && pres.Type == PresenceType.available)
             {
                 XMPPContact newXmppContact = new XMPPContact();
                 newXmppContact.Jid = new Jid(pres.From.User, pres.From.Server, pres.From.Resource);
@@ -250,7 +250,7 @@ namespace BririDor.XMPPLogic
         }
         public void SendMessage(Jid receeverJid, string message)
         {
-            XmppCon.Send(new Message(receeverJid, MessageType.chat, message));
+            XmppCon.Send(new agsXMPP.protocol.client.Message(receeverJid, MessageType.chat, message));
         }
         /// <summary>
         /// Sends a separate chat message to each contact in the list. An empty list sends nothing.

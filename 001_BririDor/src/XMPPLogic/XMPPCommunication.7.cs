@@ -595,9 +595,7 @@ namespace BririDor.XMPPLogic
                 MemoryStream ms = new MemoryStream(pptObject.ImagePPT);
                 Bitmap b = (Bitmap)Bitmap.FromStream(ms);
                 string data = ImageToBase64(b);
-                // The slides go out with the zone-lines message type, the same type
-                // CopybookSendZoneLine uses, so the receiver cannot tell them apart by type alone.
-                SendXMPPMsgl(data, ApplicationMessage.MessageType.COPY_BOOK_SEND_ZONELINES, new agsXMPP.Jid(jid));
+                SendXMPPMsgl(data, ApplicationMessage.MessageType.COPY_BOOK_SEND_PPT, new agsXMPP.Jid(jid));
             }
             // The end marker is sent only when at least one slide was sent, so a receiver waiting
             // for it after an empty list would wait with no reply.

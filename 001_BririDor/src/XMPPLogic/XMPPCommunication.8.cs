@@ -359,7 +359,7 @@ namespace BririDor.XMPPLogic
                    OnUserBusyReceived(this, new StringEventArgs(appMsg.Data, xmppMsg.From.User, xmppMsg.From.Resource, xmppMsg.From.Server));
                    foreach (XMPPContact item in XMPPRoster)
                    {
-                       if (item.Jid.ToString() == GetJIdFromMessage(new XMPPMsgEventArgs(xmppMsg)))
+                       if (item.Jid.User + "@" + item.Jid.Server == GetJIdFromMessage(new XMPPMsgEventArgs(xmppMsg)))
                        {
                            item.IsContactAdded = false;
                            item.IsInvited = false;
@@ -571,6 +571,7 @@ namespace BririDor.XMPPLogic
                     OnSendGuideLines(this, new StringEventArgs(appMsg.Data, xmppMsg.From.User, xmppMsg.From.Resource, xmppMsg.From.Server));
                     break;
                 case ApplicationMessage.MessageType.COPY_BOOK_SEND_PPT:
+                case ApplicationMessage.MessageType.COPY_BOOK_SEND_PPT_ENDED:
                     OnRemoveParticipant(this, new StringEventArgs(appMsg.Data, xmppMsg.From.User, xmppMsg.From.Resource, xmppMsg.From.Server));
                     break;
                 case ApplicationMessage.MessageType.INVITE_ACK:
