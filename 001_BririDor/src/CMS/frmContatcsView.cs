@@ -24,6 +24,8 @@ namespace BririDor.CMS
         private Button btnSearch;
         private Button btnClose;
         private DataGridViewImageColumn dataGridViewImageColumn1;
+        private DataGridViewImageColumn dataGridViewImageColumn2;
+        private DataGridViewImageColumn dataGridViewImageColumn3;
         private DataGridViewTextBoxColumn ID1;
         private DataGridViewTextBoxColumn DisplayName;
         private DataGridViewTextBoxColumn SkypeId;
@@ -118,7 +120,9 @@ namespace BririDor.CMS
         private void dgContacts_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
             // Columns are matched by position, so reordering them changes which action a click
-            // runs. Index 3 is the SetSkypeID image column.
+            // runs. Index 3 is the SetSkypeID image column; 4 to 6 edit the real name, edit the
+            // group and delete. A header click has row index -1.
+            if (e.RowIndex < 0) return;
             if (e.ColumnIndex == 3)
             {
 
@@ -221,6 +225,8 @@ namespace BririDor.CMS
             this.btnSearch = new Button();
             this.btnClose = new Button();
             this.dataGridViewImageColumn1 = new DataGridViewImageColumn();
+            this.dataGridViewImageColumn2 = new DataGridViewImageColumn();
+            this.dataGridViewImageColumn3 = new DataGridViewImageColumn();
             ((ISupportInitialize)(this.dgContacts)).BeginInit();
             this.SuspendLayout();
             // 
@@ -233,7 +239,10 @@ namespace BririDor.CMS
             this.ID1,
             this.DisplayName,
             this.SkypeId,
-            this.SetSkypeID});
+            this.SetSkypeID,
+            this.dataGridViewImageColumn1,
+            this.dataGridViewImageColumn2,
+            this.dataGridViewImageColumn3});
             this.dgContacts.Location = new Point(12, 97);
             this.dgContacts.Name = "dgContacts";
             this.dgContacts.RowHeadersVisible = false;
@@ -338,9 +347,24 @@ namespace BririDor.CMS
             // 
             // dataGridViewImageColumn1
             // 
-            this.dataGridViewImageColumn1.HeaderText = "Set Skype ID";
+            this.dataGridViewImageColumn1.HeaderText = "Real Name";
             this.dataGridViewImageColumn1.Image = ((Image)(resources.GetObject("dataGridViewImageColumn1.Image")));
             this.dataGridViewImageColumn1.Name = "dataGridViewImageColumn1";
+            this.dataGridViewImageColumn1.Width = 80;
+            // 
+            // dataGridViewImageColumn2
+            // 
+            this.dataGridViewImageColumn2.HeaderText = "Group";
+            this.dataGridViewImageColumn2.Image = ((Image)(resources.GetObject("dataGridViewImageColumn2.Image")));
+            this.dataGridViewImageColumn2.Name = "dataGridViewImageColumn2";
+            this.dataGridViewImageColumn2.Width = 80;
+            // 
+            // dataGridViewImageColumn3
+            // 
+            this.dataGridViewImageColumn3.HeaderText = "Delete";
+            this.dataGridViewImageColumn3.Image = ((Image)(resources.GetObject("dataGridViewImageColumn3.Image")));
+            this.dataGridViewImageColumn3.Name = "dataGridViewImageColumn3";
+            this.dataGridViewImageColumn3.Width = 80;
             // 
             // frmContatcsView
             // 

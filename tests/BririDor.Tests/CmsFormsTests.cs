@@ -1,0 +1,113 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using BririDor.CMS;
+using BririDor.XMPPLogic;
+using Xunit;
+
+namespace BririDor.Tests
+{
+    /// <summary>The CMS forms as the program opens them, on a fresh database.</summary>
+    public class CmsFormsTests
+    {
+        public CmsFormsTests() { TestDatabase.Fresh(); }
+
+        static T Field<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+        }
+
+        /// <summary>Clicks the cell content as a user would: the grid raises CellContentClick.</summary>
+        static void Click(DataGridView grid, int column, int row)
+        {
+            typeof(DataGridView).GetMethod("OnCellContentClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(grid, new object[] { new DataGridViewCellEventArgs(column, row) });
+        }
+
+        [Fact]
+        public void ChoosingParticipantClassBookAndPageRendersThatPage()
+        {
+            string dir = Path.GetDirectoryName(TestDatabase.Fresh());
+            Directory.CreateDirectory(dir);
+            string pdf = Path.Combine(dir, "algebra.pdf");
+            // Two one-inch pages: blue, then red.
+            Process.Start("gs", "-q -dBATCH -dNOPAUSE -sDEVICE=pdfwrite -o \"" + pdf + "\" -c \"<</PageSize [72 72]>> setpagedevice "
+                + "0 0 1 setrgbcolor 0 0 72 72 rectfill showpage 1 0 0 setrgbcolor 0 0 72 72 rectfill showpage\"").WaitForExit();
+
+            int ann = new ParticipantServices().InsertParticipant(new Participant { Handle = "ann@localhost", DisplayName = "Ann" });
+            new ParticipantServices().InsertParticipant(new Participant { Handle = "bob@localhost", DisplayName = "Bob" });
+            int cls = new ClassServices().InsertClass(new Class { ClassName = "Algebra 1", ClassDate = new DateTime(2024, 3, 5) });
+            new ClassParticipantServices().InsertClassParticipant(new ClassParticipant { ClassID = cls, ParticipantID = ann });
+            int book = new eBookServices().InserteBook(new eBook { eBookName = "Algebra", File = pdf });
+            var ut = new DatabaseUtils();
+            DataTable dt = ut.GetDataTableForInsert("ClassBook");
+            new ClassBook { ClassID = cls, BookID = book }.FillDataTableForInsert(dt);
+            int classBook = ut.Insert(dt, "ID");
+            new ClassBookPageServices().InsertClassBookPage(new ClassBookPage { ClassBookID = classBook, PageID = 2 });
+
+            string cwd = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = dir;
+            try
+            {
+                UiThread.Run(() =>
+                {
+                    var f = new frmConductClasses(new List<Contact>());
+                    f.Show();
+                    Click(Field<DataGridView>(f, "gridViewActiveSession"), 2, 0);
+                    Click(Field<DataGridView>(f, "gridViewClasses"), 3, 0);
+                    Click(Field<DataGridView>(f, "gridClassBooks"), 2, 0);
+                    Assert.Equal("2", Field<DataGridView>(f, "gridPages").Rows[0].Cells[1].Value.ToString());
+                    Click(Field<DataGridView>(f, "gridPages"), 2, 0);
+
+                    Assert.False(f.Visible);
+                    Assert.Equal("Algebra2.bmp", f.ImageFileName);
+                    Assert.Equal(new Size(300, 300), f.OutBitMap.Size);
+                    Assert.Equal(Color.FromArgb(255, 0, 0), f.OutBitMap.GetPixel(150, 150));
+                    using (var saved = new Bitmap(Path.Combine(dir, "Algebra2.bmp")))
+                        Assert.Equal(Color.FromArgb(255, 0, 0), saved.GetPixel(150, 150));
+                });
+            }
+            finally
+            {
+                Environment.CurrentDirectory = cwd;
+            }
+        }
+
+        [Fact]
+        public void ParticipantsAreFilteredByGroupSortedAndOnlineOnesMarked()
+        {
+            int evening = new GroupServices().InsertGroup(new Group { GroupName = "Evening" });
+            var ps = new ParticipantServices();
+            ps.InsertParticipant(new Participant { Handle = "cy@localhost", DisplayName = "Cy", RealName = "Zed", GroupId = evening });
+            ps.InsertParticipant(new Participant { Handle = "ann@localhost", DisplayName = "Ann", RealName = "Yan", GroupId = evening });
+            ps.InsertParticipant(new Participant { Handle = "bob@localhost", DisplayName = "Bob", RealName = "Abe" });
+            UiThread.Run(() =>
+            {
+                var f = new frmConductClasses(new List<Contact> { new Contact { Name = "Ann" } });
+                f.Show();
+                var grid = Field<DataGridView>(f, "gridViewActiveSession");
+                Func<string[]> names = () => grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value.ToString()).ToArray();
+                Assert.Equal(new[] { "Cy", "Ann", "Bob" }, names());
+
+                Field<ComboBox>(f, "cmbGroup").SelectedValue = evening;
+                Assert.Equal(new[] { "Cy", "Ann" }, names());
+                Field<ComboBox>(f, "cmbSortBy").SelectedIndex = 2;
+                Assert.Equal(new[] { "Ann", "Cy" }, names());
+
+                Field<ComboBox>(f, "cmbGroup").SelectedIndex = 0;
+                Field<ComboBox>(f, "cmbSortBy").SelectedIndex = 1;
+                Assert.Equal(new[] { "Ann", "Bob", "Cy" }, names());
+                // Reading the shown value formats the cells as painting does.
+                grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].FormattedValue).ToList();
+                Assert.Equal(Color.CadetBlue, grid.Rows[0].Cells[0].Style.BackColor);
+                Assert.NotEqual(Color.CadetBlue, grid.Rows[1].Cells[0].Style.BackColor);
+            });
+        }
+    }
+}
