@@ -155,6 +155,12 @@ namespace BririDor
 				DrawPen = DrawingPens.SetCurrentPen(pType);
 		}
 
+		public void ResizeImage(int width, int height)
+		{
+			if (_image != null)
+				_image = new Bitmap(_image, width, height);
+		}
+
 		public override DrawObject Clone()
 		{
 			DrawImage image = new DrawImage();
