@@ -9,6 +9,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using BririDor.CMS;
 using BririDor.XMPPLogic;
+using JabberChatModule;
 using Xunit;
 
 namespace BririDor.Tests
@@ -20,7 +21,9 @@ namespace BririDor.Tests
 
         static T Field<T>(object o, string name)
         {
-            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+            Type t = o.GetType();
+            while (t.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance) == null) t = t.BaseType;
+            return (T)t.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
         }
 
         /// <summary>Clicks the cell content as a user would: the grid raises CellContentClick.</summary>
@@ -108,6 +111,59 @@ namespace BririDor.Tests
                 Assert.Equal(Color.CadetBlue, grid.Rows[0].Cells[0].Style.BackColor);
                 Assert.NotEqual(Color.CadetBlue, grid.Rows[1].Cells[0].Style.BackColor);
             });
+        }
+    
+        /// <summary>Fills and saves the next dialog of type T once it is shown (modally).</summary>
+        static void WhenShown<T>(Action<T> fill) where T : Form
+        {
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(d => d.Visible);
+                if (dialog == null) return;
+                timer.Stop();
+                fill(dialog);
+                Field<Button>(dialog, "btnSave").PerformClick();
+            };
+            timer.Start();
+        }
+
+        [Fact]
+        public void ContactsFromTheRosterAreStoredSearchedSortedAndEdited()
+        {
+            int evening = new GroupServices().InsertGroup(new Group { GroupName = "Evening" });
+            var ps = new ParticipantServices();
+            ps.InsertParticipant(new Participant { Handle = "bob@localhost", DisplayName = "Bob", SkypeId = "b", GroupId = evening });
+            ps.InsertParticipant(new Participant { Handle = "cy@localhost", DisplayName = "Cy", SkypeId = "a" });
+            var roster = new List<XMPPContact> {
+                new XMPPContact { Jid = new agsXMPP.Jid("bob@localhost"), Handle = "Bob" },
+                new XMPPContact { Jid = new agsXMPP.Jid("ann@localhost"), Handle = "Ann" } };
+            UiThread.Run(() =>
+            {
+                var f = new frmContatcsView(roster);
+                f.Show();
+                var grid = Field<DataGridView>(f, "dgContacts");
+                Func<string[]> handles = () => grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[1].Value.ToString()).ToArray();
+                Assert.Equal(new[] { "bob@localhost", "cy@localhost", "ann@localhost" }, handles());
+
+                Field<TextBox>(f, "txtSearch").Text = "even";
+                Field<Button>(f, "btnSearch").PerformClick();
+                Assert.Equal(new[] { "bob@localhost" }, handles());
+                Field<ComboBox>(f, "cmbSortBy").SelectedIndex = 0;
+                Assert.Equal(new[] { "ann@localhost", "bob@localhost", "cy@localhost" }, handles());
+                Field<ComboBox>(f, "cmbSortBy").SelectedIndex = 1;
+                Assert.Equal(new[] { "ann@localhost", "cy@localhost", "bob@localhost" }, handles());
+
+                WhenShown<frmSetSkypeID>(d => Field<TextBox>(d, "txtSkypeID").Text = "ann.skype");
+                Click(grid, 3, 0);
+                // Each edit lists all contacts again, unsorted: Ann comes last.
+                WhenShown<frmEditRealName>(d => Field<TextBox>(d, "txtSkypeID").Text = "Ann Lee");
+                Click(grid, 4, 2);
+                WhenShown<EditGroup>(d => Field<ComboBox>(d, "cmbGroup").SelectedValue = evening);
+                Click(grid, 5, 2);
+            });
+            Participant ann = ps.GetParticipantByHandle("ann@localhost");
+            Assert.Equal(new[] { "ann.skype", "Ann Lee", "Evening" }, new[] { ann.SkypeId, ann.RealName, ann.Group });
         }
     }
 }
