@@ -97,12 +97,14 @@ namespace BririDor
             // from producing mirrored points.
             Rectangle rc = GetNormalizedRectangle(Rectangle);
 
-            // All four vertices are offsets of half the width or height from rc.X and rc.Y, which
-            // is the rectangle's corner, not its center.
-            Point Pbottom = new Point(rc.X, rc.Y + rc.Height / 2);
-            Point Ptop = new Point(rc.X + rc.Width / 2, rc.Y);
-            Point Pright = new Point(rc.X, rc.Y - rc.Height / 2);
-            Point Pleft2 = new Point(rc.X - rc.Width / 2, rc.Y);
+            // All four vertices are offsets of half the width or height from the rectangle's
+            // center.
+            int cx = rc.X + rc.Width / 2;
+            int cy = rc.Y + rc.Height / 2;
+            Point Pbottom = new Point(cx, cy + rc.Height / 2);
+            Point Ptop = new Point(cx + rc.Width / 2, cy);
+            Point Pright = new Point(cx, cy - rc.Height / 2);
+            Point Pleft2 = new Point(cx - rc.Width / 2, cy);
             Point[] pLeft = new Point[] { Pbottom, Ptop, Pright, Pleft2 };
             gp.AddPolygon(pLeft);
 
