@@ -326,11 +326,13 @@ namespace BririDor
         void undoMenuItem_Click(object sender, EventArgs e)
         {
             drawArea.Undo();
+            RefreshPages();
         }
 
         void redoMenuItem_Click(object sender, EventArgs e)
         {
             drawArea.Redo();
+            RefreshPages();
         }
 
         void deleteMenuItem_Click(object sender, EventArgs e)
@@ -339,6 +341,7 @@ namespace BririDor
             if (ActiveGraphics.DeleteSelection())
                 drawArea.AddCommandToHistory(command);
             drawArea.Refresh();
+            RefreshPages();
         }
 
         void selectAllMenuItem_Click(object sender, EventArgs e)

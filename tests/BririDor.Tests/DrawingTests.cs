@@ -104,7 +104,7 @@ namespace BririDor.Tests
         }
 
         [Fact]
-        public void UndoRemovesTheLastShapeAndRedoPutsItBack()
+        public void UndoAndRedoTakeBackAddingAndDeleting()
         {
             WithBoard((form, board) =>
             {
@@ -119,6 +119,12 @@ namespace BririDor.Tests
                 Assert.Equal(2, Page(board).Count);
                 Assert.IsType<DrawEllipse>(Page(board)[0]);
                 Assert.False(board.CanRedo);
+
+                form.ctxtMenu.Items[4].PerformClick();  // Select All
+                form.ctxtMenu.Items[3].PerformClick();  // Delete
+                Assert.Equal(0, Page(board).Count);
+                board.Undo();
+                Assert.Equal(2, Page(board).Count);
             });
         }
 
