@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing.Imaging;
 using System.Drawing;
-using BririDor.Convert;
 using BririDor;
 
 namespace BririDor.Convert1

@@ -82,9 +82,7 @@ namespace BririDor.EV
         #region Font Processing
         /// <summary>
         /// Scans column by column, top to bottom within each column, so points come out ordered by
-        /// X and then by Y. A pixel counts as ink only when none of R, G or B is 255, so pure red
-        /// or any colour with one channel at 255 is skipped. The R, G and B parameters are not
-        /// read.
+        /// X and then by Y. A pixel counts as ink when its colour is exactly R, G, B.
         /// </summary>
         public static string GetPixelMatrixFromImage(Bitmap img, int R, int G, int B)
         {
@@ -94,7 +92,7 @@ namespace BririDor.EV
                 for (int j = 0; j < img.Height; j++)
                 {
                     System.Drawing.Color temp = img.GetPixel(i, j);
-                    if (temp.R != 255 && temp.G != 255 && temp.B != 255)
+                    if (temp.R == R && temp.G == G && temp.B == B)
                     {
                         Point pp = new Point(i, j);
                         if (PixelMatrix.Length > 0)
@@ -122,7 +120,7 @@ namespace BririDor.EV
                 {
                     IntPoint p = new IntPoint(j,i);
                     System.Drawing.Color temp = img.GetPixel(p.X,p.Y);
-                    if (temp.R != 255 && temp.G != 255 && temp.B != 255)
+                    if (temp.R == R && temp.G == G && temp.B == B)
                     {
                         Point pp = new Point(j, i);
                         if (PixelMatrix.Length > 0)
@@ -147,7 +145,7 @@ namespace BririDor.EV
                 for (int j = img.Width-1; j > 0; j--)
                 {
                     System.Drawing.Color temp = img.GetPixel(j, i);
-                    if (temp.R != 255 && temp.G != 255 && temp.B != 255)
+                    if (temp.R == R && temp.G == G && temp.B == B)
                     {
                         Point pp = new Point(j, i);
                         if (PixelMatrix.Length > 0)
@@ -170,7 +168,7 @@ namespace BririDor.EV
                 for (int j = 1; j < img.Height; j++)
                 {
                     System.Drawing.Color temp = img.GetPixel(k, j);
-                    if (temp.R != 255 && temp.G != 255 && temp.B != 255)
+                    if (temp.R == R && temp.G == G && temp.B == B)
                     {
                         Point pp = new Point(k, j);
                         if (PixelMatrix.Length > 0)
@@ -193,7 +191,7 @@ namespace BririDor.EV
                 for (int j = img.Height - 1; j > 0; j--)
                 {
                     System.Drawing.Color temp = img.GetPixel(k, j);
-                    if (temp.R != 255 && temp.G != 255 && temp.B != 255)
+                    if (temp.R == R && temp.G == G && temp.B == B)
                     {
                         Point pp = new Point(k, j);
                         if (PixelMatrix.Length > 0)
@@ -490,7 +488,7 @@ namespace BririDor.EV
                 {
                     System.Drawing.Color temp = img.GetPixel(j, i);
                    
-                    if (temp.R != 255 && temp.G != 255 && temp.B != 255)
+                    if (temp.R == R && temp.G == G && temp.B == B)
                     {
                         Point pp = new Point(j, i);
                        // Both branches stop at the first ink pixel in the column; only the topmost
@@ -521,7 +519,7 @@ namespace BririDor.EV
                 {
                     System.Drawing.Color temp = img.GetPixel(j, i);
 
-                    if (temp.R != 255 && temp.G != 255 && temp.B != 255)
+                    if (temp.R == R && temp.G == G && temp.B == B)
                     {
                         Point pp = new Point(j, i);
                         if (pp.Y > LowerY)

@@ -6,7 +6,6 @@ namespace BririDor.EV
     using System.Data.SqlClient;
     using System.Drawing;
 
-    using SOLMERENWriterUtils;
 
     // this class is for storing all stroke realted validation paramets
     public class StrokeValiParms

@@ -7,15 +7,11 @@ using System.Windows.Forms;
 using BririDor.SYBEZO;
 using System.Collections;
 using System.Data.SqlTypes;
-using BririDor.Common;
 using System.Drawing.Imaging;
 
 using Gif.Components;
 using Point = System.Drawing.Point;
 using Rectangle = System.Drawing.Rectangle;
-using BririDor.SYBEZO.EV1;
-using BririDor.SYBEZO.EV2;
-using BririDor.SYBEZO.EV3;
 
 namespace BririDor.EV 
 {
@@ -802,7 +798,7 @@ namespace BririDor.EV
             Symbol s = ss.GetSymbol(_SymbolID);
             if (s != null)
             {
-                if (s.MainType == SymbolsMainTypes.Fundamantal)
+                if (s.MainType == Symbol.SymbolType.Letter)
                 {
                     panel2.Controls.Clear();
                     panel2.Controls.Add(drawArea1);
@@ -1492,7 +1488,7 @@ namespace BririDor.EV
             this.InvokePaintBackground(drawArea1,ppp);
             this.InvokePaint(drawArea1, ppp);
 
-            bmp.Save("f:\\tt.bmp",ImageFormat.Bmp);
+            bmp.Save(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "BririDor", "BririDorBV", "tt.bmp"),ImageFormat.Bmp);
             drawGraphics.Dispose();
             bmp.Dispose();
         }

@@ -217,7 +217,7 @@ namespace BririDor.EV
             // CourseID, whichever tab last set it.
             if(StandardID>0)
             {
-                BririDor.Course cs = this.cs.GetCourse(CourseID);
+                BririDor.EV.Course cs = this.cs.GetCourse(CourseID);
                 if (cs != null)
                 {
                     if (cs.Level == 3)
@@ -229,7 +229,7 @@ namespace BririDor.EV
             
         }
 
-        void SetSymbolAll(BririDor.Symbol[] list)
+        void SetSymbolAll(BririDor.EV.Symbol[] list)
         {
             cmbSymbolTab1.DataSource = list;
             cmbSymbolTab1.DisplayMember = "SymbolName";
@@ -271,7 +271,7 @@ namespace BririDor.EV
 
         void SetCourseCombo()
         {
-            BririDor.Course[] all1 = cs.GetAllCourseToWorkAll();
+            BririDor.EV.Course[] all1 = cs.GetAllCourseToWorkAll();
             cmbCourse.DataSource = all1;
             cmbCourse.DisplayMember = "CourseName";
             cmbCourse.ValueMember = "ID";
@@ -294,11 +294,11 @@ namespace BririDor.EV
             if(cmbCourse.SelectedValue!= null)
             {
                 int.TryParse(cmbCourse.SelectedValue.ToString(),out CourseID);
-                BririDor.Course cs = this.cs.GetCourse(CourseID);
+                BririDor.EV.Course cs = this.cs.GetCourse(CourseID);
             }
             // FractionChallenge is passed for the lesson filter on this tab, the number tab and
             // tab 2 alike.
-            cmbStandard.DataSource = stds.GetAllLessonTypeForFormEval(CourseID, BririDor.Symbol.SymbolType.FractionChallenge);
+            cmbStandard.DataSource = stds.GetAllLessonTypeForFormEval(CourseID, BririDor.EV.Symbol.SymbolType.FractionChallenge);
             cmbStandard.DisplayMember = "StandardName";
             cmbStandard.ValueMember = "ID";
             // A remembered lesson is restored only right after a tab switch, and the flag is
@@ -327,7 +327,7 @@ namespace BririDor.EV
             if (cmbCourseTab1.SelectedValue != null)
             {
                 int.TryParse(cmbCourseTab1.SelectedValue.ToString(), out CourseID);
-                BririDor.Course cs = this.cs.GetCourse(CourseID);
+                BririDor.EV.Course cs = this.cs.GetCourse(CourseID);
                 if (cs != null)
                 {
                     // Teacher-active courses show the image and slide buttons again, even when
@@ -360,7 +360,7 @@ namespace BririDor.EV
                 int.TryParse(cmbCourseNumberTab.SelectedValue.ToString(), out CourseID);
                 
             }
-            cmbLessonNumber.DataSource = stds.GetAllLessonTypeForFormEval(CourseID, BririDor.Symbol.SymbolType.FractionChallenge);
+            cmbLessonNumber.DataSource = stds.GetAllLessonTypeForFormEval(CourseID, BririDor.EV.Symbol.SymbolType.FractionChallenge);
             cmbLessonNumber.DisplayMember = "StandardName";
             cmbLessonNumber.ValueMember = "ID";
             if (LastStandardID > 0)
@@ -373,7 +373,7 @@ namespace BririDor.EV
         /// <summary>
         /// Does nothing, so the calls from the lesson loaders have no effect.
         /// </summary>
-        void CustomizeTabAsCourse(BririDor.Course c)
+        void CustomizeTabAsCourse(BririDor.EV.Course c)
         {
         }
 
@@ -385,10 +385,10 @@ namespace BririDor.EV
                 int.TryParse(cmb.SelectedValue.ToString(), out tmpS);
                 if (tmpS > 0)
                 {
-                    BririDor.Symbol s = ss.GetSymbol(tmpS);
+                    BririDor.EV.Symbol s = ss.GetSymbol(tmpS);
                     // Letters use tabPage3, numbers use panelNumber and fraction challenges use
                     // neither. The Contains checks keep a page from being added twice.
-                    if ((int)s.MainType == (int)BririDor.Symbol.SymbolType.Letter)
+                    if ((int)s.MainType == (int)BririDor.EV.Symbol.SymbolType.Letter)
                     {
                         if (tabControl1.TabPages.Contains(panelNumber))
                         {
@@ -399,7 +399,7 @@ namespace BririDor.EV
                             tabControl1.TabPages.Add(tabPage3);
                         }
                     }
-                    else if (s.MainType == BririDor.Symbol.SymbolType.Number)
+                    else if (s.MainType == BririDor.EV.Symbol.SymbolType.Number)
                     {
                         if (tabControl1.TabPages.Contains(tabPage3))
                         {
@@ -410,7 +410,7 @@ namespace BririDor.EV
                             tabControl1.TabPages.Add(panelNumber);
                         }
                     }
-                    else if (s.MainType == BririDor.Symbol.SymbolType.FractionChallenge)
+                    else if (s.MainType == BririDor.EV.Symbol.SymbolType.FractionChallenge)
                     {
                         if (tabControl1.TabPages.Contains(tabPage3))
                         {
@@ -436,7 +436,7 @@ namespace BririDor.EV
                 int.TryParse(cmb.SelectedValue.ToString(), out CourseID);
                 if (CourseID > 0)
                 {
-                    BririDor.Course cs = this.cs.GetCourse(CourseID);
+                    BririDor.EV.Course cs = this.cs.GetCourse(CourseID);
                     // A course ID with no course returns null here and throws, unlike the null
                     // checks used elsewhere.
                     if (cs.Level == 1)
@@ -538,13 +538,13 @@ namespace BririDor.EV
             if (cmbCourseTab2.SelectedValue != null)
             {
                 int.TryParse(cmbCourseTab2.SelectedValue.ToString(), out CourseID);
-                BririDor.Course cs = this.cs.GetCourse(CourseID);
+                BririDor.EV.Course cs = this.cs.GetCourse(CourseID);
                 if (cs != null)
                 {
                     CustomizeTabAsCourse(cs);
                 }
             }
-            cmbLessonTab2.DataSource = stds.GetAllLessonTypeForFormEval(CourseID, BririDor.Symbol.SymbolType.FractionChallenge);
+            cmbLessonTab2.DataSource = stds.GetAllLessonTypeForFormEval(CourseID, BririDor.EV.Symbol.SymbolType.FractionChallenge);
             cmbLessonTab2.DisplayMember = "StandardName";
             cmbLessonTab2.ValueMember = "ID";
         }
@@ -565,10 +565,10 @@ namespace BririDor.EV
             }
             // _SymbolID keeps its last value when no symbol is selected, so the previous symbol
             // may be reloaded.
-            BririDor.Symbol sm = ss.GetSymbol(_SymbolID);
+            BririDor.EV.Symbol sm = ss.GetSymbol(_SymbolID);
             if (sm != null)
             {
-            if( sm.MainType == BririDor.Symbol.SymbolType.Letter)
+            if( sm.MainType == BririDor.EV.Symbol.SymbolType.Letter)
             {
                 SetTab3SymbolChange();
             }
@@ -594,7 +594,7 @@ namespace BririDor.EV
             drawArea1.UndoAll();
             drawArea.ClearBackground();
             lblSegmentName.Text = "";
-            BririDor.Symbol s = ss.GetSymbol(_SymbolID);
+            BririDor.EV.Symbol s = ss.GetSymbol(_SymbolID);
             if (s != null)
             {
                 // The feedback is stored as "score text|general text", as written by Evaluate.
@@ -724,7 +724,7 @@ namespace BririDor.EV
                 if( s != null)
                 {
                     List<LessonAudio> list = new List<LessonAudio>();
-                    BririDor.LessonAudio la = new LessonAudio(s.ID,System.IO.Path.GetFileName(s.FileName));
+                    BririDor.EV.LessonAudio la = new LessonAudio(s.ID,System.IO.Path.GetFileName(s.FileName));
                     // The lesson entry is added only when a file name is set, so the grid can be
                     // bound to an empty list.
                     if (s.FileName != "")
@@ -825,7 +825,7 @@ namespace BririDor.EV
             }
         }
 
-        void ShowGuideLine(BririDor.Symbol s)
+        void ShowGuideLine(BririDor.EV.Symbol s)
         {
             
             // An unchecked guide box clears the whole background of drawArea, not only the guide
@@ -911,7 +911,7 @@ namespace BririDor.EV
         {           
             string point = "";
             string print = "";
-            BririDor.Symbol sym = ss.GetSymbol(_SymbolID);
+            BririDor.EV.Symbol sym = ss.GetSymbol(_SymbolID);
             // sym is fetched before this check. For ID 0, the later reads of sym only happen after
             // the early return.
             if (_SymbolID == 0)

@@ -89,7 +89,7 @@ namespace BririDor.EV
                 drawAreaList[PracDrawingPage, i].Height = 180;
                 if (chkShowZoneprac.Checked)
                 {
-                    if (sym.MainType == Symbol.SymbolType.Alphabet)
+                    if (sym.MainType == Symbol.SymbolType.Letter)
                     {
                         Utils.SetZonesFromDB(sym, drawAreaList[PracDrawingPage, i], new System.Collections.ArrayList(), new System.Collections.ArrayList(), ZoneLine.ImageType1.WindowsFontImage);
                         Utils.SetZonesColorFromDB(sym, drawAreaList[PracDrawingPage, i], new System.Collections.ArrayList(), new System.Collections.ArrayList(), ZoneLine.ImageType1.WindowsFontImage);
@@ -116,7 +116,7 @@ namespace BririDor.EV
         {
             this.Cursor = Cursors.WaitCursor;
             Image newImage = null;
-            if (sym.MainType == Symbol.SymbolType.Alphabet)
+            if (sym.MainType == Symbol.SymbolType.Letter)
             {
                 if (sym.GuildLineData != null)
                 {
@@ -1070,7 +1070,7 @@ namespace BririDor.EV
             Symbol sym = ss.GetSymbol(_SymbolID);
             if (sym != null)
             {
-                if (sym.MainType == Symbol.SymbolType.Alphabet)
+                if (sym.MainType == Symbol.SymbolType.Letter)
                 {
                     SetTab3SymbolChange();
                 }

@@ -36,7 +36,7 @@ namespace MyFont
             for (int i = 0; i < this._LetterList.Length; i++)
             {
                 string c = this._LetterList.Substring(i, 1);
-                LetterDef LetterID = BririDor.Convert1.ConvertFont.GetLetterID(c);
+                MyFont.LetterDef LetterID = BririDor.Convert1.ConvertFont.GetLetterID(c);
                 Sample[] sp = ss.GetAllSample(MyFontID, LetterID);
                 // Letters with no stored sample add nothing, not even the one-unit gap.
                 if (sp.Length > 0)

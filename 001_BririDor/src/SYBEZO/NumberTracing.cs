@@ -431,7 +431,7 @@ namespace BririDor.SYBEZO
 		/// stroke's eighth point, running from point 0 to point 6, so strokes with fewer than eight
 		/// points get no arrow.
 		/// </summary>
-		public void ShowGuidedArrow(string PixelMatrix, DrawArea drawArea)
+		public void ShowGuidedArrow(string PixelMatrix, BririDor.EV.DrawArea drawArea)
 		{
 			drawArea.GuideArrowList.Clear();
 			int guideline=1;

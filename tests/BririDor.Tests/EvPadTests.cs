@@ -1,0 +1,154 @@
+using System;
+using System.Data;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using BririDor.CMS;
+using BririDor.EV;
+using Xunit;
+
+namespace BririDor.Tests
+{
+    /// <summary>Recording samples of a symbol in frmEVMain ("Prepare Samples for the Standard") with the mouse.</summary>
+    public class EvPadTests
+    {
+        readonly int standardId, symbolId;
+
+        public EvPadTests()
+        {
+            TestDatabase.Fresh();
+            int course = new CourseServices().InsertCourse(new Course { CourseName = "Letters", IsActiveAsTeacher = true, Level = 1 });
+            standardId = new StandardServices().InsertStandard(new Standard { StandardName = "Lesson 1" });
+            // Standard has no member for its course: the lesson joins the course through its row.
+            var ut = new DatabaseUtils();
+            DataTable dt = ut.GetDataTableForUpdate("Standard", "ID", standardId);
+            dt.Rows[0]["CourseID"] = course;
+            dt.Rows[0]["LessonType"] = 0;
+            ut.Update(dt);
+            symbolId = new SymbolServices().InsertSymbol(new Symbol { SymbolName = "T", StandardID = standardId, CourseID = course, WindowsFontData = "Arial|T" });
+        }
+
+        static T Get<T>(object o, string field)
+        {
+            return (T)o.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+        }
+
+        static void Mouse(Control c, string handler, float x, float y)
+        {
+            typeof(Control).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(c, new object[] { new MouseEventArgs(MouseButtons.Left, 1, (int)x, (int)y, 0) });
+        }
+
+        /// <summary>Writes one stroke through the corners on the pad with mouse events.</summary>
+        static void Write(DrawArea pad, params float[] corners)
+        {
+            var points = EvLogicTests.Path(corners);
+            Mouse(pad, "OnMouseDown", points[0].X, points[0].Y);
+            foreach (PointF p in points.Skip(1))
+                Mouse(pad, "OnMouseMove", p.X, p.Y);
+            Mouse(pad, "OnMouseUp", points.Last().X, points.Last().Y);
+        }
+
+        /// <summary>Writes a T whose bar starts at x and confirms it as a sample.</summary>
+        static void SaveT(frmEVMain form, float x)
+        {
+            DrawArea pad = Get<DrawArea>(form, "drawArea");
+            Write(pad, x, 10, 90, 10);
+            Write(pad, 50, 10, 50, 100);
+            Get<Button>(form, "btnConfirm").PerformClick();
+        }
+
+        static void CellClick(frmEVMain form, int column, int row)
+        {
+            typeof(frmEVMain).GetMethod("dataGridView1_CellClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(form, new object[] { null, new DataGridViewCellEventArgs(column, row) });
+        }
+
+        static void OnForm(Action<frmEVMain> body)
+        {
+            UiThread.Run(() =>
+            {
+                var form = new frmEVMain(false);
+                form.Show();
+                Application.DoEvents();
+                try { body(form); }
+                finally { form.Close(); }
+            });
+        }
+
+        StandardData[] Samples()
+        {
+            return new StandardDataServices().GetAllStandardData(standardId, symbolId);
+        }
+
+        [Fact]
+        public void WrittenStrokesAreStoredAsASampleAndItsAnimationHasAFramePerCapture()
+        {
+            OnForm(form =>
+            {
+                DrawArea pad = Get<DrawArea>(form, "drawArea");
+                Write(pad, 10, 10, 90, 10);
+                Write(pad, 50, 10, 50, 100);
+                int frames = pad.imageList.Count;
+                Get<Button>(form, "btnConfirm").PerformClick();
+
+                StandardData sd = Assert.Single(Samples());
+                Assert.Equal(2, sd.StrokeCount);
+                Assert.Equal(1, sd.SampleNo);
+                Assert.StartsWith("10,10,4,0,", sd.PixelMatrix);
+                Assert.Equal(2, sd.PixelMatrix.Split('|').Length);
+                Assert.Empty(pad.GraphicsList);
+                Symbol s = new SymbolServices().GetSymbol(symbolId);
+                Assert.Equal(sd.PixelMatrix, s.PixelData);
+                Assert.True(frames > 2);
+                using (Image gif = Image.FromStream(new MemoryStream(s.AnimatedImage)))
+                    Assert.Equal(frames, gif.GetFrameCount(FrameDimension.Time));
+            });
+        }
+
+        [Fact]
+        public void AStoredSampleIsDrawnBackFromTheList()
+        {
+            OnForm(form =>
+            {
+                SaveT(form, 10);
+                CellClick(form, 3, 0);
+                DrawArea pad = Get<DrawArea>(form, "drawArea");
+                Assert.Equal(2, pad.GraphicsList.Count);
+                Assert.Equal(new PointF(10, 10), ((PointMatrixStroke)pad.GraphicsList[0]).pointArray[0]);
+                Assert.True(pad.IsDisableDraw);
+            });
+        }
+
+        [Fact]
+        public void DeletingTheFirstSampleRenumbersTheOthersAndMakesTheNextTheReference()
+        {
+            OnForm(form =>
+            {
+                SaveT(form, 10);
+                SaveT(form, 20);
+                SaveT(form, 30);
+                // Answer the delete question with Yes.
+                var timer = new Timer { Interval = 50 };
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form open in Application.OpenForms.Cast<Form>().ToList())
+                        foreach (Button b in open.Controls.OfType<Button>().Where(b => b.Text == "Yes"))
+                        {
+                            timer.Stop();
+                            b.PerformClick();
+                        }
+                };
+                timer.Start();
+                CellClick(form, 4, 0);
+                StandardData[] left = Samples();
+                Assert.Equal(new[] { 1, 2 }, left.Select(d => d.SampleNo));
+                Assert.StartsWith("20,10,", left[0].PixelMatrix);
+                Assert.Equal(left[0].PixelMatrix, new SymbolServices().GetSymbol(symbolId).PixelData);
+            });
+        }
+    }
+}
