@@ -432,13 +432,18 @@ namespace BririDor.EV
                     else
                         ms.Draw(g, ms != current);
                 }
+                // Analysed strokes in black; segments given a colour (loops, antennas) over them.
                 if (IsHitTest)
                     foreach (Stroke stroke in AnalysedStrokes())
                     {
-                        if (stroke.PointSet.Count > 0)
+                        if (stroke.PointSet.Count > 1)
+                            g.DrawLines(new Pen(Color.Black, 4), stroke.PointSet.ToArray());
+                        else if (stroke.PointSet.Count > 0)
                             stroke.Draw(g, PenWidth);
                         foreach (Segment seg in stroke.SegmentList)
                         {
+                            if (seg.SegmentColor.ToArgb() == Color.White.ToArgb())
+                                continue;
                             if (seg.PointSet.Count >= 4)
                                 seg.Draw(g);
                             else if (seg.PointSet.Count > 1)
