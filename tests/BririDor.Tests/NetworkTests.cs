@@ -6,9 +6,10 @@ using Xunit;
 namespace BririDor.Tests
 {
     /// <summary>Training a symbol's networks from its stored samples, then scoring writings with them.</summary>
-    public class NetworkTests
+    public class NetworkTests : IDisposable
     {
         readonly int symbolId;
+        readonly string workingDirectory = Environment.CurrentDirectory;
         // An L written three times a little differently, and a flat stroke unlike it.
         readonly string[] samples = { EvLogicTests.Matrix(EvLogicTests.Path(20, 10, 20, 100, 80, 100)), EvLogicTests.Matrix(EvLogicTests.Path(22, 12, 21, 98, 84, 101)), EvLogicTests.Matrix(EvLogicTests.Path(18, 8, 20, 103, 77, 99)) };
         readonly string flat = EvLogicTests.Matrix(EvLogicTests.Path(10, 60, 120, 62));
@@ -18,11 +19,17 @@ namespace BririDor.Tests
             TestDatabase.Fresh();
             string dir = Path.Combine(Path.GetTempPath(), "BririDor.Tests", Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
+            // Training writes its .nn files in the working directory.
             Environment.CurrentDirectory = dir;
             symbolId = new SymbolServices().InsertSymbol(new Symbol { SymbolName = "L", StandardID = 1, WindowsFontData = "Arial|L" });
             int n = 1;
             foreach (string s in samples)
                 new StandardDataServices().InsertStandardData(new StandardData { StandardID = 1, SymbolID = symbolId, PixelMatrix = s, SampleNo = n++ });
+        }
+
+        public void Dispose()
+        {
+            Environment.CurrentDirectory = workingDirectory;
         }
 
         [Fact]
