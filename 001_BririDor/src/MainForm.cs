@@ -49,6 +49,8 @@ namespace BririDor
             drawArea.MouseUp += delegate { RefreshPages(); };
 
             AddFormEntry("Add Feedback Question", () => new frmAddQuestion());
+            AddFormEntry("Prepare Samples for the Standard", () => new BririDor.EV.frmEVMain(false));
+            formsMenu.DropDownItems.Add("Train Lesson Networks", null, delegate { TrainLessons(); });
         }
 
         // The choices the left toolbox offers; its lists are empty in its designer.
@@ -377,6 +379,38 @@ namespace BririDor
         #endregion
 
         // One entry of the Forms menu: opens the form create makes.
+        /// <summary>
+        /// Trains the networks the evaluation scores with, lesson by lesson. A symbol whose samples
+        /// don't train well enough opens in frmEVMain's review mode, and training stops there.
+        /// </summary>
+        internal void TrainLessons()
+        {
+            BririDor.EV.TrainNetworkAForge aforge = new BririDor.EV.TrainNetworkAForge();
+            BririDor.EV.ECManager ecManager = new BririDor.EV.ECManager();
+            Cursor = Cursors.WaitCursor;
+            try
+            {
+                foreach (BririDor.EV.Course course in new BririDor.EV.CourseServices().GetAllCourse())
+                    foreach (BririDor.EV.Standard standard in new BririDor.EV.StandardServices().GetAllTrainedStandard(course.ID))
+                    {
+                        string failed;
+                        if (aforge.TrainNetPosition(standard.ID, out failed) < 0
+                            || aforge.TrainNetPercentage(standard.ID, out failed) < 0
+                            || aforge.TrainNetAvgVelocity(standard.ID, out failed) < 0
+                            || ecManager.TrainNetWritingAngle(standard.ID, out failed) < 0)
+                        {
+                            string[] ids = failed.Split(';');
+                            new BririDor.EV.frmEVMain(course.ID, standard.ID, int.Parse(ids[1]), true).Show(this);
+                            return;
+                        }
+                    }
+            }
+            finally
+            {
+                Cursor = Cursors.Default;
+            }
+        }
+
         internal void AddFormEntry(string text, Func<Form> create)
         {
             formsMenu.DropDownItems.Add(text, null, delegate { create().Show(this); });
