@@ -1,10 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using BririDor.CMS;
 using BririDor.XMPPLogic;
 using BririDorToolkit;
+using JabberChatModule;
 
 namespace BririDor
 {
@@ -51,6 +53,9 @@ namespace BririDor
             AddFormEntry("Add Feedback Question", () => new frmAddQuestion());
             AddFormEntry("Prepare Samples for the Standard", () => new BririDor.EV.frmEVMain(false));
             formsMenu.DropDownItems.Add("Train Lesson Networks", null, delegate { TrainLessons(); });
+            formsMenu.DropDownItems.Add("Conduct Classes", null, delegate { ConductClasses(); });
+            AddFormEntry("Contacts", () => new frmContatcsView(ChatRoster()));
+            AddFormEntry("Sync Drawing Objects", () => new frmSyncObject(drawArea));
         }
 
         // The choices the left toolbox offers; its lists are empty in its designer.
@@ -409,6 +414,38 @@ namespace BririDor
             {
                 Cursor = Cursors.Default;
             }
+        }
+
+        // The chat's contacts once logged in, else none.
+        List<XMPPContact> ChatRoster()
+        {
+            XMPPCommunication chat = drawArea.skypeWrapper;
+            return chat != null && chat.IsLoginSuccess ? chat.XMPPRoster : new List<XMPPContact>();
+        }
+
+        // Participants online in the chat are marked; the class-book page chosen goes on the
+        // board as a picture.
+        void ConductClasses()
+        {
+            List<Contact> online = new List<Contact>();
+            foreach (XMPPContact contact in ChatRoster())
+                if (contact.IsOnline)
+                    online.Add(new Contact { Name = contact.Handle });
+            frmConductClasses form = new frmConductClasses(online);
+            form.ShowDialog(this);
+            if (form.OutBitMap == null)
+                return;
+            DrawImage page = new DrawImage(0, 0, drawArea.IsStrock, drawArea.LineColor, drawArea.LineWidth);
+            page.TheImage = form.OutBitMap;
+            page.ID = 1;
+            for (int i = 0; i < drawArea.TheLayers.Count; i++)
+                for (int k = 0; k < drawArea.TheLayers[i].Graphics.Count; k++)
+                    page.ID = Math.Max(page.ID, drawArea.TheLayers[i].Graphics[k].ID + 1);
+            ActiveGraphics.UnselectAll();
+            ActiveGraphics.Add(page);
+            drawArea.AddCommandToHistory(new CommandAdd(page));
+            drawArea.Refresh();
+            RefreshPages();
         }
 
         internal void AddFormEntry(string text, Func<Form> create)

@@ -34,7 +34,7 @@ namespace BririDor.Tests
         }
 
         [Fact]
-        public void ChoosingParticipantClassBookAndPageRendersThatPage()
+        public void ChoosingParticipantClassBookAndPagePutsThatPageOnTheBoard()
         {
             string dir = Path.GetDirectoryName(TestDatabase.Fresh());
             Directory.CreateDirectory(dir);
@@ -60,20 +60,29 @@ namespace BririDor.Tests
             {
                 UiThread.Run(() =>
                 {
-                    var f = new frmConductClasses(new List<Contact>());
-                    f.Show();
-                    Click(Field<DataGridView>(f, "gridViewActiveSession"), 2, 0);
-                    Click(Field<DataGridView>(f, "gridViewClasses"), 3, 0);
-                    Click(Field<DataGridView>(f, "gridClassBooks"), 2, 0);
-                    Assert.Equal("2", Field<DataGridView>(f, "gridPages").Rows[0].Cells[1].Value.ToString());
-                    Click(Field<DataGridView>(f, "gridPages"), 2, 0);
+                    using (var main = new MainForm())
+                    {
+                        main.Show();
+                        Bitmap chosen = null;
+                        WhenShown<frmConductClasses>(f =>
+                        {
+                            Click(Field<DataGridView>(f, "gridViewActiveSession"), 2, 0);
+                            Click(Field<DataGridView>(f, "gridViewClasses"), 3, 0);
+                            Click(Field<DataGridView>(f, "gridClassBooks"), 2, 0);
+                            Assert.Equal("2", Field<DataGridView>(f, "gridPages").Rows[0].Cells[1].Value.ToString());
+                            Click(Field<DataGridView>(f, "gridPages"), 2, 0);
+                            Assert.Equal("Algebra2.bmp", f.ImageFileName);
+                            chosen = f.OutBitMap;
+                        });
+                        MenuEntry(main, "Conduct Classes").PerformClick();
 
-                    Assert.False(f.Visible);
-                    Assert.Equal("Algebra2.bmp", f.ImageFileName);
-                    Assert.Equal(new Size(300, 300), f.OutBitMap.Size);
-                    Assert.Equal(Color.FromArgb(255, 0, 0), f.OutBitMap.GetPixel(150, 150));
-                    using (var saved = new Bitmap(Path.Combine(dir, "Algebra2.bmp")))
-                        Assert.Equal(Color.FromArgb(255, 0, 0), saved.GetPixel(150, 150));
+                        Assert.Equal(new Size(300, 300), chosen.Size);
+                        Assert.Equal(Color.FromArgb(255, 0, 0), chosen.GetPixel(150, 150));
+                        using (var saved = new Bitmap(Path.Combine(dir, "Algebra2.bmp")))
+                            Assert.Equal(Color.FromArgb(255, 0, 0), saved.GetPixel(150, 150));
+                        DrawImage page = Assert.IsType<DrawImage>(main.drawArea.TheLayers[0].Graphics[0]);
+                        Assert.Same(chosen, page.TheImage);
+                    }
                 });
             }
             finally
@@ -92,40 +101,52 @@ namespace BririDor.Tests
             ps.InsertParticipant(new Participant { Handle = "bob@localhost", DisplayName = "Bob", RealName = "Abe" });
             UiThread.Run(() =>
             {
-                var f = new frmConductClasses(new List<Contact> { new Contact { Name = "Ann" } });
-                f.Show();
-                var grid = Field<DataGridView>(f, "gridViewActiveSession");
-                Func<string[]> names = () => grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value.ToString()).ToArray();
-                Assert.Equal(new[] { "Cy", "Ann", "Bob" }, names());
+                using (var f = new frmConductClasses(new List<Contact> { new Contact { Name = "Ann" } }))
+                {
+                    f.Show();
+                    var grid = Field<DataGridView>(f, "gridViewActiveSession");
+                    Func<string[]> names = () => grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value.ToString()).ToArray();
+                    Assert.Equal(new[] { "Cy", "Ann", "Bob" }, names());
 
-                Field<ComboBox>(f, "cmbGroup").SelectedValue = evening;
-                Assert.Equal(new[] { "Cy", "Ann" }, names());
-                Field<ComboBox>(f, "cmbSortBy").SelectedIndex = 2;
-                Assert.Equal(new[] { "Ann", "Cy" }, names());
+                    Field<ComboBox>(f, "cmbGroup").SelectedValue = evening;
+                    Assert.Equal(new[] { "Cy", "Ann" }, names());
+                    Field<ComboBox>(f, "cmbSortBy").SelectedIndex = 2;
+                    Assert.Equal(new[] { "Ann", "Cy" }, names());
 
-                Field<ComboBox>(f, "cmbGroup").SelectedIndex = 0;
-                Field<ComboBox>(f, "cmbSortBy").SelectedIndex = 1;
-                Assert.Equal(new[] { "Ann", "Bob", "Cy" }, names());
-                // Reading the shown value formats the cells as painting does.
-                grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].FormattedValue).ToList();
-                Assert.Equal(Color.CadetBlue, grid.Rows[0].Cells[0].Style.BackColor);
-                Assert.NotEqual(Color.CadetBlue, grid.Rows[1].Cells[0].Style.BackColor);
+                    Field<ComboBox>(f, "cmbGroup").SelectedIndex = 0;
+                    Field<ComboBox>(f, "cmbSortBy").SelectedIndex = 1;
+                    Assert.Equal(new[] { "Ann", "Bob", "Cy" }, names());
+                    // Reading the shown value formats the cells as painting does.
+                    grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].FormattedValue).ToList();
+                    Assert.Equal(Color.CadetBlue, grid.Rows[0].Cells[0].Style.BackColor);
+                    Assert.NotEqual(Color.CadetBlue, grid.Rows[1].Cells[0].Style.BackColor);
+                }
             });
         }
     
-        /// <summary>Fills and saves the next dialog of type T once it is shown (modally).</summary>
-        static void WhenShown<T>(Action<T> fill) where T : Form
+        static ToolStripItem MenuEntry(MainForm main, string text)
+        {
+            return ((ToolStripMenuItem)main.MainMenuStrip.Items[3]).DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == text);
+        }
+
+        /// <summary>Runs act on the next form of type T once it is shown (modally).</summary>
+        static void WhenShown<T>(Action<T> act) where T : Form
         {
             var timer = new Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
-                T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(d => d.Visible);
+                T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(d => d.Visible && d.GetType() == typeof(T));
                 if (dialog == null) return;
                 timer.Stop();
-                fill(dialog);
-                Field<Button>(dialog, "btnSave").PerformClick();
+                act(dialog);
             };
             timer.Start();
+        }
+
+        static void Save(Form dialog, string box, string text)
+        {
+            if (box != null) Field<TextBox>(dialog, box).Text = text;
+            Field<Button>(dialog, "btnSave").PerformClick();
         }
 
         [Fact]
@@ -140,30 +161,59 @@ namespace BririDor.Tests
                 new XMPPContact { Jid = new agsXMPP.Jid("ann@localhost"), Handle = "Ann" } };
             UiThread.Run(() =>
             {
-                var f = new frmContatcsView(roster);
-                f.Show();
-                var grid = Field<DataGridView>(f, "dgContacts");
-                Func<string[]> handles = () => grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[1].Value.ToString()).ToArray();
-                Assert.Equal(new[] { "bob@localhost", "cy@localhost", "ann@localhost" }, handles());
+                using (var f = new frmContatcsView(roster))
+                {
+                    f.Show();
+                    var grid = Field<DataGridView>(f, "dgContacts");
+                    Func<string[]> handles = () => grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[1].Value.ToString()).ToArray();
+                    Assert.Equal(new[] { "bob@localhost", "cy@localhost", "ann@localhost" }, handles());
 
-                Field<TextBox>(f, "txtSearch").Text = "even";
-                Field<Button>(f, "btnSearch").PerformClick();
-                Assert.Equal(new[] { "bob@localhost" }, handles());
-                Field<ComboBox>(f, "cmbSortBy").SelectedIndex = 0;
-                Assert.Equal(new[] { "ann@localhost", "bob@localhost", "cy@localhost" }, handles());
-                Field<ComboBox>(f, "cmbSortBy").SelectedIndex = 1;
-                Assert.Equal(new[] { "ann@localhost", "cy@localhost", "bob@localhost" }, handles());
+                    Field<TextBox>(f, "txtSearch").Text = "even";
+                    Field<Button>(f, "btnSearch").PerformClick();
+                    Assert.Equal(new[] { "bob@localhost" }, handles());
+                    Field<ComboBox>(f, "cmbSortBy").SelectedIndex = 0;
+                    Assert.Equal(new[] { "ann@localhost", "bob@localhost", "cy@localhost" }, handles());
+                    Field<ComboBox>(f, "cmbSortBy").SelectedIndex = 1;
+                    Assert.Equal(new[] { "ann@localhost", "cy@localhost", "bob@localhost" }, handles());
 
-                WhenShown<frmSetSkypeID>(d => Field<TextBox>(d, "txtSkypeID").Text = "ann.skype");
-                Click(grid, 3, 0);
-                // Each edit lists all contacts again, unsorted: Ann comes last.
-                WhenShown<frmEditRealName>(d => Field<TextBox>(d, "txtSkypeID").Text = "Ann Lee");
-                Click(grid, 4, 2);
-                WhenShown<EditGroup>(d => Field<ComboBox>(d, "cmbGroup").SelectedValue = evening);
-                Click(grid, 5, 2);
+                    WhenShown<frmSetSkypeID>(d => Save(d, "txtSkypeID", "ann.skype"));
+                    Click(grid, 3, 0);
+                    // Each edit lists all contacts again, unsorted: Ann comes last.
+                    WhenShown<frmEditRealName>(d => Save(d, "txtSkypeID", "Ann Lee"));
+                    Click(grid, 4, 2);
+                    WhenShown<EditGroup>(d => { Field<ComboBox>(d, "cmbGroup").SelectedValue = evening; Save(d, null, null); });
+                    Click(grid, 5, 2);
+                }
             });
             Participant ann = ps.GetParticipantByHandle("ann@localhost");
             Assert.Equal(new[] { "ann.skype", "Ann Lee", "Evening" }, new[] { ann.SkypeId, ann.RealName, ann.Group });
+        }
+    
+        [Fact]
+        public void SyncChoiceOffersOnlyTheKindsOnTheActivePage()
+        {
+            UiThread.Run(() =>
+            {
+                using (var main = new MainForm())
+                {
+                    main.Show();
+                    Action<string> tool = name => ((Button)main.toolBoxLeft.Controls.Find(name, true)[0]).PerformClick();
+                    tool("buttonLinex");
+                    DrawingTests.Drag(main.drawArea, 20, 20, 120, 80);
+                    tool("buttonEllipse");
+                    DrawingTests.Drag(main.drawArea, 50, 50, 150, 120);
+                    ((Button)main.toolBoxRight.Controls.Find("buttonAddLayer", true)[0]).PerformClick();
+                    tool("buttonRectangle");
+                    DrawingTests.Drag(main.drawArea, 50, 50, 150, 120);
+                    main.toolBoxRight.imageLBLayes.SelectedIndex = 0;
+
+                    MenuEntry(main, "Sync Drawing Objects").PerformClick();
+                    var f = Application.OpenForms.OfType<frmSyncObject>().Single();
+                    var offered = f.Controls.Find("groupBox1", true)[0].Controls.OfType<CheckBox>()
+                        .Where(c => c.Enabled && c.Name != "chkSelectAll").Select(c => c.Name).OrderBy(n => n);
+                    Assert.Equal(new[] { "chkEllipse", "chkLine" }, offered);
+                }
+            });
         }
     }
 }
