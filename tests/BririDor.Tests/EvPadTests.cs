@@ -31,7 +31,7 @@ namespace BririDor.Tests
             symbolId = new SymbolServices().InsertSymbol(new Symbol { SymbolName = "T", StandardID = standardId, CourseID = course, WindowsFontData = "Arial|T" });
         }
 
-        static T Get<T>(object o, string field)
+        internal static T Get<T>(object o, string field)
         {
             return (T)o.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
         }
@@ -43,7 +43,7 @@ namespace BririDor.Tests
         }
 
         /// <summary>Writes one stroke through the corners on the pad with mouse events.</summary>
-        static void Write(DrawArea pad, params float[] corners)
+        internal static void Write(DrawArea pad, params float[] corners)
         {
             var points = EvLogicTests.Path(corners);
             Mouse(pad, "OnMouseDown", points[0].X, points[0].Y);

@@ -6,14 +6,9 @@ using System.Windows.Forms;
 using System.IO;
 using AForge.Neuro;
 using AForge.Neuro.Learning;
-using Zaltatra.Utility;
-using BririDor.SYBEZOForms;
 using BririDor.SYBEZO;
 using System.Media;
-using BririDor.DataAccess;
 using System.Drawing.Imaging;
-using iTextSharp.text;
-using iTextSharp.text.pdf;
 using System.Drawing.Printing;
 using System.Management;
 
@@ -516,7 +511,7 @@ namespace BririDor.EV
             {
                 tabControl1.TabPages.Remove(panelNumber);
             }
-            if (tabControl1.TabPages.Contains(tabPage3))
+            if (tabControl1.TabPages.Contains(tabPage2))
             {
                 tabControl1.TabPages.Remove(tabPage2);
             }
@@ -526,7 +521,7 @@ namespace BririDor.EV
             }
         }
 
-        void LoadStandardsTab1(BririDor.Standard[] std)
+        void LoadStandardsTab1(BririDor.EV.Standard[] std)
         {
             cmbLessonTab1.DataSource = std;
             cmbLessonTab1.DisplayMember = "StandardName";
@@ -720,7 +715,7 @@ namespace BririDor.EV
             }
             else
             {
-                BririDor.Standard s = stds.GetStandard(StandardID);
+                BririDor.EV.Standard s = stds.GetStandard(StandardID);
                 if( s != null)
                 {
                     List<LessonAudio> list = new List<LessonAudio>();
@@ -1086,7 +1081,7 @@ namespace BririDor.EV
             // sample the next time the symbol is opened.
             sym.DrawSample = print;
             ss.UpdateSymbol(sym);
-            frmShowscore frm = new frmShowscore(totalScore, speedScore, posScore, "");
+            frmShowscore frm = new frmShowscore(totalScore, speedScore, posScore1, "");
             frm.ShowDialog();
             // The validation-fail marking is cleared only after the modal score dialog closes, so
             // the incorrect strokes stay highlighted while it is open.

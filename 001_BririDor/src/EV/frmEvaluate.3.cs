@@ -179,8 +179,7 @@ namespace BririDor.EV
             {
 
                 SymbolServices ss = new SymbolServices();
-                // The lookup uses symbol ID 0, not _SymbolID.
-                Symbol sym = ss.GetSymbol(0);
+                Symbol sym = ss.GetSymbol(_SymbolID);
                 if (sym != null)
                 {
                     MemoryStream strm = new MemoryStream(sym.Audio);
@@ -220,7 +219,7 @@ namespace BririDor.EV
             {
 
                 SymbolServices ss = new SymbolServices();
-                Symbol sym = ss.GetSymbol(0);
+                Symbol sym = ss.GetSymbol(_SymbolID);
                 if (sym != null)
                 {
                     if (sym.Audiomp3 != null)
@@ -411,9 +410,6 @@ namespace BririDor.EV
             IsAutoStopMediaPlayer = true;
             axWindowsMediaPlayer1.Visible = true;
             axWindowsMediaPlayer1.currentPlaylist.clear();
-            // A new handler is attached on every call. After n plays, each state change runs the
-            // handler n times.
-            axWindowsMediaPlayer1.PlayStateChange += new AxWMPLib._WMPOCXEvents_PlayStateChangeEventHandler(axWindowsMediaPlayer1_PlayStateChange);
             axWindowsMediaPlayer1.URL = FilePath;
             axWindowsMediaPlayer1.Ctlcontrols.play();
         }

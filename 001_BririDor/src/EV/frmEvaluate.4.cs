@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using System.IO;
-using BririDor.PerformanceMeasures;
 
 namespace BririDor.EV
 {
@@ -237,13 +236,12 @@ namespace BririDor.EV
 
         #region Delete LessonImage & PPT
         /// <summary>
-        /// The lesson id always comes from the tab 1 lesson combo. A value that does not parse
-        /// leaves the id at 0, and nothing plays.
+        /// A lesson value that does not parse leaves the id at 0, and nothing plays.
         /// </summary>
         private void btnPlayMediaT2_Click(object sender, EventArgs e)
         {
             int id = 0;
-            int.TryParse(cmbLessonTab1.SelectedValue.ToString(), out id);
+            int.TryParse(cmbLessonTab2.SelectedValue.ToString(), out id);
             if (id > 0)
             {
                 Standard st = stds.GetStandard(id);
@@ -613,11 +611,11 @@ namespace BririDor.EV
             {
                 if (cmbSymbolTab1.SelectedValue.ToString().Equals("-1"))
                 {
-                    if (cmbLessonTab2.SelectedValue != null)
+                    if (cmbLessonTab1.SelectedValue != null)
                         if (MessageBox.Show("You are about to delete the image ?", "Delete image", MessageBoxButtons.YesNo) == DialogResult.Yes)
                         {
                             int id = 0;
-                            int.TryParse(cmbLessonTab2.SelectedValue.ToString(), out id);
+                            int.TryParse(cmbLessonTab1.SelectedValue.ToString(), out id);
                             Standard st = stds.GetStandard(id);
                             if (st != null)
                             {

@@ -171,14 +171,9 @@ namespace BririDor.EV
 
         private void chkCapturePracImage_CheckedChanged(object sender, EventArgs e)
         {
-            // Capture is only switched on here and never switched off. Unchecking the box clears
-            // the page flag but leaves the six draw areas still recording.
             for (int i = 0; i < 6; i++)
             {
-                if (chkCapturePracImage.Checked)
-                {
-                    drawAreaList[PracDrawingPage, i].IsCaptureAnimation = true;
-                }
+                drawAreaList[PracDrawingPage, i].IsCaptureAnimation = chkCapturePracImage.Checked;
             }
             PracDrawingCaptureImage[PracDrawingPage] = chkCapturePracImage.Checked;
             // Saving is enabled whether the box was checked or unchecked.

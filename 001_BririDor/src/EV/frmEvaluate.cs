@@ -2,8 +2,6 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using BririDor;
 using System.Threading;
-using Cyotek.Windows.Forms;
-using BririDor.Sounds;
 using AxWMPLib;
 using System.Media;
 

@@ -1,0 +1,192 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using BririDor.CMS;
+using BririDor.EV;
+using Xunit;
+using static BririDor.Tests.EvPadTests;
+
+namespace BririDor.Tests
+{
+    /// <summary>The learner's lesson window (frmEvaluate): evaluated writing, practice pads, lesson images.</summary>
+    public class EvaluateTests : IDisposable
+    {
+        readonly string workingDirectory = Environment.CurrentDirectory, dir;
+        readonly int course, lesson1, lesson2, symbolId;
+
+        public EvaluateTests()
+        {
+            TestDatabase.Fresh();
+            dir = Path.Combine(Path.GetTempPath(), "BririDor.Tests", Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            // Training writes its .nn files in the working directory.
+            Environment.CurrentDirectory = dir;
+            course = new CourseServices().InsertCourse(new Course { CourseName = "Letters", IsActiveAsTeacher = true, Level = 1 });
+            lesson1 = Lesson("Lesson 1", 1);
+            lesson2 = Lesson("Lesson 2", 2);
+            symbolId = new SymbolServices().InsertSymbol(new Symbol { SymbolName = "L", StandardID = lesson1, CourseID = course, WindowsFontData = "Arial|L" });
+            new SymbolServices().InsertSymbol(new Symbol { SymbolName = "M", StandardID = lesson2, CourseID = course, WindowsFontData = "Arial|M" });
+        }
+
+        public void Dispose()
+        {
+            Environment.CurrentDirectory = workingDirectory;
+        }
+
+        int Lesson(string name, int order)
+        {
+            int id = new StandardServices().InsertStandard(new Standard { StandardName = name });
+            // Standard has no member for its course: the lesson joins the course through its row.
+            var ut = new DatabaseUtils();
+            DataTable dt = ut.GetDataTableForUpdate("Standard", "ID", id);
+            dt.Rows[0]["CourseID"] = course;
+            dt.Rows[0]["LessonType"] = 0;
+            dt.Rows[0]["OrderNo"] = order;
+            ut.Update(dt);
+            return id;
+        }
+
+        /// <summary>
+        /// Answers the dialogs the form opens while body runs: a file dialog gets the file name and
+        /// its accept button, a question Yes, a message OK; every dialog seen is handed to seen first.
+        /// </summary>
+        static void Answering(string fileName, Action<Form> seen, Action body)
+        {
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                {
+                    seen(open);
+                    var buttons = Controls(open).OfType<Button>().ToDictionary(b => b.Text.Replace("&", ""));
+                    if (buttons.ContainsKey("Save") || buttons.ContainsKey("Open"))
+                    {
+                        Controls(open).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = fileName;
+                        buttons[buttons.ContainsKey("Save") ? "Save" : "Open"].PerformClick();
+                    }
+                    else
+                        buttons[buttons.ContainsKey("Yes") ? "Yes" : "OK"].PerformClick();
+                }
+            };
+            timer.Start();
+            try { body(); }
+            finally { timer.Stop(); }
+        }
+
+        static IEnumerable<Control> Controls(Control c)
+        {
+            foreach (Control child in c.Controls)
+            {
+                yield return child;
+                foreach (Control grandChild in Controls(child))
+                    yield return grandChild;
+            }
+        }
+
+        static void OnForm(bool isStudent, Action<frmEvaluate> body)
+        {
+            UiThread.Run(() =>
+            {
+                var form = new frmEvaluate(isStudent);
+                form.Show();
+                Application.DoEvents();
+                try { body(form); }
+                finally { form.Close(); }
+            });
+        }
+
+        static void Select(frmEvaluate form, string tab)
+        {
+            Get<TabControl>(form, "tabControl1").SelectedTab = Get<TabPage>(form, tab);
+            Application.DoEvents();
+        }
+
+        [Fact]
+        public void AWrittenSymbolIsScoredByTheTrainedNetworksAndTheStrokeChecks()
+        {
+            int n = 1;
+            foreach (string s in new[] { EvLogicTests.Matrix(EvLogicTests.Path(20, 10, 20, 100, 80, 100)), EvLogicTests.Matrix(EvLogicTests.Path(22, 12, 21, 98, 84, 101)), EvLogicTests.Matrix(EvLogicTests.Path(18, 8, 20, 103, 77, 99)) })
+                new StandardDataServices().InsertStandardData(new StandardData { StandardID = lesson1, SymbolID = symbolId, PixelMatrix = s, SampleNo = n++ });
+            string failed;
+            new TrainNetworkAForge().TrainNetPosition(lesson1, out failed);
+            new TrainNetworkAForge().TrainNetPercentage(lesson1, out failed);
+            new ECManager().TrainNetWritingAngle(lesson1, out failed);
+
+            var shown = new List<string>();
+            OnForm(true, form =>
+            {
+                Select(form, "tabPage3");
+                DrawArea pad = Get<DrawArea>(form, "drawArea");
+                foreach (float[] writing in new[] { new float[] { 21, 11, 20, 99, 82, 100 }, new float[] { 10, 60, 120, 62 } })
+                {
+                    Get<Button>(form, "btnUndo").PerformClick();
+                    Write(pad, writing);
+                    Answering(null, d => shown.Add(string.Join("/", Controls(d).OfType<Label>().Select(l => l.Text))), () => Get<Button>(form, "btnConfirm").PerformClick());
+                    Symbol sym = new SymbolServices().GetSymbol(symbolId);
+                    // The score again from the same writing, straight from the networks and the stroke check.
+                    double total = (new TrainNetworkAForge().ComputePercentage(sym.DrawSample, symbolId) + new TrainNetworkAForge().ComputePosition(sym.DrawSample, symbolId)
+                        + new ECManager().ComputeWritingAngle(sym.DrawSample, symbolId)) / 3 * 100;
+                    string msg;
+                    var sr = new SymbolResult();
+                    new ECManager().ValidateStrokePass1(sym.DrawSample, symbolId, sr, out msg);
+                    total = (Math.Min(total, 100) + sr.TotalSegScore) / 2;
+                    Assert.StartsWith("Your overall score is " + total.ToString("N0") + "%", shown.Last());
+                    Assert.Contains("Position: " + (new TrainNetworkAForge().ComputePosition(sym.DrawSample, symbolId) * 100).ToString("N0") + "%", shown.Last());
+                    Assert.StartsWith("Your overall score is " + total.ToString("N0") + "%", sym.Feedback);
+                }
+            });
+            Assert.Equal(2, shown.Count);
+            Assert.NotEqual(shown[0], shown[1]);
+        }
+
+        [Fact]
+        public void APracticePadWrittenWithCaptureOnIsSavedAsAnAnimatedGif()
+        {
+            OnForm(true, form =>
+            {
+                Select(form, "tabPage2");
+                DrawArea pad = Get<DrawArea[,]>(form, "drawAreaList")[0, 0];
+                CheckBox capture = Get<CheckBox>(form, "chkCapturePracImage");
+                capture.Checked = true;
+                Write(pad, 20, 10, 20, 100, 80, 100);
+                Write(pad, 30, 50, 90, 50);
+                int frames = pad.imageList.Count;
+                Answering(Path.Combine(dir, "practice.gif"), d => { }, () => Get<Button>(form, "btnPracSaveImg").PerformClick());
+                using (Image gif = Image.FromFile(Path.Combine(dir, "practice1-1.gif")))
+                    Assert.Equal(frames, gif.GetFrameCount(FrameDimension.Time));
+                Assert.True(frames >= 2);
+                Assert.False(File.Exists(Path.Combine(dir, "practice1-2.gif")));
+                // Saving turns capture off: the next writing is not recorded.
+                Assert.False(capture.Checked);
+                Write(pad, 30, 70, 90, 70);
+                Assert.Empty(pad.imageList);
+            });
+        }
+
+        [Fact]
+        public void TheTeacherSetsAndDeletesTheImageOfTheChosenLesson()
+        {
+            string picture = Path.Combine(dir, "lesson.png");
+            using (var b = new Bitmap(40, 30))
+                b.Save(picture, ImageFormat.Png);
+            OnForm(false, form =>
+            {
+                // The second lesson is chosen in the lesson tab; the practice tab stays on the first.
+                ComboBox lessons = Get<ComboBox>(form, "cmbLessonTab1");
+                lessons.Focus();
+                lessons.SelectedValue = lesson2;
+                Answering(picture, d => { }, () => Get<Button>(form, "btnSetImage").PerformClick());
+                Assert.Equal(File.ReadAllBytes(picture), new StandardServices().GetStandard(lesson2).LessonImage);
+                Assert.Equal(new Size(40, 30), Get<PictureBox>(form, "picImageTab1").Image.Size);
+                Answering(null, d => { }, () => Get<Button>(form, "btnDeleteImage").PerformClick());
+                Assert.Null(new StandardServices().GetStandard(lesson2).LessonImage);
+                Assert.Null(Get<PictureBox>(form, "picImageTab1").Image);
+            });
+        }
+    }
+}
