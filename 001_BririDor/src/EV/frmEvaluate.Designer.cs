@@ -286,8 +286,8 @@ namespace BririDor.EV
             this.tabPage2.Controls.Add(this.btnClearT2);
             this.tabPage2.Controls.Add(this.chkShowZoneprac);
             this.tabPage2.Controls.Add(this.chkShowGuideLineprac);
-            this.tabPage2.Controls.Add(this.chkCapturePracImage);
             this.tabPage2.Controls.Add(this.lblPracHelp);
+            this.tabPage2.Controls.Add(this.chkCapturePracImage);
             this.tabPage2.Controls.Add(this.btnPracSaveImg);
             this.tabPage2.Controls.Add(this.trackBar2);
             this.tabPage2.Controls.Add(this.picPenWidthP);
