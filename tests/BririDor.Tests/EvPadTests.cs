@@ -12,6 +12,9 @@ using Xunit;
 
 namespace BririDor.Tests
 {
+    // The writing pad, not the whiteboard's BririDor.DrawArea.
+    using DrawArea = BririDor.EV.DrawArea;
+
     /// <summary>Recording samples of a symbol in frmEVMain ("Prepare Samples for the Standard") with the mouse.</summary>
     public class EvPadTests
     {

@@ -13,6 +13,8 @@ using static BririDor.Tests.EvPadTests;
 
 namespace BririDor.Tests
 {
+    using DrawArea = BririDor.EV.DrawArea;
+
     /// <summary>The learner's lesson window (frmEvaluate): evaluated writing, practice pads, lesson images.</summary>
     public class EvaluateTests : IDisposable
     {
