@@ -53,6 +53,8 @@ namespace BririDor
             AddFormEntry("Add Feedback Question", () => new frmAddQuestion());
             AddFormEntry("Prepare Samples for the Standard", () => new BririDor.EV.frmEVMain(false));
             formsMenu.DropDownItems.Add("Train Lesson Networks", null, delegate { TrainLessons(); });
+            AddFormEntry("Lessons and Evaluation (Teacher)", () => new BririDor.EV.frmEvaluate(false));
+            AddFormEntry("Lessons and Evaluation (Learner)", () => new BririDor.EV.frmEvaluate(true));
             formsMenu.DropDownItems.Add("Conduct Classes", null, delegate { ConductClasses(); });
             AddFormEntry("Contacts", () => new frmContatcsView(ChatRoster()));
             AddFormEntry("Sync Drawing Objects", () => new frmSyncObject(drawArea));
