@@ -13,19 +13,21 @@ namespace BririDor.FTP
 	internal class FTPManager
 	{
 		/// <summary>
-		/// upload file to FTP server
+		/// upload file to FTP server; false when it failed
 		/// </summary>
-		public void Upload(string fileName, string ftpServerIP , string userName , string password)
+		public bool Upload(string fileName, string ftpServerIP , string userName , string password)
 		{
 			// Every exception from the upload, including a bad address or rejected login, ends in
 			// the same settings message.
 			try
 			{
 				NativeUpload(fileName, ftpServerIP, userName, password);
+				return true;
 			}
 			catch (Exception)
 			{
 				System.Windows.Forms.MessageBox.Show("FTP server error.  Please check your FTP server settings", "BririDor");
+				return false;
 			}
 		}
 
@@ -67,10 +69,10 @@ namespace BririDor.FTP
 					} 
 					
 					strm.Close();
-					fs.Close();
 				}
-				catch (Exception)
+				finally
 				{
+					fs.Close();
 				}
 			}
 		}
