@@ -72,7 +72,7 @@ namespace BririDor.Tests
                 var timer = new Timer { Interval = 100 };
                 timer.Tick += (s, e) =>
                 {
-                    Form box = Application.OpenForms.Cast<Form>().FirstOrDefault();
+                    Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
                     if (box == null) return;
                     timer.Stop();
                     shown = box.Text;
