@@ -16,14 +16,14 @@ namespace BririDor.Tests
     public sealed class ProsodyServer : IDisposable
     {
         readonly Process _server;
+        readonly string _dir = Path.Combine(Path.GetTempPath(), "bririDorProsody" + Guid.NewGuid().ToString("N"));
 
         public ProsodyServer()
         {
             string root = AppDomain.CurrentDomain.BaseDirectory;
             while (!File.Exists(Path.Combine(root, "stubs/prosody/start.sh")))
                 root = Path.GetDirectoryName(root.TrimEnd('/'));
-            string dir = Path.Combine(Path.GetTempPath(), "bririDorProsody" + Guid.NewGuid().ToString("N"));
-            _server = Process.Start(new ProcessStartInfo("sh", "stubs/prosody/start.sh " + dir)
+            _server = Process.Start(new ProcessStartInfo("sh", "stubs/prosody/start.sh " + _dir)
                 { WorkingDirectory = root, UseShellExecute = false });
             Chat.WaitFor(() => { try { new TcpClient("127.0.0.1", 5223).Close(); return true; } catch (SocketException) { return false; } });
         }
@@ -32,6 +32,7 @@ namespace BririDor.Tests
         {
             Process.Start("kill", _server.Id.ToString()).WaitForExit();
             _server.WaitForExit();
+            Directory.Delete(_dir, true);
         }
     }
 

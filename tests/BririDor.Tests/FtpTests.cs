@@ -34,6 +34,7 @@ namespace BririDor.Tests
         {
             _server.Kill();
             _server.WaitForExit();
+            Directory.Delete(Folder, true);
         }
     }
 
