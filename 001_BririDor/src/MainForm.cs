@@ -58,6 +58,9 @@ namespace BririDor
             formsMenu.DropDownItems.Add("Conduct Classes", null, delegate { ConductClasses(); });
             AddFormEntry("Contacts", () => new frmContatcsView(ChatRoster()));
             AddFormEntry("Sync Drawing Objects", () => new frmSyncObject(drawArea));
+            AddFormEntry("Counting", () => CountingActivity(new Random()));
+            AddFormEntry("Trace a Number", () => TraceNumberActivity(new Random()));
+            AddFormEntry("Fraction Shapes", () => FractionActivity(new Random()));
         }
 
         // The choices the left toolbox offers; its lists are empty in its designer.
@@ -448,6 +451,47 @@ namespace BririDor
             drawArea.AddCommandToHistory(new CommandAdd(page));
             drawArea.Refresh();
             RefreshPages();
+        }
+
+        // The MELSATEC activities, each in a window of its own with numbers drawn at random.
+        static Form ActivityWindow(string title, Control activity)
+        {
+            Form window = new Form { Text = title, ClientSize = activity.Size, StartPosition = FormStartPosition.CenterParent };
+            window.Controls.Add(activity);
+            return window;
+        }
+
+        internal static Form CountingActivity(Random random)
+        {
+            // The counting stops at 10, so the two numbers add up to 10 at most.
+            BririDor.MELSATEC.ucCounting counting = new BririDor.MELSATEC.ucCounting { SucessMsg = "Welldone", FailMsg = "Try again." };
+            counting.Number1 = random.Next(1, 10);
+            counting.Number2 = random.Next(1, 11 - counting.Number1);
+            Form window = ActivityWindow("Counting", counting);
+            counting.CommandClose += delegate { window.Close(); };
+            window.Shown += delegate { counting.DrawNumbers(); };
+            return window;
+        }
+
+        internal static Form TraceNumberActivity(Random random)
+        {
+            BririDor.MELSATEC.ucTraceNumber trace = new BririDor.MELSATEC.ucTraceNumber();
+            trace.CustomizeUI(random.Next(1, 1000).ToString());
+            return ActivityWindow("Trace a Number", trace);
+        }
+
+        internal static Form FractionActivity(Random random)
+        {
+            // The learner shades the numerator's share of the slices by clicking them.
+            BririDor.MELSATEC.drawShape shape = new BririDor.MELSATEC.drawShape(false, false, true);
+            shape.Denominator = random.Next(2, 9);
+            shape.Numerator = random.Next(1, shape.Denominator + 1);
+            Form window = ActivityWindow("Fraction Shapes: shade " + shape.Numerator + "/" + shape.Denominator, shape);
+            string title = window.Text;
+            shape.MessageEvent += (s, e) => window.Text = title + " - " + e.Message;
+            shape.ClearMessageEvent += delegate { window.Text = title; };
+            shape.DrawDenominatorNumerator();
+            return window;
         }
 
         internal void AddFormEntry(string text, Func<Form> create)

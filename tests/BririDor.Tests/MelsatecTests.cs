@@ -1,3 +1,7 @@
+using System;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using BririDor.MELSATEC;
 using Xunit;
@@ -31,6 +35,38 @@ namespace BririDor.Tests
                 submit.PerformClick();
                 Assert.Equal("right", msg.Text);
                 Assert.NotNull(check.Image);
+            });
+        }
+    
+        [Fact]
+        public void FractionActivityShadesTheClickedSlicesAndJudgesTheCount()
+        {
+            UiThread.Run(() =>
+            {
+                using (Form window = MainForm.FractionActivity(new Random(3)))
+                {
+                    var shape = (drawShape)window.Controls[0];
+                    window.Show();
+                    // The slices are laid out when the pie is painted.
+                    shape.Refresh();
+                    var click = typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance);
+                    double slice = 2 * Math.PI / shape.Denominator;
+                    // A point 70 pixels out in the middle of slice k of the 180-pixel pie at (10, 2).
+                    Func<int, Point> inSlice = k => new Point((int)(100 + 70 * Math.Cos((k + 0.5) * slice)), (int)(92 + 70 * Math.Sin((k + 0.5) * slice)));
+                    for (int k = 0; k < shape.Numerator; k++)
+                        click.Invoke(shape, new object[] { new MouseEventArgs(MouseButtons.Left, 1, inSlice(k).X, inSlice(k).Y, 0) });
+                    Assert.EndsWith("Welldone", window.Text);
+
+                    using (var image = new Bitmap(shape.Width, shape.Height))
+                    {
+                        shape.DrawToBitmap(image, new Rectangle(Point.Empty, shape.Size));
+                        for (int k = 0; k < shape.Denominator; k++)
+                            Assert.Equal(k < shape.Numerator, image.GetPixel(inSlice(k).X, inSlice(k).Y).ToArgb() == Color.Blue.ToArgb());
+                    }
+
+                    click.Invoke(shape, new object[] { new MouseEventArgs(MouseButtons.Left, 1, inSlice(0).X, inSlice(0).Y, 0) });
+                    Assert.EndsWith("Try again.", window.Text);
+                }
             });
         }
     }

@@ -309,7 +309,7 @@ namespace BririDor.MELSATEC
         {
             if (isLevel2)
             {
-                int s = GetSliceNumber(new Rectangle(10, 2, 70, 70), arcAngelList.ToArray(), new Point(e.X, e.Y));
+                int s = GetSliceNumber(new Rectangle(10, 2, 180, 180), arcAngelList.ToArray(), new Point(e.X, e.Y));
 
                 sliceNumList.Add(s);
                 this.Invalidate();
