@@ -1209,6 +1209,11 @@ namespace BririDor
 		{
 			return tools[(int)activeTool];
 		}
+		// The tool of one type, chosen or not: a peer's drawing message names the tool it is for.
+		public Tool GetTool(DrawToolType type)
+		{
+			return tools[(int)type];
+		}
 		#endregion
 		
         public void FormulaWriteCall()

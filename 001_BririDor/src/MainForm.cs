@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
@@ -22,6 +23,11 @@ namespace BririDor
         internal frmToolBoxLeft toolBoxLeft;
         internal frmToolBoxRight toolBoxRight;
         bool updatingPages;
+        // The board session this user invites to; an acceptance names it.
+        readonly string boardSessionId = Guid.NewGuid().ToString("N");
+        // Where and how large the picture a peer inserts goes, sent ahead of the picture.
+        string[] remoteImagePosition = { "0", "0" };
+        string[] remoteImageSize = { "0", "0" };
 
         public MainForm()
         {
@@ -49,6 +55,16 @@ namespace BririDor
             ShowPage(0);
             // The page's thumbnail follows what is drawn on it.
             drawArea.MouseUp += delegate { RefreshPages(); };
+            // What is done on the board goes on to the session (only while in one).
+            drawArea.BoardDown += (s, e) => ToChat(chat => chat.Down(MouseData(e)));
+            drawArea.BoardMove += (s, e) => { if (e.Button != MouseButtons.None) ToChat(chat => chat.Move(MouseData(e))); };
+            drawArea.BoardUp += (s, e) => ToChat(chat => chat.Up(MouseData(e)));
+            drawArea.DrawObjectInRemotePCEvent += (s, e) => ToChat(chat => chat.SendDrawObjectForRemotePC(e.Message));
+            drawArea.FreeHandPointsSendEvent += (s, e) => ToChat(chat => chat.FreeHandDrawObjectData(e.Message));
+            drawArea.ImageIDSendEvent += (s, e) => ToChat(chat => chat.SendImageID(e.Message));
+            drawArea.TextToolTextChanged += (s, e) => ToChat(chat => chat.SkypeToolTextChanged(e.Text));
+            drawArea.TextToolLostFocus += (s, e) => ToChat(chat => chat.SkypeToolTextLostFocus(e.Message));
+            FormClosed += delegate { ToChat(chat => { drawArea.skypeWrapper = null; chat.CloseMe(); }); };
 
             AddFormEntry("Add Feedback Question", () => new frmAddQuestion());
             AddFormEntry("Prepare Samples for the Standard", () => new BririDor.EV.frmEVMain(false));
@@ -93,10 +109,14 @@ namespace BririDor
         }
 
         #region Tool commands (left toolbox)
+        // The image tool places one picture per use: choosing it again allows the next one.
         void SetTool(DrawArea.DrawToolType tool)
         {
             drawArea.ActiveTool = tool;
             drawArea.IsNewCommand = true;
+            drawArea.GetActiveTool().isDrawImageObjectAdded = false;
+            drawArea.GetActiveTool().isImageAddedForImageTool = false;
+            ToChat(chat => chat.ToolType(tool.ToString()));
         }
 
         public void CommandPointer() { SetTool(DrawArea.DrawToolType.Pointer); }
@@ -107,14 +127,7 @@ namespace BririDor
         public void CommandEllipse() { SetTool(DrawArea.DrawToolType.Ellipse); }
         public void CommanText() { SetTool(DrawArea.DrawToolType.Text); }
         public void CommandBezier() { SetTool(DrawArea.DrawToolType.Bezier); }
-
-        // The image tool places one picture per use: choosing it again allows the next one.
-        public void CommandImage()
-        {
-            SetTool(DrawArea.DrawToolType.Image);
-            drawArea.GetActiveTool().isDrawImageObjectAdded = false;
-            drawArea.GetActiveTool().isImageAddedForImageTool = false;
-        }
+        public void CommandImage() { SetTool(DrawArea.DrawToolType.Image); }
 
         public void shapeComboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
@@ -287,9 +300,153 @@ namespace BririDor
                 ShowPage(index);
         }
 
-        // Joined by the chat: it logs in and puts the board in a session.
+        // The first use logs in to the chat; then it invites the participant chosen in the list
+        // to this board, which this user controls once the invitation is accepted.
         public void buttonAddSkypeUser_Click(object sender, EventArgs e)
         {
+            string user, password;
+            if (drawArea.skypeWrapper == null || !drawArea.skypeWrapper.IsLoginSuccess)
+            {
+                if (AskLogIn(out user, out password))
+                    LogIn(user, password);
+                return;
+            }
+            GListBoxItem chosen = toolBoxRight.imageListBox1.SelectedItem as GListBoxItem;
+            XMPPContact contact = ChatRoster().Find(c => chosen != null && c.Handle == chosen.Text);
+            if (contact == null)
+                return;
+            contact.IsInvited = true;
+            drawArea.skypeWrapper.InviteOpponent(boardSessionId, contact.Jid);
+        }
+        #endregion
+
+        #region Chat and board session
+        static bool AskLogIn(out string user, out string password)
+        {
+            using (Form dialog = new Form { Text = "Chat log-in", FormBorderStyle = FormBorderStyle.FixedDialog, ClientSize = new Size(270, 100), StartPosition = FormStartPosition.CenterParent })
+            {
+                TextBox userBox = new TextBox { Location = new Point(90, 10), Width = 170 };
+                TextBox passwordBox = new TextBox { Location = new Point(90, 40), Width = 170, UseSystemPasswordChar = true };
+                Button logIn = new Button { Text = "Log in", Location = new Point(90, 70), DialogResult = DialogResult.OK };
+                dialog.Controls.AddRange(new Control[] { new Label { Text = "User", Location = new Point(10, 13), AutoSize = true }, userBox,
+                    new Label { Text = "Password", Location = new Point(10, 43), AutoSize = true }, passwordBox, logIn });
+                dialog.AcceptButton = logIn;
+                bool done = dialog.ShowDialog() == DialogResult.OK;
+                user = userBox.Text;
+                password = passwordBox.Text;
+                return done;
+            }
+        }
+
+        // Logs in as user@ChatDomain, with the user name as resource (contacts of one resource
+        // name are not told apart), and joins the board to the chat.
+        internal void LogIn(string user, string password)
+        {
+            string domain = ConfigurationManager.AppSettings["ChatDomain"];
+            XMPPCommunication chat = new XMPPCommunication(user + "@" + domain, password, drawArea.skypeManager, "@" + domain, false, user);
+            drawArea.skypeWrapper = chat;
+            Text = "BririDor - " + user;
+            EventHandler<EventArgs> roster = (s, e) => { if (s == drawArea.skypeWrapper) BeginInvoke((MethodInvoker)toolBoxRight.LoadSkypeContactList); };
+            chat.OnRosterEnd += roster;
+            chat.OnPresence += roster;
+            chat.InvitationReceived += FromChat(InvitationReceived);
+            chat.OpponentAccepted += FromChat(OpponentAccepted);
+            chat.BoardToolType += FromChat(e => SetTool(new MsgToolType(e.Message).ToolType));
+            chat.BoardDown += FromChat(e => Replay(drawArea.DrawArea_MouseDown, e.Message));
+            chat.BoardtMove += FromChat(e => Replay(drawArea.DrawArea_MouseMove, e.Message));
+            chat.BoardUp += FromChat(e => Replay(drawArea.DrawArea_MouseUp, e.Message));
+            // "payload|Tool|ID[|properties]", e.g. "10;20;30;40|Rectangle|5".
+            chat.BoardOnDrawObject += FromChat(e =>
+            {
+                string[] part = e.Message.Split('|');
+                drawArea.GetTool((DrawArea.DrawToolType)Enum.Parse(typeof(DrawArea.DrawToolType), part[1])).ProcessRemoteDrawMsg(drawArea, part[0], int.Parse(part[2]));
+            });
+            // "ID|;w,x,y;w,x,y...", with "@properties" when the board is synchronised.
+            chat.BoardOnFreeHandObjectSend += FromChat(e => drawArea.GetTool(DrawArea.DrawToolType.Polygon).ProcessRemoteDrawMsg(drawArea, e.Message.Split('@')[0], 0));
+            chat.BoardToolTextChanged += FromChat(e => { foreach (Control box in drawArea.Controls.Find("textBox1", false)) box.Text = e.Message; });
+            chat.BoardTextToolLostFocus += FromChat(e => drawArea.Focus());
+            // A peer's picture: its ID comes with the press that places it (the peer's file
+            // dialog is not opened here), then its place and size, then the picture or its name
+            // on the FTP server.
+            chat.BoardOnSendImageID += FromChat(e => drawArea.IsImageRecevedFromRemotePc = true);
+            chat.BoardOnPosition += FromChat(e => remoteImagePosition = e.Message.Split(';'));
+            chat.BoardOnObjectSize += FromChat(e => remoteImageSize = e.Message.Split('|'));
+            chat.BoardSendImage += FromChat(e =>
+            {
+                drawArea.FTPFileName = null;
+                drawArea.CartoonImag = (Bitmap)chat.Base64ToImage(e.Message);
+                ImageTool.HandleRemoteEvent(drawArea, int.Parse(remoteImagePosition[0]), int.Parse(remoteImagePosition[1]), int.Parse(remoteImageSize[0]), int.Parse(remoteImageSize[1]));
+            });
+            chat.BoardSendFtpFileName += FromChat(e =>
+            {
+                ImageTransferParams ftp = new ImageTransferParamsServices().GetImageTransferParams(2);
+                string local = new BririDor.FTP.FTPManager().Download(e.Message, ftp.FTPServer, ftp.UserName, ftp.Password);
+                if (local.Length == 0)
+                    return;
+                drawArea.FTPFileName = local;
+                ImageTool.HandleRemoteEvent(drawArea, 0, 0, 0, 0);
+            });
+            chat.BoardOnSyncImage += FromChat(e => ImageTool.HandleRemoteEvent(drawArea, int.Parse(remoteImagePosition[0]), int.Parse(remoteImagePosition[1]),
+                int.Parse(remoteImageSize[0]), int.Parse(remoteImageSize[1]), int.Parse(remoteImagePosition[2]), (Bitmap)chat.Base64ToImage(e.Message)));
+        }
+
+        ToolImage ImageTool
+        {
+            get { return (ToolImage)drawArea.GetTool(DrawArea.DrawToolType.Image); }
+        }
+
+        void ToChat(Action<XMPPCommunication> send)
+        {
+            if (drawArea.skypeWrapper != null)
+                send(drawArea.skypeWrapper);
+        }
+
+        // The chat's events come on its reader thread; the board takes them on its own, from the
+        // chat it is logged in to (none once the window is closed).
+        EventHandler<XMPPCommunication.StringEventArgs> FromChat(Action<XMPPCommunication.StringEventArgs> handle)
+        {
+            return (sender, e) => { if (sender == drawArea.skypeWrapper) BeginInvoke(handle, e); };
+        }
+
+        // A mouse event as MsgData reads it: "L;x;y;delta" (R for the right button).
+        static string MouseData(MouseEventArgs e)
+        {
+            return (e.Button == MouseButtons.Right ? "R" : "L") + ";" + e.X + ";" + e.Y + ";" + e.Delta;
+        }
+
+        // A peer's mouse event on this board, which its tools take as not local.
+        void Replay(MouseEventHandler handler, string data)
+        {
+            MsgData mouse = new MsgData(data);
+            drawArea.IsLocalEvent = false;
+            handler(drawArea, new MouseEventArgs(mouse.MouClik == MsgData.Mcllick.Left ? MouseButtons.Left : MouseButtons.Right, 1, mouse.X, mouse.Y, mouse.Delta));
+            drawArea.IsLocalEvent = true;
+        }
+
+        XMPPContact Sender(XMPPCommunication.StringEventArgs e)
+        {
+            return ChatRoster().Find(c => c.Jid.ToString() == e.From + "@" + e.Server + "/" + e.Resource);
+        }
+
+        // Joining puts this board in the inviter's session, which the inviter controls.
+        void InvitationReceived(XMPPCommunication.StringEventArgs e)
+        {
+            XMPPContact inviter = Sender(e);
+            if (inviter == null || MessageBox.Show(this, inviter.Handle + " invites you to a board. Join?", "BririDor", MessageBoxButtons.YesNo) != DialogResult.Yes)
+                return;
+            inviter.IsAccepted = inviter.IsContactAdded = true;
+            drawArea.skypeManager.IsInTheBoard = true;
+            drawArea.skypeManager.ControllerHandle = inviter.Jid.ToString();
+            drawArea.skypeWrapper.AcceptInvitation(e.Message, inviter.Jid);
+        }
+
+        void OpponentAccepted(XMPPCommunication.StringEventArgs e)
+        {
+            XMPPContact participant = Sender(e);
+            if (participant == null || !participant.IsInvited || e.Message != boardSessionId)
+                return;
+            participant.IsAccepted = participant.IsContactAdded = true;
+            drawArea.skypeManager.IsInTheBoard = drawArea.skypeManager.IsXMPPController = true;
         }
         #endregion
 
@@ -422,7 +579,7 @@ namespace BririDor
         }
 
         // The chat's contacts once logged in, else none.
-        List<XMPPContact> ChatRoster()
+        internal List<XMPPContact> ChatRoster()
         {
             XMPPCommunication chat = drawArea.skypeWrapper;
             return chat != null && chat.IsLoginSuccess ? chat.XMPPRoster : new List<XMPPContact>();

@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using agsXMPP;
+using JabberChatModule;
 
 namespace BririDor
 {
@@ -38,9 +39,13 @@ namespace BririDor
         {
             mainForm.imageLBLayes_SelectedIndexChanged(sender, e);
         }
+        // The chat's contacts that are online.
         public void LoadSkypeContactList()
         {
-            
+            imageListBox1.Items.Clear();
+            foreach (XMPPContact contact in mainForm.ChatRoster())
+                if (contact.IsOnline)
+                    imageListBox1.Items.Add(new GListBoxItem(contact.Handle));
         }
     }
 }
