@@ -354,7 +354,7 @@ namespace BririDor
             chat.BoardToolType += FromChat(e => SetTool(new MsgToolType(e.Message).ToolType));
             chat.BoardDown += FromChat(e => Replay(drawArea.DrawArea_MouseDown, e.Message));
             chat.BoardtMove += FromChat(e => Replay(drawArea.DrawArea_MouseMove, e.Message));
-            chat.BoardUp += FromChat(e => Replay(drawArea.DrawArea_MouseUp, e.Message));
+            chat.BoardUp += FromChat(e => { Replay(drawArea.DrawArea_MouseUp, e.Message); RefreshPages(); });
             // "payload|Tool|ID[|properties]", e.g. "10;20;30;40|Rectangle|5".
             chat.BoardOnDrawObject += FromChat(e =>
             {
