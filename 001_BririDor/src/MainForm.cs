@@ -545,7 +545,6 @@ namespace BririDor
         void zoomResetMenuItem_Click(object sender, EventArgs e) { SetZoom(1f); }
         #endregion
 
-        // One entry of the Forms menu: opens the form create makes.
         /// <summary>
         /// Trains the networks the evaluation scores with, lesson by lesson. A symbol whose samples
         /// don't train well enough opens in frmEVMain's review mode, and training stops there.
@@ -599,10 +598,7 @@ namespace BririDor
                 return;
             DrawImage page = new DrawImage(0, 0, drawArea.IsStrock, drawArea.LineColor, drawArea.LineWidth);
             page.TheImage = form.OutBitMap;
-            page.ID = 1;
-            for (int i = 0; i < drawArea.TheLayers.Count; i++)
-                for (int k = 0; k < drawArea.TheLayers[i].Graphics.Count; k++)
-                    page.ID = Math.Max(page.ID, drawArea.TheLayers[i].Graphics[k].ID + 1);
+            page.ID = ToolObject.NextObjectID(drawArea);
             ActiveGraphics.UnselectAll();
             ActiveGraphics.Add(page);
             drawArea.AddCommandToHistory(new CommandAdd(page));
@@ -651,6 +647,7 @@ namespace BririDor
             return window;
         }
 
+        // One entry of the Forms menu: opens the form create makes.
         internal void AddFormEntry(string text, Func<Form> create)
         {
             formsMenu.DropDownItems.Add(text, null, delegate { create().Show(this); });

@@ -27,6 +27,16 @@ namespace BririDor {
 			drawArea.Capture = false;
 			drawArea.Refresh();
 		}
+		/// <summary>
+		/// One above the highest object ID on any layer, so IDs stay unique across pages.
+		/// </summary>
+		internal static int NextObjectID(DrawArea drawArea) {
+			int id=0;
+			for (int j=0;j<drawArea.TheLayers.Count;j++)
+				for (int k=0;k<drawArea.TheLayers[j].Graphics.Count;k++)
+					id = Math.Max(id, drawArea.TheLayers[j].Graphics[k].ID);
+			return id+1;
+		}
 		protected void AddNewObject(DrawArea drawArea, DrawObject o) {
 			// get objects from the active layer
 			int ActiveLayer = drawArea.TheLayers.ActiveLayerIndex;
@@ -35,12 +45,8 @@ namespace BririDor {
 			// leave the new one unselected
 			o.Selected = false;
 			o.Dirty = true;
-			//set ID: one above the highest on any layer
-			int id=0;
-			for (int j=0;j<drawArea.TheLayers.Count;j++)
-				for (int k=0;k<drawArea.TheLayers[j].Graphics.Count;k++)
-					id = Math.Max(id, drawArea.TheLayers[j].Graphics[k].ID);
-			id=id+1;
+			//set ID
+			int id=NextObjectID(drawArea);
 			o.ID=id;
 			// link the new object for tracking in objects lists
 			drawArea.TheLayers[ActiveLayer].Graphics.Add(o);
@@ -60,12 +66,8 @@ namespace BririDor {
 			// leave the new one unselected
 			o.Selected = false;
 			o.Dirty = true;
-			//set ID: one above the highest on any layer
-			int id=0;
-			for (int j=0;j<drawArea.TheLayers.Count;j++)
-				for (int k=0;k<drawArea.TheLayers[j].Graphics.Count;k++)
-					id = Math.Max(id, drawArea.TheLayers[j].Graphics[k].ID);
-			id=id+1;
+			//set ID
+			int id=NextObjectID(drawArea);
 			o.ID=id;
 			// link the new object for tracking in objects lists
 			drawArea.TheLayers[ActiveLayer].Graphics.Add(o);

@@ -19,13 +19,6 @@ namespace BririDor.Tests
     {
         public CmsFormsTests() { TestDatabase.Fresh(); }
 
-        static T Field<T>(object o, string name)
-        {
-            Type t = o.GetType();
-            while (t.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance) == null) t = t.BaseType;
-            return (T)t.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
-        }
-
         /// <summary>Clicks the cell content as a user would: the grid raises CellContentClick.</summary>
         static void Click(DataGridView grid, int column, int row)
         {
@@ -66,11 +59,11 @@ namespace BririDor.Tests
                         Bitmap chosen = null;
                         WhenShown<frmConductClasses>(f =>
                         {
-                            Click(Field<DataGridView>(f, "gridViewActiveSession"), 2, 0);
-                            Click(Field<DataGridView>(f, "gridViewClasses"), 3, 0);
-                            Click(Field<DataGridView>(f, "gridClassBooks"), 2, 0);
-                            Assert.Equal("2", Field<DataGridView>(f, "gridPages").Rows[0].Cells[1].Value.ToString());
-                            Click(Field<DataGridView>(f, "gridPages"), 2, 0);
+                            Click(Private.Field<DataGridView>(f, "gridViewActiveSession"), 2, 0);
+                            Click(Private.Field<DataGridView>(f, "gridViewClasses"), 3, 0);
+                            Click(Private.Field<DataGridView>(f, "gridClassBooks"), 2, 0);
+                            Assert.Equal("2", Private.Field<DataGridView>(f, "gridPages").Rows[0].Cells[1].Value.ToString());
+                            Click(Private.Field<DataGridView>(f, "gridPages"), 2, 0);
                             Assert.Equal("Algebra2.bmp", f.ImageFileName);
                             chosen = f.OutBitMap;
                         });
@@ -104,17 +97,17 @@ namespace BririDor.Tests
                 using (var f = new frmConductClasses(new List<Contact> { new Contact { Name = "Ann" } }))
                 {
                     f.Show();
-                    var grid = Field<DataGridView>(f, "gridViewActiveSession");
+                    var grid = Private.Field<DataGridView>(f, "gridViewActiveSession");
                     Func<string[]> names = () => grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value.ToString()).ToArray();
                     Assert.Equal(new[] { "Cy", "Ann", "Bob" }, names());
 
-                    Field<ComboBox>(f, "cmbGroup").SelectedValue = evening;
+                    Private.Field<ComboBox>(f, "cmbGroup").SelectedValue = evening;
                     Assert.Equal(new[] { "Cy", "Ann" }, names());
-                    Field<ComboBox>(f, "cmbSortBy").SelectedIndex = 2;
+                    Private.Field<ComboBox>(f, "cmbSortBy").SelectedIndex = 2;
                     Assert.Equal(new[] { "Ann", "Cy" }, names());
 
-                    Field<ComboBox>(f, "cmbGroup").SelectedIndex = 0;
-                    Field<ComboBox>(f, "cmbSortBy").SelectedIndex = 1;
+                    Private.Field<ComboBox>(f, "cmbGroup").SelectedIndex = 0;
+                    Private.Field<ComboBox>(f, "cmbSortBy").SelectedIndex = 1;
                     Assert.Equal(new[] { "Ann", "Bob", "Cy" }, names());
                     // Reading the shown value formats the cells as painting does.
                     grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].FormattedValue).ToList();
@@ -124,7 +117,7 @@ namespace BririDor.Tests
             });
         }
     
-        static ToolStripItem MenuEntry(MainForm main, string text)
+        internal static ToolStripItem MenuEntry(MainForm main, string text)
         {
             return ((ToolStripMenuItem)main.MainMenuStrip.Items[3]).DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == text);
         }
@@ -145,8 +138,8 @@ namespace BririDor.Tests
 
         static void Save(Form dialog, string box, string text)
         {
-            if (box != null) Field<TextBox>(dialog, box).Text = text;
-            Field<Button>(dialog, "btnSave").PerformClick();
+            if (box != null) Private.Field<TextBox>(dialog, box).Text = text;
+            Private.Field<Button>(dialog, "btnSave").PerformClick();
         }
 
         [Fact]
@@ -164,16 +157,16 @@ namespace BririDor.Tests
                 using (var f = new frmContatcsView(roster))
                 {
                     f.Show();
-                    var grid = Field<DataGridView>(f, "dgContacts");
+                    var grid = Private.Field<DataGridView>(f, "dgContacts");
                     Func<string[]> handles = () => grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[1].Value.ToString()).ToArray();
                     Assert.Equal(new[] { "bob@localhost", "cy@localhost", "ann@localhost" }, handles());
 
-                    Field<TextBox>(f, "txtSearch").Text = "even";
-                    Field<Button>(f, "btnSearch").PerformClick();
+                    Private.Field<TextBox>(f, "txtSearch").Text = "even";
+                    Private.Field<Button>(f, "btnSearch").PerformClick();
                     Assert.Equal(new[] { "bob@localhost" }, handles());
-                    Field<ComboBox>(f, "cmbSortBy").SelectedIndex = 0;
+                    Private.Field<ComboBox>(f, "cmbSortBy").SelectedIndex = 0;
                     Assert.Equal(new[] { "ann@localhost", "bob@localhost", "cy@localhost" }, handles());
-                    Field<ComboBox>(f, "cmbSortBy").SelectedIndex = 1;
+                    Private.Field<ComboBox>(f, "cmbSortBy").SelectedIndex = 1;
                     Assert.Equal(new[] { "ann@localhost", "cy@localhost", "bob@localhost" }, handles());
 
                     WhenShown<frmSetSkypeID>(d => Save(d, "txtSkypeID", "ann.skype"));
@@ -181,7 +174,7 @@ namespace BririDor.Tests
                     // Each edit lists all contacts again, unsorted: Ann comes last.
                     WhenShown<frmEditRealName>(d => Save(d, "txtSkypeID", "Ann Lee"));
                     Click(grid, 4, 2);
-                    WhenShown<EditGroup>(d => { Field<ComboBox>(d, "cmbGroup").SelectedValue = evening; Save(d, null, null); });
+                    WhenShown<EditGroup>(d => { Private.Field<ComboBox>(d, "cmbGroup").SelectedValue = evening; Save(d, null, null); });
                     Click(grid, 5, 2);
                 }
             });

@@ -89,16 +89,11 @@ namespace BririDor.Tests
             Assert.False(ms.IsUnreadMessages());
         }
 
-        static T Field<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
-        }
-
         static void Save(frmAddQuestion f, string question, params string[] answers)
         {
-            Field<TextBox>(f, "txtQuestion").Text = question;
+            Private.Field<TextBox>(f, "txtQuestion").Text = question;
             for (int i = 0; i < answers.Length; i++)
-                Field<TextBox>(f, "txtAnswer" + (i + 1)).Text = answers[i];
+                Private.Field<TextBox>(f, "txtAnswer" + (i + 1)).Text = answers[i];
             typeof(frmAddQuestion).GetMethod("btnAddQuestion_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { null, EventArgs.Empty });
         }
 
@@ -114,14 +109,14 @@ namespace BririDor.Tests
 
                 f = new frmAddQuestion();
                 f.Show();
-                Field<RadioButton>(f, "rbMutichoice").Checked = true;
+                Private.Field<RadioButton>(f, "rbMutichoice").Checked = true;
                 Save(f, "2 + 2 =", "3", "4", "5", "22");
                 MultiChoiceQues q = new MultiChoiceQuesServices().GetAllMultiChoiceQues().Single();
                 Assert.Equal(new[] { "3", "4", "5", "22" }, new MultiChoiceQuesAnswerServices().GetAllMultiChoiceQuesAnswer(q.ID).Select(a => a.Answer));
 
                 f = new frmAddQuestion(q.ID, CommonQuestion.FeedbackQuestionType.MultiChoice);
                 f.Show();
-                Assert.Equal("4", Field<TextBox>(f, "txtAnswer2").Text);
+                Assert.Equal("4", Private.Field<TextBox>(f, "txtAnswer2").Text);
                 Save(f, "2 + 3 =", "3", "5", "6", "23");
                 Assert.Equal("2 + 3 =", new MultiChoiceQuesServices().GetMultiChoiceQues(q.ID).Question);
                 Assert.Equal("5", new MultiChoiceQuesAnswerServices().GetAllMultiChoiceQuesAnswer(q.ID)[1].Answer);

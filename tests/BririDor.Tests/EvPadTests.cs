@@ -34,11 +34,6 @@ namespace BririDor.Tests
             symbolId = new SymbolServices().InsertSymbol(new Symbol { SymbolName = "T", StandardID = standardId, CourseID = course, WindowsFontData = "Arial|T" });
         }
 
-        internal static T Get<T>(object o, string field)
-        {
-            return (T)o.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
-        }
-
         static void Mouse(Control c, string handler, float x, float y)
         {
             typeof(Control).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance)
@@ -58,10 +53,10 @@ namespace BririDor.Tests
         /// <summary>Writes a T whose bar starts at x and confirms it as a sample.</summary>
         static void SaveT(frmEVMain form, float x)
         {
-            DrawArea pad = Get<DrawArea>(form, "drawArea");
+            DrawArea pad = Private.Field<DrawArea>(form, "drawArea");
             Write(pad, x, 10, 90, 10);
             Write(pad, 50, 10, 50, 100);
-            Get<Button>(form, "btnConfirm").PerformClick();
+            Private.Field<Button>(form, "btnConfirm").PerformClick();
         }
 
         static void CellClick(frmEVMain form, int column, int row)
@@ -92,11 +87,11 @@ namespace BririDor.Tests
         {
             OnForm(form =>
             {
-                DrawArea pad = Get<DrawArea>(form, "drawArea");
+                DrawArea pad = Private.Field<DrawArea>(form, "drawArea");
                 Write(pad, 10, 10, 90, 10);
                 Write(pad, 50, 10, 50, 100);
                 int frames = pad.imageList.Count;
-                Get<Button>(form, "btnConfirm").PerformClick();
+                Private.Field<Button>(form, "btnConfirm").PerformClick();
 
                 StandardData sd = Assert.Single(Samples());
                 Assert.Equal(2, sd.StrokeCount);
@@ -119,7 +114,7 @@ namespace BririDor.Tests
             {
                 SaveT(form, 10);
                 CellClick(form, 3, 0);
-                DrawArea pad = Get<DrawArea>(form, "drawArea");
+                DrawArea pad = Private.Field<DrawArea>(form, "drawArea");
                 Assert.Equal(2, pad.GraphicsList.Count);
                 Assert.Equal(new PointF(10, 10), ((PointMatrixStroke)pad.GraphicsList[0]).pointArray[0]);
                 Assert.True(pad.IsDisableDraw);

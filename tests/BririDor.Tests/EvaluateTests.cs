@@ -10,6 +10,7 @@ using BririDor.CMS;
 using BririDor.EV;
 using Xunit;
 using static BririDor.Tests.EvPadTests;
+using static BririDor.Tests.Private;
 
 namespace BririDor.Tests
 {
@@ -104,7 +105,7 @@ namespace BririDor.Tests
 
         static void Select(frmEvaluate form, string tab)
         {
-            Get<TabControl>(form, "tabControl1").SelectedTab = Get<TabPage>(form, tab);
+            Field<TabControl>(form, "tabControl1").SelectedTab = Field<TabPage>(form, tab);
             Application.DoEvents();
         }
 
@@ -123,12 +124,12 @@ namespace BririDor.Tests
             OnForm(true, form =>
             {
                 Select(form, "tabPage3");
-                DrawArea pad = Get<DrawArea>(form, "drawArea");
+                DrawArea pad = Field<DrawArea>(form, "drawArea");
                 foreach (float[] writing in new[] { new float[] { 21, 11, 20, 99, 82, 100 }, new float[] { 10, 60, 120, 62 } })
                 {
-                    Get<Button>(form, "btnUndo").PerformClick();
+                    Field<Button>(form, "btnUndo").PerformClick();
                     Write(pad, writing);
-                    Answering(null, d => shown.Add(string.Join("/", Controls(d).OfType<Label>().Select(l => l.Text))), () => Get<Button>(form, "btnConfirm").PerformClick());
+                    Answering(null, d => shown.Add(string.Join("/", Controls(d).OfType<Label>().Select(l => l.Text))), () => Field<Button>(form, "btnConfirm").PerformClick());
                     Symbol sym = new SymbolServices().GetSymbol(symbolId);
                     // The score again from the same writing, straight from the networks and the stroke check.
                     double total = (new TrainNetworkAForge().ComputePercentage(sym.DrawSample, symbolId) + new TrainNetworkAForge().ComputePosition(sym.DrawSample, symbolId)
@@ -152,13 +153,13 @@ namespace BririDor.Tests
             OnForm(true, form =>
             {
                 Select(form, "tabPage2");
-                DrawArea pad = Get<DrawArea[,]>(form, "drawAreaList")[0, 0];
-                CheckBox capture = Get<CheckBox>(form, "chkCapturePracImage");
+                DrawArea pad = Field<DrawArea[,]>(form, "drawAreaList")[0, 0];
+                CheckBox capture = Field<CheckBox>(form, "chkCapturePracImage");
                 capture.Checked = true;
                 Write(pad, 20, 10, 20, 100, 80, 100);
                 Write(pad, 30, 50, 90, 50);
                 int frames = pad.imageList.Count;
-                Answering(Path.Combine(dir, "practice.gif"), d => { }, () => Get<Button>(form, "btnPracSaveImg").PerformClick());
+                Answering(Path.Combine(dir, "practice.gif"), d => { }, () => Field<Button>(form, "btnPracSaveImg").PerformClick());
                 using (Image gif = Image.FromFile(Path.Combine(dir, "practice1-1.gif")))
                     Assert.Equal(frames, gif.GetFrameCount(FrameDimension.Time));
                 Assert.True(frames >= 2);
@@ -179,15 +180,15 @@ namespace BririDor.Tests
             OnForm(false, form =>
             {
                 // The second lesson is chosen in the lesson tab; the practice tab stays on the first.
-                ComboBox lessons = Get<ComboBox>(form, "cmbLessonTab1");
+                ComboBox lessons = Field<ComboBox>(form, "cmbLessonTab1");
                 lessons.Focus();
                 lessons.SelectedValue = lesson2;
-                Answering(picture, d => { }, () => Get<Button>(form, "btnSetImage").PerformClick());
+                Answering(picture, d => { }, () => Field<Button>(form, "btnSetImage").PerformClick());
                 Assert.Equal(File.ReadAllBytes(picture), new StandardServices().GetStandard(lesson2).LessonImage);
-                Assert.Equal(new Size(40, 30), Get<PictureBox>(form, "picImageTab1").Image.Size);
-                Answering(null, d => { }, () => Get<Button>(form, "btnDeleteImage").PerformClick());
+                Assert.Equal(new Size(40, 30), Field<PictureBox>(form, "picImageTab1").Image.Size);
+                Answering(null, d => { }, () => Field<Button>(form, "btnDeleteImage").PerformClick());
                 Assert.Null(new StandardServices().GetStandard(lesson2).LessonImage);
-                Assert.Null(Get<PictureBox>(form, "picImageTab1").Image);
+                Assert.Null(Field<PictureBox>(form, "picImageTab1").Image);
             });
         }
     }

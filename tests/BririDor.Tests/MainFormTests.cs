@@ -71,8 +71,7 @@ namespace BririDor.Tests
                 {
                     using (var form = new MainForm())
                     {
-                        var forms = (ToolStripMenuItem)form.MainMenuStrip.Items[3];
-                        forms.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "Train Lesson Networks").PerformClick();
+                        CmsFormsTests.MenuEntry(form, "Train Lesson Networks").PerformClick();
                     }
                 });
             }

@@ -188,11 +188,8 @@ namespace BririDor.EV
                 PointMatrixStroke ms = new PointMatrixStroke();
                 ms.PenWidth = PenWidth;
                 DateTime time = DateTime.Now;
-                foreach (string point in stroke.Split(';'))
+                foreach (string[] f in Utils.Fields(stroke))
                 {
-                    if (point == "")
-                        continue;
-                    string[] f = point.Split(',');
                     double dt = 0;
                     if (f.Length > 4)
                         double.TryParse(f[4], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out dt);

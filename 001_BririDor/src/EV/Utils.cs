@@ -427,7 +427,7 @@ namespace BririDor.EV
         #region Pixel matrix
 
         /// <summary>The points of one stroke's text; empty entries are skipped.</summary>
-        private static List<string[]> Fields(string stroke)
+        internal static List<string[]> Fields(string stroke)
         {
             List<string[]> fields = new List<string[]>();
             foreach (string point in stroke.Split(';'))
