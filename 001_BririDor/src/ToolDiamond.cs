@@ -27,7 +27,7 @@ namespace BririDor
 				Point P = drawArea.BackTrackMouse(new Point(e.X, e.Y));				
 				if (drawArea.PenType == DrawingPens.PenType.Generic)
 				{
-					// A normal pen uses line colour and width; other pen types carry their own
+					// PenType.Generic uses line colour and width; other pen types carry their own
 					// style.
 					newDiamond = new DrawDiamond(P.X, P.Y, 1, 1, drawArea.LineColor, drawArea.FillColor, drawArea.DrawFilled, drawArea.LineWidth);
 					AddNewObject(drawArea, newDiamond);                 

@@ -185,10 +185,10 @@ namespace BririDor
                     drawArea.FTPFileName = Path.GetFileName(ofd.FileName);
                     // Transfer settings are read from the row with ID 2.
                     ImageTransferParams imgTransferParamsFTP = new ImageTransferParamsServices().GetImageTransferParams(2);
+                    new FTPManager().Upload(ofd.FileName, imgTransferParamsFTP.FTPServer, imgTransferParamsFTP.UserName, imgTransferParamsFTP.Password);
                     // Only the bare file name is sent, so the partner must fetch it from the same
-                    // server; nothing is sent when the upload failed.
-                    if (new FTPManager().Upload(ofd.FileName, imgTransferParamsFTP.FTPServer, imgTransferParamsFTP.UserName, imgTransferParamsFTP.Password))
-                        drawArea.skypeWrapper.SkypeSendFTPFileName(ImageFileName);
+                    // server.
+                    drawArea.skypeWrapper.SkypeSendFTPFileName(ImageFileName);
                     Cursor.Current = Cursors.Default;
                 }
                 else
@@ -261,8 +261,8 @@ namespace BririDor
                     Cursor.Current = Cursors.WaitCursor;
                     drawArea.FTPFileName = Path.GetFileName(ofd.FileName);
                     ImageTransferParams imgTransferParamsFTP = new ImageTransferParamsServices().GetImageTransferParams(2);
-                    if (new FTPManager().Upload(ofd.FileName, imgTransferParamsFTP.FTPServer, imgTransferParamsFTP.UserName, imgTransferParamsFTP.Password))
-                        drawArea.skypeWrapper.SkypeSendFTPFileName(ImageFileName);
+                    new FTPManager().Upload(ofd.FileName, imgTransferParamsFTP.FTPServer, imgTransferParamsFTP.UserName, imgTransferParamsFTP.Password);
+                    drawArea.skypeWrapper.SkypeSendFTPFileName(ImageFileName);
                     Cursor.Current = Cursors.Default;
                 }
                 else

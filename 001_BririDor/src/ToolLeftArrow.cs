@@ -37,7 +37,7 @@ namespace BririDor
                // whenever the left mouse button is clicked.
                Point p=new Point();   
                p=drawArea.BackTrackMouse(new Point (e.X,e.Y));
-               // PenType None means explicit line colour and width; any other pen type supplies
+               // PenType.Generic means explicit line colour and width; any other pen type supplies
                // the line style itself.
                if(drawArea.PenType==DrawingPens.PenType.Generic)
                    newLeftArrow= new DrawLeftArrow(  p.X,p.Y,1,1,

@@ -38,7 +38,7 @@ namespace BririDor
                // whenever the left mouse button is clicked.
                Point p=new Point();   
                p=drawArea.BackTrackMouse(new Point (e.X,e.Y));
-               // With no pen type, line colour and width come from the draw area; otherwise the
+               // With PenType.Generic, line colour and width come from the draw area; otherwise the
                // pen type replaces both.
                if(drawArea.PenType==DrawingPens.PenType.Generic)
                    newPentagon= new DrawPentagon(  p.X,p.Y,1,1,

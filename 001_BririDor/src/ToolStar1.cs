@@ -36,7 +36,7 @@ namespace BririDor
                 Point cursor = drawArea.BackTrackMouse(new Point(e.X, e.Y));
 
 			    
-                // A Color pen takes the line color and width; other pen types use the PenType
+                // PenType.Generic takes the line color and width; other pen types use the PenType
                 // overload, which takes neither.
                 if (drawArea.PenType == DrawingPens.PenType.Generic)
                     newStar1 = new DrawStar1 (cursor.X, cursor.Y, 1, 1, 

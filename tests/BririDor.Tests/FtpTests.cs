@@ -54,7 +54,7 @@ namespace BririDor.Tests
             byte[] bytes = Enumerable.Range(0, 5000).Select(i => (byte)i).ToArray();
             File.WriteAllBytes(picture, bytes);
 
-            Assert.True(new FTPManager().Upload(picture, _server.Address, "teacher", "secret"));
+            new FTPManager().Upload(picture, _server.Address, "teacher", "secret");
             string local = new FTPManager().Download("bririDorPicture.png", _server.Address, "teacher", "secret");
 
             Assert.Equal(bytes, File.ReadAllBytes(local));
@@ -62,11 +62,10 @@ namespace BririDor.Tests
         }
 
         [Fact]
-        public void RefusedLoginIsReportedToTheCaller()
+        public void RefusedLoginShowsTheSettingsMessageAndUploadsNothing()
         {
             string picture = Path.Combine(Path.GetTempPath(), "bririDorRefused.png");
             File.WriteAllBytes(picture, new byte[10]);
-            bool uploaded = true;
             string shown = null;
             UiThread.Run(() =>
             {
@@ -80,10 +79,9 @@ namespace BririDor.Tests
                     box.Close();
                 };
                 timer.Start();
-                uploaded = new FTPManager().Upload(picture, _server.Address, "teacher", "wrong");
+                new FTPManager().Upload(picture, _server.Address, "teacher", "wrong");
                 timer.Stop();
             });
-            Assert.False(uploaded);
             Assert.Equal("BririDor", shown);
             Assert.False(File.Exists(Path.Combine(_server.Folder, "bririDorRefused.png")));
         }

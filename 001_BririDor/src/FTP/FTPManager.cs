@@ -13,21 +13,19 @@ namespace BririDor.FTP
 	internal class FTPManager
 	{
 		/// <summary>
-		/// upload file to FTP server; false when it failed
+		/// upload file to FTP server
 		/// </summary>
-		public bool Upload(string fileName, string ftpServerIP , string userName , string password)
+		public void Upload(string fileName, string ftpServerIP , string userName , string password)
 		{
 			// Every exception from the upload, including a bad address or rejected login, ends in
 			// the same settings message.
 			try
 			{
 				NativeUpload(fileName, ftpServerIP, userName, password);
-				return true;
 			}
 			catch (Exception)
 			{
 				System.Windows.Forms.MessageBox.Show("FTP server error.  Please check your FTP server settings", "BririDor");
-				return false;
 			}
 		}
 

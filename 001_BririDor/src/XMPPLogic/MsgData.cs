@@ -41,7 +41,7 @@ namespace BririDor.XMPPLogic
         public MsgData(string msg)
         {
             string[] str = msg.Split(';');
-            if (str.Length > 3)
+            if (str.Length > 0)
             {
                 if (str[0].Equals("L"))
                 {
