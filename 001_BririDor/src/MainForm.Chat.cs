@@ -61,6 +61,7 @@ namespace BririDor
             EventHandler<EventArgs> roster = (s, e) => { if (s == drawArea.skypeWrapper) BeginInvoke((MethodInvoker)toolBoxRight.LoadSkypeContactList); };
             chat.OnRosterEnd += roster;
             chat.OnPresence += roster;
+            AnswerCopybook(chat);
             chat.InvitationReceived += FromChat(InvitationReceived);
             chat.OpponentAccepted += FromChat(OpponentAccepted);
             chat.BoardToolType += FromChat(e => SetTool(new MsgToolType(e.Message).ToolType));

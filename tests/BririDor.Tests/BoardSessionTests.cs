@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
@@ -6,6 +7,8 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using BririDor.CMS;
+using BririDor.EV;
+using BririDor.XMPPLogic;
 using Xunit;
 
 namespace BririDor.Tests
@@ -185,6 +188,55 @@ namespace BririDor.Tests
             Assert.True(File.Exists(Path.Combine(_ftp.Folder, "bririDorBoardPicture.png")));
             foreach (string downloaded in Directory.GetFiles(".", "*bririDorBoardPicture.png"))
                 File.Delete(downloaded);
+        }
+
+        // The student's phone asks the teacher's program for its lessons, one answer at a time.
+        [Fact]
+        public void MobileCopybookClientGetsCoursesLessonsSymbolsAndZoneLines()
+        {
+            int course = new CourseServices().InsertCourse(new Course { CourseName = "Letters", IsActiveAsTeacher = true });
+            var ut = new DatabaseUtils();
+            DataTable lessons = ut.GetDataTableForInsert("Standard");
+            DataRow row = lessons.Rows.Add();
+            row["CourseID"] = course;
+            row["StandardName"] = "Lesson a";
+            int lesson = ut.Insert(lessons, "ID");
+            int symbol = new SymbolServices().InsertSymbol(new Symbol { SymbolName = "a", StandardID = lesson });
+            DataTable lines = ut.GetDataTableForInsert("ZoneLine");
+            new ZoneLine { SymbolID = symbol, StartPoint = "0,60", EndPoint = "150,60", Direction = ZoneLine.LineDirection.Horizontal }.FillDataTableForInsert(lines);
+            ut.Insert(lines, "ID");
+
+            UiThread.Run(() =>
+            {
+                MainForm teacher = Board("teacher");
+                var phone = new XMPPCommunication("student@localhost", "student", new XMPPManager(), "@localhost", false, "phone");
+                try
+                {
+                    string reply = null;
+                    Func<string, EventHandler<XMPPCommunication.StringEventArgs>> answer = what => (s, e) => reply = what + " " + e.Message;
+                    phone.Copybook_CourseSend += answer("courses");
+                    phone.Copybook_LessonSend += answer("lessons");
+                    phone.Copybook_SymbolSend += answer("symbols");
+                    phone.Copybook_SendZooneLine += answer("zone lines");
+                    Func<string, string> ask = request =>
+                    {
+                        reply = null;
+                        phone.SendMessage(new agsXMPP.Jid("teacher@localhost/teacher"), "COPY_BOOK_MOBILE:" + request);
+                        Pump(() => reply != null);
+                        return reply;
+                    };
+                    Pump(() => phone.IsLoginSuccess);
+                    Assert.Equal("courses " + course + ",Letters", ask("COURSE"));
+                    Assert.Equal("lessons " + lesson + ",Lesson a", ask("LESSON|" + course));
+                    Assert.Equal("symbols " + symbol + ",a", ask("SYMBOL|" + lesson));
+                    Assert.Equal("zone lines 0,60;150,60", ask("ZONELINES|" + symbol));
+                }
+                finally
+                {
+                    phone.CloseMe();
+                    teacher.Close();
+                }
+            });
         }
     }
 }
