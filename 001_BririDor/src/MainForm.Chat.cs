@@ -25,12 +25,46 @@ namespace BririDor
                     LogIn(user, password);
                 return;
             }
-            GListBoxItem chosen = toolBoxRight.imageListBox1.SelectedItem as GListBoxItem;
-            XMPPContact contact = ChatRoster().Find(c => chosen != null && c.Handle == chosen.Text);
+            XMPPContact contact = ChosenContact();
             if (contact == null)
                 return;
             contact.IsInvited = true;
             drawArea.skypeWrapper.InviteOpponent(boardSessionId, contact.Jid);
+        }
+
+        XMPPContact ChosenContact()
+        {
+            GListBoxItem chosen = toolBoxRight.imageListBox1.SelectedItem as GListBoxItem;
+            return ChatRoster().Find(c => chosen != null && c.Handle == chosen.Text);
+        }
+
+        // The text typed under the participant list goes to the participant chosen there. The
+        // messages received so far count as read once this user answers.
+        public void buttonSendMessage_Click(object sender, EventArgs e)
+        {
+            XMPPContact contact = ChosenContact();
+            string text = toolBoxRight.textBoxMessage.Text;
+            if (contact == null || text.Length == 0)
+                return;
+            drawArea.skypeWrapper.SkypeSendTextMessage(contact.Jid.ToString(), text);
+            InstMessageServices messages = new InstMessageServices();
+            DateTime now = DateTime.Now;
+            foreach (InstMessage received in messages.GetAllInstMessage(now.Year, now.Month, now.Day, now.Hour, boardSessionId))
+                if (!received.IsRead)
+                {
+                    received.IsRead = true;
+                    messages.UpdateInstMessage(received);
+                }
+            KeepMessage(drawArea.skypeWrapper._myJid, text, true);
+            toolBoxRight.textBoxMessage.Clear();
+        }
+
+        // A message sent or received is kept with this board's session and shown under the
+        // participant list with who sent it.
+        void KeepMessage(string from, string text, bool isRead)
+        {
+            new InstMessageServices().InsertInstMessage(new InstMessage { From = from, MsgDate = DateTime.Now, Message = text, IsRead = isRead, SessionId = boardSessionId });
+            toolBoxRight.textBoxMessages.AppendText(from + ": " + text + Environment.NewLine);
         }
 
         static bool AskLogIn(out string user, out string password)
@@ -98,8 +132,54 @@ namespace BririDor
                 drawArea.FTPFileName = local;
                 ImageTool.HandleRemoteEvent(drawArea, 0, 0, 0, 0);
             });
-            chat.BoardOnSyncImage += FromChat(e => ImageTool.HandleRemoteEvent(drawArea, int.Parse(remoteImagePosition[0]), int.Parse(remoteImagePosition[1]),
-                int.Parse(remoteImageSize[0]), int.Parse(remoteImageSize[1]), int.Parse(remoteImagePosition[2]), (Bitmap)chat.Base64ToImage(e.Message)));
+            chat.BoardOnSyncImage += FromChat(e =>
+            {
+                ImageTool.HandleRemoteEvent(drawArea, int.Parse(remoteImagePosition[0]), int.Parse(remoteImagePosition[1]),
+                    int.Parse(remoteImageSize[0]), int.Parse(remoteImageSize[1]), int.Parse(remoteImagePosition[2]), (Bitmap)chat.Base64ToImage(e.Message));
+                RefreshPages();
+            });
+            // ToolText.SyncText's fields: text;font;size;bold;italic;underline;x;y;border;R;G;B;
+            // border R;G;B;border width;ID.
+            chat.BoardOnSyncText += FromChat(e =>
+            {
+                string[] f = e.Message.Split(';');
+                ((ToolText)drawArea.GetTool(DrawArea.DrawToolType.Text)).PlaceText(drawArea, f[0], f[1], int.Parse(f[2]), bool.Parse(f[3]), bool.Parse(f[4]), bool.Parse(f[5]),
+                    int.Parse(f[6]), int.Parse(f[7]), bool.Parse(f[8]), ColorFrom(f, 9), ColorFrom(f, 12), int.Parse(f[15]), int.Parse(f[16]));
+                RefreshPages();
+            });
+            chat.BoardOnTextMessage += FromChat(e => KeepMessage(e.From + "@" + e.Server, e.Message, false));
+            chat.BoardAddNewLayer += FromChat(e => buttonAddLayer_Click(null, e));
+            chat.BoardRemoveLayer += FromChat(e => { ShowPage(int.Parse(e.Message)); buttonDeletePage_Click(null, e); });
+            chat.BoardOnPageIndexChanged += FromChat(e => ShowPage(int.Parse(e.Message)));
+            chat.BoardUndo += FromChat(e => undoMenuItem_Click(null, e));
+            chat.BoardRedo += FromChat(e => redoMenuItem_Click(null, e));
+            chat.BoardOnDelKey += FromChat(e => deleteMenuItem_Click(null, e));
+            chat.BoardOnSetLineColor += FromChat(e => SetLineColor(ColorFrom(e.Message.Split(';'), 0)));
+            chat.BoardIsFillColor += FromChat(e => SetFillColor(ColorFrom(e.Message.Split(';'), 0)));
+            chat.BoardOnTextColorChange += FromChat(e => SetTextColor(ColorFrom(e.Message.Split(';'), 0)));
+            // The toolbox takes the peer's choice, and its handler applies it.
+            chat.BoardIsFill += FromChat(e => toolBoxLeft.cbxFill.Checked = bool.Parse(e.Message));
+            chat.BoardOnIsStroke += FromChat(e => toolBoxLeft.cbxStrock.Checked = bool.Parse(e.Message));
+            chat.BoardLineType += FromChat(e => toolBoxLeft.imagedCBLines.SelectedIndex = int.Parse(e.Message));
+            chat.BoardSetLineWidth += FromChat(e => { toolBoxLeft.trackBarLine.Value = int.Parse(e.Message); trackBarLine_Scroll(toolBoxLeft.trackBarLine, e); });
+            chat.BoardOnTextFontType += FromChat(e => toolBoxLeft.fontComboBox.SelectedItem = e.Message);
+            chat.BoardOnFontSizeChange += FromChat(e => { toolBoxLeft.trackBarFontSize.Value = int.Parse(e.Message); trackBarFontSize_Scroll(toolBoxLeft.trackBarFontSize, e); });
+            chat.BoardOnBold += FromChat(e => { if (bool.Parse(e.Message) != drawArea.TextFontStyle.HasFlag(FontStyle.Bold)) boldButton_Click(null, e); });
+            chat.BoardOnItalic += FromChat(e => { if (bool.Parse(e.Message) != drawArea.TextFontStyle.HasFlag(FontStyle.Italic)) italicButton_Click(null, e); });
+            chat.BoardOnUnderline += FromChat(e => { if (bool.Parse(e.Message) != drawArea.TextFontStyle.HasFlag(FontStyle.Underline)) underlineButton_Click(null, e); });
+            chat.BoardZoomInOut += FromChat(e => SetZoom(float.Parse(e.Message)));
+        }
+
+        // A colour as XMPPCommunication.SetTextColor sends it, "R;G;B", and back from the three
+        // fields at start.
+        static string ColorData(Color color)
+        {
+            return color.R + ";" + color.G + ";" + color.B;
+        }
+
+        static Color ColorFrom(string[] fields, int start)
+        {
+            return Color.FromArgb(int.Parse(fields[start]), int.Parse(fields[start + 1]), int.Parse(fields[start + 2]));
         }
 
         ToolImage ImageTool
@@ -107,17 +187,29 @@ namespace BririDor
             get { return (ToolImage)drawArea.GetTool(DrawArea.DrawToolType.Image); }
         }
 
+        // What a peer did is not sent back to the session while this board repeats it.
         void ToChat(Action<XMPPCommunication> send)
         {
-            if (drawArea.skypeWrapper != null)
+            if (drawArea.skypeWrapper != null && !fromChat)
                 send(drawArea.skypeWrapper);
         }
+
+        bool fromChat;
 
         // The chat's events come on its reader thread; the board takes them on its own, from the
         // chat it is logged in to (none once the window is closed).
         EventHandler<XMPPCommunication.StringEventArgs> FromChat(Action<XMPPCommunication.StringEventArgs> handle)
         {
-            return (sender, e) => { if (sender == drawArea.skypeWrapper) BeginInvoke(handle, e); };
+            return (sender, e) =>
+            {
+                if (sender == drawArea.skypeWrapper)
+                    BeginInvoke((MethodInvoker)delegate
+                    {
+                        fromChat = true;
+                        try { handle(e); }
+                        finally { fromChat = false; }
+                    });
+            };
         }
 
         // A mouse event as MsgData reads it: "L;x;y;delta" (R for the right button).
@@ -159,6 +251,10 @@ namespace BririDor
                 return;
             participant.IsAccepted = participant.IsContactAdded = true;
             drawArea.skypeManager.IsInTheBoard = drawArea.skypeManager.IsXMPPController = true;
+            // The participant who joins is sent what is on this page already (not a peer's action
+            // repeated here).
+            fromChat = false;
+            SyncDrawObjects.SyncAll(drawArea);
         }
 
         // The chat's contacts once logged in, else none.

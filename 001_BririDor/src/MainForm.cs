@@ -150,22 +150,42 @@ namespace BririDor
 
         public void ddlCBLineColor_Click(object sender, EventArgs e)
         {
-            drawArea.LineColor = PickColor((Control)sender);
-            ActiveGraphics.ValidateLineSelection(drawArea.LineColor);
-            drawArea.Refresh();
+            SetLineColor(PickColor((Control)sender));
         }
 
         public void ddlCBFillColor_Click(object sender, EventArgs e)
         {
-            drawArea.FillColor = PickColor((Control)sender);
-            if (drawArea.DrawFilled)
-                ActiveGraphics.ValidateFillSelection(drawArea.FillColor);
-            drawArea.Refresh();
+            SetFillColor(PickColor((Control)sender));
         }
 
         public void fontColorComboBox_Click(object sender, EventArgs e)
         {
-            drawArea.TextColor = PickColor((Control)sender);
+            SetTextColor(PickColor((Control)sender));
+        }
+
+        // Each setting applies here and goes on to the session as it is now; a peer's setting
+        // comes back in through the same methods and handlers (MainForm.Chat.cs).
+        void SetLineColor(Color color)
+        {
+            drawArea.LineColor = toolBoxLeft.ddlCBLineColor.BackColor = color;
+            ActiveGraphics.ValidateLineSelection(drawArea.LineColor);
+            drawArea.Refresh();
+            ToChat(chat => chat.SetLineColor(ColorData(color)));
+        }
+
+        void SetFillColor(Color color)
+        {
+            drawArea.FillColor = toolBoxLeft.ddlCBFillColor.BackColor = color;
+            if (drawArea.DrawFilled)
+                ActiveGraphics.ValidateFillSelection(drawArea.FillColor);
+            drawArea.Refresh();
+            ToChat(chat => chat.SkypeFillColor(ColorData(color)));
+        }
+
+        void SetTextColor(Color color)
+        {
+            drawArea.TextColor = toolBoxLeft.fontColorComboBox.BackColor = color;
+            ToChat(chat => chat.SetTextColor(color.R, color.G, color.B));
         }
 
         public void cbxFill_CheckedChanged(object sender, EventArgs e)
@@ -174,11 +194,13 @@ namespace BririDor
             if (drawArea.DrawFilled)
                 ActiveGraphics.ValidateFillSelection(drawArea.FillColor);
             drawArea.Refresh();
+            ToChat(chat => chat.SkypeFill(drawArea.DrawFilled.ToString()));
         }
 
         public void cbxStrock_CheckedChanged(object sender, EventArgs e)
         {
             drawArea.IsStrock = ((CheckBox)sender).Checked;
+            ToChat(chat => chat.IsStroke(drawArea.IsStrock.ToString()));
         }
 
         public void imagedCBLines_SelectedIndexChanged(object sender, EventArgs e)
@@ -188,6 +210,7 @@ namespace BririDor
             drawArea.CurrentPen = DrawingPens.SetCurrentPen(drawArea.PenType);
             ActiveGraphics.ValidateLineTypeSelection(drawArea.LineColor, drawArea.PenType, drawArea.LineWidth);
             drawArea.Refresh();
+            ToChat(chat => chat.SelectedLineType(((ComboBox)sender).SelectedIndex.ToString()));
         }
 
         public void trackBarLine_Scroll(object sender, EventArgs e)
@@ -196,6 +219,7 @@ namespace BririDor
             toolBoxLeft.textLine.Text = drawArea.LineWidth.ToString();
             ActiveGraphics.ValidateLineWidthSelection(drawArea.LineWidth);
             drawArea.Refresh();
+            ToChat(chat => chat.SkypeSetLineWidth(drawArea.LineWidth.ToString()));
         }
 
         void SetTextFont()
@@ -207,6 +231,7 @@ namespace BririDor
         {
             drawArea.TextFontFamily = new FontFamily((string)((ComboBox)sender).SelectedItem);
             SetTextFont();
+            ToChat(chat => chat.TextFontType(drawArea.TextFontFamily.Name));
         }
 
         public void trackBarFontSize_Scroll(object sender, EventArgs e)
@@ -214,13 +239,16 @@ namespace BririDor
             drawArea.TextSize = ((TrackBar)sender).Value;
             toolBoxLeft.textFontSize.Text = drawArea.TextSize.ToString();
             SetTextFont();
+            ToChat(chat => chat.FontSize(drawArea.TextSize.ToString()));
         }
 
-        // The style applies to the next text, and to the text box being typed in.
-        void ToggleTextStyle(FontStyle style)
+        // The style applies to the next text, and to the text box being typed in. The session
+        // is told whether the style is now on.
+        void ToggleTextStyle(FontStyle style, Action<XMPPCommunication, string> send)
         {
             drawArea.TextFontStyle ^= style;
             SetTextFont();
+            ToChat(chat => send(chat, ((drawArea.TextFontStyle & style) != 0).ToString()));
             ToolText textTool = drawArea.GetActiveTool() as ToolText;
             if (textTool == null)
                 return;
@@ -232,9 +260,9 @@ namespace BririDor
                 textTool.SetUnderline(drawArea);
         }
 
-        public void boldButton_Click(object sender, EventArgs e) { ToggleTextStyle(FontStyle.Bold); }
-        public void italicButton_Click(object sender, EventArgs e) { ToggleTextStyle(FontStyle.Italic); }
-        public void underlineButton_Click(object sender, EventArgs e) { ToggleTextStyle(FontStyle.Underline); }
+        public void boldButton_Click(object sender, EventArgs e) { ToggleTextStyle(FontStyle.Bold, (chat, on) => chat.FontBold(on)); }
+        public void italicButton_Click(object sender, EventArgs e) { ToggleTextStyle(FontStyle.Italic, (chat, on) => chat.FontItalic(on)); }
+        public void underlineButton_Click(object sender, EventArgs e) { ToggleTextStyle(FontStyle.Underline, (chat, on) => chat.FontUnderline(on)); }
         #endregion
 
         #region Pages (right toolbox)
@@ -281,6 +309,7 @@ namespace BririDor
         {
             drawArea.TheLayers.CreateNewLayer("Page ");
             ShowPage(drawArea.TheLayers.Count - 1);
+            ToChat(chat => chat.AddLayer(""));
         }
 
         public void buttonDeletePage_Click(object sender, EventArgs e)
@@ -288,6 +317,7 @@ namespace BririDor
             Layers layers = drawArea.TheLayers;
             if (layers.Count < 2)
                 return;
+            ToChat(chat => chat.RemoveLayer(layers.ActiveLayerIndex.ToString()));
             layers.RemoveLayer(layers.ActiveLayerIndex);
             ShowPage(Math.Min(layers.ActiveLayerIndex, layers.Count - 1));
         }
@@ -296,7 +326,10 @@ namespace BririDor
         {
             int index = ((ListBox)sender).SelectedIndex;
             if (!updatingPages && index >= 0)
+            {
                 ShowPage(index);
+                ToChat(chat => chat.PageIndexChange(index.ToString()));
+            }
         }
         #endregion
 
@@ -346,12 +379,14 @@ namespace BririDor
         {
             drawArea.Undo();
             RefreshPages();
+            ToChat(chat => chat.Undo(""));
         }
 
         void redoMenuItem_Click(object sender, EventArgs e)
         {
             drawArea.Redo();
             RefreshPages();
+            ToChat(chat => chat.SkypeRedo(""));
         }
 
         void deleteMenuItem_Click(object sender, EventArgs e)
@@ -361,6 +396,7 @@ namespace BririDor
                 drawArea.AddCommandToHistory(command);
             drawArea.Refresh();
             RefreshPages();
+            ToChat(chat => chat.DelKey(""));
         }
 
         void selectAllMenuItem_Click(object sender, EventArgs e)
@@ -388,6 +424,7 @@ namespace BririDor
             drawArea.Zooming = true;
             drawArea.Zoom = zoom;
             drawArea.Refresh();
+            ToChat(chat => chat.SkypeZoomInOut(zoom.ToString()));
         }
 
         void zoomInMenuItem_Click(object sender, EventArgs e) { SetZoom(drawArea.Zoom * 1.25f); }
@@ -428,7 +465,7 @@ namespace BririDor
         }
 
         // Participants online in the chat are marked; the class-book page chosen goes on the
-        // board as a picture.
+        // board as a picture, and on to the session.
         void ConductClasses()
         {
             List<Contact> online = new List<Contact>();
@@ -447,6 +484,7 @@ namespace BririDor
             drawArea.AddCommandToHistory(new CommandAdd(page));
             drawArea.Refresh();
             RefreshPages();
+            ToChat(chat => ToolImage.SyncImage(drawArea, page));
         }
 
         // The MELSATEC activities, each in a window of its own with numbers drawn at random.

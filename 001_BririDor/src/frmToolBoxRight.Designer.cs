@@ -36,6 +36,9 @@ namespace BririDor
             this.label1 = new System.Windows.Forms.Label();
             this.panelSkypeRightB = new System.Windows.Forms.Panel();
             this.buttonAddSkypeUser = new System.Windows.Forms.Button();
+            this.textBoxMessages = new System.Windows.Forms.TextBox();
+            this.textBoxMessage = new System.Windows.Forms.TextBox();
+            this.buttonSendMessage = new System.Windows.Forms.Button();
             this.imageLBLayes = new BririDor.ImageListBox();
             this.panelPageRightT = new System.Windows.Forms.Panel();
             this.label2 = new System.Windows.Forms.Label();
@@ -75,6 +78,7 @@ namespace BririDor
             // 
             this.splitContainerRight.Panel1.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.splitContainerRight.Panel1.Controls.Add(this.imageListBox1);
+            this.splitContainerRight.Panel1.Controls.Add(this.textBoxMessages);
             this.splitContainerRight.Panel1.Controls.Add(this.panelSkypeRightT);
             this.splitContainerRight.Panel1.Controls.Add(this.panelSkypeRightB);
             this.splitContainerRight.Panel1.RightToLeft = System.Windows.Forms.RightToLeft.No;
@@ -130,6 +134,8 @@ namespace BririDor
             // 
             this.panelSkypeRightB.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.panelSkypeRightB.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.panelSkypeRightB.Controls.Add(this.textBoxMessage);
+            this.panelSkypeRightB.Controls.Add(this.buttonSendMessage);
             this.panelSkypeRightB.Controls.Add(this.buttonAddSkypeUser);
             this.panelSkypeRightB.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.panelSkypeRightB.Location = new System.Drawing.Point(0, 227);
@@ -147,6 +153,32 @@ namespace BririDor
             this.buttonAddSkypeUser.TabIndex = 0;
             this.buttonAddSkypeUser.UseVisualStyleBackColor = true;
             this.buttonAddSkypeUser.Click += new System.EventHandler(this.buttonAddSkypeUser_Click);
+            // 
+            // textBoxMessages
+            // 
+            this.textBoxMessages.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.textBoxMessages.Multiline = true;
+            this.textBoxMessages.Name = "textBoxMessages";
+            this.textBoxMessages.ReadOnly = true;
+            this.textBoxMessages.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
+            this.textBoxMessages.Size = new System.Drawing.Size(171, 80);
+            this.textBoxMessages.TabIndex = 9;
+            // 
+            // textBoxMessage
+            // 
+            this.textBoxMessage.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.textBoxMessage.Name = "textBoxMessage";
+            this.textBoxMessage.TabIndex = 1;
+            // 
+            // buttonSendMessage
+            // 
+            this.buttonSendMessage.Dock = System.Windows.Forms.DockStyle.Right;
+            this.buttonSendMessage.Name = "buttonSendMessage";
+            this.buttonSendMessage.Size = new System.Drawing.Size(40, 23);
+            this.buttonSendMessage.TabIndex = 2;
+            this.buttonSendMessage.Text = "Send";
+            this.buttonSendMessage.UseVisualStyleBackColor = true;
+            this.buttonSendMessage.Click += new System.EventHandler(this.buttonSendMessage_Click);
             // 
             // imageLBLayes
             // 
@@ -239,6 +271,7 @@ namespace BririDor
             this.panelSkypeRightT.ResumeLayout(false);
             this.panelSkypeRightT.PerformLayout();
             this.panelSkypeRightB.ResumeLayout(false);
+            this.panelSkypeRightB.PerformLayout();
             this.panelPageRightT.ResumeLayout(false);
             this.panelPageRightT.PerformLayout();
             this.panelPageRightB.ResumeLayout(false);
@@ -261,5 +294,8 @@ namespace BririDor
         private System.Windows.Forms.Button buttonAddLayer;
         private System.Windows.Forms.Button buttonDeletePage;
         public ImageListBox imageListBox1;
+        public System.Windows.Forms.TextBox textBoxMessages;
+        public System.Windows.Forms.TextBox textBoxMessage;
+        private System.Windows.Forms.Button buttonSendMessage;
     }
 }

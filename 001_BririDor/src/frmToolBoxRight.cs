@@ -23,6 +23,11 @@ namespace BririDor
             mainForm.buttonAddSkypeUser_Click(sender, e);
         }
 
+        private void buttonSendMessage_Click(object sender, EventArgs e)
+        {
+            mainForm.buttonSendMessage_Click(sender, e);
+        }
+
         private void buttonAddLayer_Click(object sender, EventArgs e)
         {
             mainForm.buttonAddLayer_Click(sender, e);

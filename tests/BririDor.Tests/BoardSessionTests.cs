@@ -87,19 +87,15 @@ namespace BririDor.Tests
             return board;
         }
 
-        // The teacher invites the student chosen in the participant list; the student says yes.
-        static void Session(Action<MainForm, MainForm> body)
+        // Teacher and student logged in, each seeing the other in the participant list.
+        static void Online(Action<MainForm, MainForm> body)
         {
             UiThread.Run(() =>
             {
                 MainForm teacher = Board("teacher"), student = Board("student");
                 try
                 {
-                    Pump(() => Participants(teacher).Items.Count == 1);
-                    Participants(teacher).SelectedIndex = 0;
-                    OnNextDialog(box => Click(box, "Yes"));
-                    AddUser(teacher).PerformClick();
-                    Pump(() => teacher.drawArea.skypeManager.IsXMPPController);
+                    Pump(() => Participants(teacher).Items.Count == 1 && Participants(student).Items.Count == 1);
                     body(teacher, student);
                 }
                 finally
@@ -107,6 +103,19 @@ namespace BririDor.Tests
                     teacher.Close();
                     student.Close();
                 }
+            });
+        }
+
+        // The teacher invites the student chosen in the participant list; the student says yes.
+        static void Session(Action<MainForm, MainForm> body)
+        {
+            Online((teacher, student) =>
+            {
+                Participants(teacher).SelectedIndex = 0;
+                OnNextDialog(box => Click(box, "Yes"));
+                AddUser(teacher).PerformClick();
+                Pump(() => teacher.drawArea.skypeManager.IsXMPPController);
+                body(teacher, student);
             });
         }
 
@@ -145,6 +154,47 @@ namespace BririDor.Tests
                 {
                     teacher.Close();
                 }
+            });
+        }
+
+        static void Say(MainForm board, string text)
+        {
+            Participants(board).SelectedIndex = 0;
+            board.toolBoxRight.textBoxMessage.Text = text;
+            ((Button)board.toolBoxRight.Controls.Find("buttonSendMessage", true)[0]).PerformClick();
+        }
+
+        [Fact]
+        public void AMessageGoesToTheChosenParticipantAndTheAnswerComesBack()
+        {
+            Online((teacher, student) =>
+            {
+                Say(teacher, "Page 12, please");
+                Pump(() => student.toolBoxRight.textBoxMessages.Text.Contains("teacher@localhost: Page 12, please"));
+                Say(student, "Done");
+                Pump(() => teacher.toolBoxRight.textBoxMessages.Text.Contains("student@localhost: Done"));
+                InstMessage[] kept = new InstMessageServices().GetAllInstMessage();
+                Assert.Equal(4, kept.Length);
+                // The student's copy of the teacher's message was read when the student answered.
+                Assert.Equal(new[] { "student@localhost: Done" }, kept.Where(m => !m.IsRead).Select(m => m.From + ": " + m.Message));
+            });
+        }
+
+        [Fact]
+        public void PagesAndUndoCrossToTheOtherBoard()
+        {
+            Session((teacher, student) =>
+            {
+                ((Button)teacher.toolBoxRight.Controls.Find("buttonAddLayer", true)[0]).PerformClick();
+                teacher.CommandRectangle();
+                DrawingTests.Drag(teacher.drawArea, 50, 60, 150, 140);
+                Pump(() => student.drawArea.TheLayers.Count == 2 && student.drawArea.TheLayers[1].Graphics.Count == 1);
+                Assert.Equal(0, Page(student).Count);
+
+                Private.Field<ToolStripMenuItem>(teacher, "undoMenuItem").PerformClick();
+                Pump(() => student.drawArea.TheLayers[1].Graphics.Count == 0);
+                teacher.toolBoxRight.imageLBLayes.SelectedIndex = 0;
+                Pump(() => student.drawArea.TheLayers.ActiveLayerIndex == 0);
             });
         }
 

@@ -255,7 +255,7 @@ namespace BririDor.XMPPLogic
                     break;
                case ApplicationMessage.MessageType.BOARD_TEXTMESSAGE:
                     {
-                        OnTextMessageReceived(this, new StringEventArgs(appMsg.Data));
+                        OnTextMessageReceived(this, new StringEventArgs(appMsg.Data, xmppMsg.From.User, xmppMsg.From.Resource, xmppMsg.From.Server));
                     }
                     break;
                case ApplicationMessage.MessageType.BOARD_ASKFORCONTROL:
