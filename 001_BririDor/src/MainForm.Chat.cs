@@ -100,6 +100,7 @@ namespace BririDor
             });
             chat.BoardOnSyncImage += FromChat(e => ImageTool.HandleRemoteEvent(drawArea, int.Parse(remoteImagePosition[0]), int.Parse(remoteImagePosition[1]),
                 int.Parse(remoteImageSize[0]), int.Parse(remoteImageSize[1]), int.Parse(remoteImagePosition[2]), (Bitmap)chat.Base64ToImage(e.Message)));
+            JoinPresenting(chat);
         }
 
         ToolImage ImageTool
@@ -107,9 +108,12 @@ namespace BririDor
             get { return (ToolImage)drawArea.GetTool(DrawArea.DrawToolType.Image); }
         }
 
+        // What a peer sent is not sent back: a presenter and the controller both send.
+        bool applyingFromChat;
+
         void ToChat(Action<XMPPCommunication> send)
         {
-            if (drawArea.skypeWrapper != null)
+            if (drawArea.skypeWrapper != null && !applyingFromChat)
                 send(drawArea.skypeWrapper);
         }
 
@@ -117,7 +121,7 @@ namespace BririDor
         // chat it is logged in to (none once the window is closed).
         EventHandler<XMPPCommunication.StringEventArgs> FromChat(Action<XMPPCommunication.StringEventArgs> handle)
         {
-            return (sender, e) => { if (sender == drawArea.skypeWrapper) BeginInvoke(handle, e); };
+            return (sender, e) => { if (sender == drawArea.skypeWrapper) BeginInvoke((MethodInvoker)delegate { applyingFromChat = true; try { handle(e); } finally { applyingFromChat = false; } }); };
         }
 
         // A mouse event as MsgData reads it: "L;x;y;delta" (R for the right button).

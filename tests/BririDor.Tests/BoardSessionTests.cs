@@ -28,7 +28,7 @@ namespace BririDor.Tests
             }
         }
 
-        static void Pump(Func<bool> condition)
+        internal static void Pump(Func<bool> condition)
         {
             for (int i = 0; i < 400 && !condition(); i++)
             {
@@ -39,7 +39,7 @@ namespace BririDor.Tests
         }
 
         // Acts on the next modal window (log-in dialog, message box, file dialog) once it shows.
-        static void OnNextDialog(Action<Form> act)
+        internal static void OnNextDialog(Action<Form> act)
         {
             var timer = new System.Windows.Forms.Timer { Interval = 50 };
             timer.Tick += (s, e) =>
@@ -52,7 +52,7 @@ namespace BririDor.Tests
             timer.Start();
         }
 
-        static void Click(Form dialog, string text)
+        internal static void Click(Form dialog, string text)
         {
             dialog.Controls.OfType<Button>().Single(b => b.Text == text).PerformClick();
         }
@@ -62,12 +62,12 @@ namespace BririDor.Tests
             return (Button)board.toolBoxRight.Controls.Find("buttonAddSkypeUser", true)[0];
         }
 
-        static ListBox Participants(MainForm board)
+        internal static ListBox Participants(MainForm board)
         {
             return board.toolBoxRight.imageListBox1;
         }
 
-        static GraphicsList Page(MainForm board)
+        internal static GraphicsList Page(MainForm board)
         {
             return board.drawArea.TheLayers[0].Graphics;
         }
@@ -88,7 +88,7 @@ namespace BririDor.Tests
         }
 
         // The teacher invites the student chosen in the participant list; the student says yes.
-        static void Session(Action<MainForm, MainForm> body)
+        internal static void Session(Action<MainForm, MainForm> body)
         {
             UiThread.Run(() =>
             {
