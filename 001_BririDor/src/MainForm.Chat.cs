@@ -169,6 +169,7 @@ namespace BririDor
             chat.BoardOnItalic += FromChat(e => { if (bool.Parse(e.Message) != drawArea.TextFontStyle.HasFlag(FontStyle.Italic)) italicButton_Click(null, e); });
             chat.BoardOnUnderline += FromChat(e => { if (bool.Parse(e.Message) != drawArea.TextFontStyle.HasFlag(FontStyle.Underline)) underlineButton_Click(null, e); });
             chat.BoardZoomInOut += FromChat(e => SetZoom(float.Parse(e.Message)));
+            JoinPresenting(chat);
         }
 
         // A colour as XMPPCommunication.SetTextColor sends it, "R;G;B", and back from the three
