@@ -26,8 +26,7 @@ namespace BririDor
             // presenter draws then crosses to this board as well.
             ToolStripItem invite = menu.Items.Add("Invite to Present", null, delegate
             {
-                GListBoxItem chosen = toolBoxRight.imageListBox1.SelectedItem as GListBoxItem;
-                XMPPContact contact = ChatRoster().Find(c => chosen != null && c.Handle == chosen.Text);
+                XMPPContact contact = ChosenContact();
                 if (contact != null)
                     chat.InviteForPresenting(boardSessionId, contact.Jid.ToString());
             });
