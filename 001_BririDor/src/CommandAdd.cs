@@ -21,14 +21,19 @@ namespace BririDor
 
 		public override void Undo(Layers list)
 		{
-			// Undo removes the last object added to the active layer. It depends on the active
-			// layer being unchanged and nothing added since.
-			list[list.ActiveLayerIndex].Graphics.DeleteLastAddedObject();
+			// Undo removes the object this step added, found by its ID on the active layer
+			// (an undone delete puts objects back on top, so it need not be the first); a speech
+			// bubble takes its text with it.
+			GraphicsList graphics = list[list.ActiveLayerIndex].Graphics;
+			DrawObject added = graphics.GetObjectByID(drawObject.ID);
+			if (added is DrawDialog)
+				graphics.Delete(added.DialogTextID);
+			graphics.Delete(drawObject.ID);
 		}
 
         public override void Undo(Layers list, int Id)
         {
-            list[list.ActiveLayerIndex].Graphics.DeleteLastAddedObject();
+            Undo(list);
         }
 
         public override void Redo(Layers list)

@@ -100,8 +100,10 @@ namespace BririDor
             // not fit is wrapped or clipped to rc.
             Font newFont = new Font("Times New Roman", 36);
 
+            // A code above 0 is drawn in the Symbol font, as the symbol pickers show it (185 is
+            // the not-equal sign there).
             if (_AsciiCode > 0)
-                g.DrawString(Convert.ToChar(_AsciiCode).ToString(), newFont, bBrush, rc);
+                g.DrawString(Convert.ToChar(_AsciiCode).ToString(), new Font("Symbol", 36), bBrush, rc);
             else
             {
                 switch (_AsciiCode)

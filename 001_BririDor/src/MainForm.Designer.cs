@@ -33,6 +33,8 @@ namespace BririDor
             this.zoomInMenuItem = new System.Windows.Forms.ToolStripMenuItem("Zoom &In", null, this.zoomInMenuItem_Click);
             this.zoomOutMenuItem = new System.Windows.Forms.ToolStripMenuItem("Zoom &Out", null, this.zoomOutMenuItem_Click);
             this.zoomResetMenuItem = new System.Windows.Forms.ToolStripMenuItem("&Actual Size", null, this.zoomResetMenuItem_Click);
+            this.panMenuItem = new System.Windows.Forms.ToolStripMenuItem("&Pan", null, this.panMenuItem_Click);
+            this.rotateMenuItem = new System.Windows.Forms.ToolStripMenuItem("&Rotate", null, this.rotateMenuItem_Click);
             this.formsMenu = new System.Windows.Forms.ToolStripMenuItem("F&orms");
             this.ctxtMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.drawArea = new BririDor.DrawArea();
@@ -76,7 +78,9 @@ namespace BririDor
             this.viewMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.zoomInMenuItem,
             this.zoomOutMenuItem,
-            this.zoomResetMenuItem});
+            this.zoomResetMenuItem,
+            this.panMenuItem,
+            this.rotateMenuItem});
             // 
             // ctxtMenu
             // 
@@ -100,6 +104,8 @@ namespace BririDor
             this.ClientSize = new System.Drawing.Size(1000, 700);
             this.Controls.Add(this.drawArea);
             this.Controls.Add(this.menuStrip);
+            this.KeyPreview = true;
+            this.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.MainForm_KeyPress);
             this.MainMenuStrip = this.menuStrip;
             this.Name = "MainForm";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
@@ -127,6 +133,8 @@ namespace BririDor
         private System.Windows.Forms.ToolStripMenuItem zoomInMenuItem;
         private System.Windows.Forms.ToolStripMenuItem zoomOutMenuItem;
         private System.Windows.Forms.ToolStripMenuItem zoomResetMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem panMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem rotateMenuItem;
         private System.Windows.Forms.ToolStripMenuItem formsMenu;
         public System.Windows.Forms.ContextMenuStrip ctxtMenu;
         internal DrawArea drawArea;

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using BririDor.CMS;
 using BririDor.XMPPLogic;
@@ -27,6 +28,7 @@ namespace BririDor
         // Where and how large the picture a peer inserts goes, sent ahead of the picture.
         string[] remoteImagePosition = { "0", "0" };
         string[] remoteImageSize = { "0", "0" };
+        Form symbolPickers;
 
         public MainForm()
         {
@@ -52,6 +54,9 @@ namespace BririDor
             drawArea.BringToFront();
             FillToolBoxLeft();
             ShowPage(0);
+            viewMenu.DropDownOpening += delegate { panMenuItem.Checked = drawArea.Panning; };
+            // A written formula leaves the formula tool free to place the next editor.
+            drawArea.FormulaWrite += delegate { drawArea.GetTool(DrawArea.DrawToolType.Equation).ResetIsFormulaControlAdded(); RefreshPages(); };
             // The page's thumbnail follows what is drawn on it.
             drawArea.MouseUp += delegate { RefreshPages(); };
             // What is done on the board goes on to the session (only while in one).
@@ -133,6 +138,51 @@ namespace BririDor
             object shape = ((ComboBox)sender).SelectedItem;
             if (shape != null)
                 SetTool((DrawArea.DrawToolType)shape);
+            if ((shape is DrawArea.DrawToolType.AsciiCode || shape is DrawArea.DrawToolType.Equation) && (symbolPickers == null || symbolPickers.IsDisposed))
+            {
+                symbolPickers = SymbolPickers();
+                symbolPickers.Show(this);
+            }
+        }
+
+        // The symbol pickers in a window of their own: the symbol chosen is the one the AsciiCode
+        // tool draws next, and goes into the formula editor on the board.
+        Form SymbolPickers()
+        {
+            BririDor.Equation.Compare compare = new BririDor.Equation.Compare();
+            BririDor.Equation.Operators operators = new BririDor.Equation.Operators { Left = compare.Width };
+            Panel pickers = new Panel { Size = new Size(compare.Width + operators.Width, Math.Max(compare.Height, operators.Height)) };
+            pickers.Controls.AddRange(new Control[] { compare, operators });
+            compare.Click += SymbolChosen;
+            operators.Click += SymbolChosen;
+            Form window = ActivityWindow("Symbols", pickers);
+            window.StartPosition = FormStartPosition.Manual;
+            window.Location = drawArea.PointToScreen(Point.Empty);
+            // Typing goes on to the formula editor while the pickers have the focus.
+            window.KeyPreview = true;
+            window.KeyPress += MainForm_KeyPress;
+            return window;
+        }
+
+        // Each picker button is named after the character code it shows, e.g. btn61 for '='.
+        void SymbolChosen(object sender, EventArgs e)
+        {
+            Button button = (Button)sender;
+            drawArea.FunctionAsciiCode = int.Parse(button.Name.Substring(3));
+            BririDor.Equation.EquationArgs ea = new BririDor.Equation.EquationArgs { Code = drawArea.FunctionAsciiCode.ToString(), FontName = button.Font.Name, Length = 1, IsAsciiCovNeed = true, Width = 30, Height = 40 };
+            drawArea.GetTool(DrawArea.DrawToolType.Equation).ProcessTextData(drawArea, ea);
+        }
+
+        // Keys typed while a formula editor is on the board go into it, a character a box. Caps
+        // Lock is read from the letter typed (upper case without Shift, lower case with it):
+        // under Mono IsKeyLocked does not follow it.
+        void MainForm_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            if (char.IsControl(e.KeyChar) || !drawArea.Controls.OfType<FormulaEditor.UCFormulaEditor>().Any())
+                return;
+            bool shift = (ModifierKeys & Keys.Shift) != 0;
+            drawArea.GetTool(DrawArea.DrawToolType.Equation).ProcessKeyBoardTextData(drawArea, ((int)e.KeyChar).ToString(), 1, "Times New Roman", char.IsLetter(e.KeyChar) && char.IsUpper(e.KeyChar) != shift, shift, FormulaEditor.FormulaPositionStyle.General);
+            e.Handled = true;
         }
         #endregion
 
@@ -393,6 +443,20 @@ namespace BririDor
         void zoomInMenuItem_Click(object sender, EventArgs e) { SetZoom(drawArea.Zoom * 1.25f); }
         void zoomOutMenuItem_Click(object sender, EventArgs e) { SetZoom(drawArea.Zoom / 1.25f); }
         void zoomResetMenuItem_Click(object sender, EventArgs e) { SetZoom(1f); }
+
+        // While panning, the scroll bars and a drag with the left button move the drawing.
+        void panMenuItem_Click(object sender, EventArgs e)
+        {
+            drawArea.Panning = !drawArea.Panning;
+            drawArea.Refresh();
+        }
+
+        // The drawing turns a quarter about the middle of the board.
+        void rotateMenuItem_Click(object sender, EventArgs e)
+        {
+            drawArea.Rotation = (drawArea.Rotation + 90) % 360;
+            drawArea.Refresh();
+        }
         #endregion
 
         /// <summary>

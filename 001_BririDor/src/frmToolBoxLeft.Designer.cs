@@ -134,7 +134,7 @@ namespace BririDor
             // 
             this.shapeComboBox.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
             this.shapeComboBox.FormattingEnabled = true;
-            this.shapeComboBox.ItemHeight = 13;
+            this.shapeComboBox.ItemHeight = 15;
             this.shapeComboBox.Location = new System.Drawing.Point(8, 30);
             this.shapeComboBox.MaxDropDownItems = 2;
             this.shapeComboBox.Name = "shapeComboBox";
@@ -197,7 +197,7 @@ namespace BririDor
             // 
             this.fontComboBox.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
             this.fontComboBox.FormattingEnabled = true;
-            this.fontComboBox.ItemHeight = 13;
+            this.fontComboBox.ItemHeight = 15;
             this.fontComboBox.Location = new System.Drawing.Point(8, 30);
             this.fontComboBox.MaxDropDownItems = 2;
             this.fontComboBox.Name = "fontComboBox";

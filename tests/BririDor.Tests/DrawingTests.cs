@@ -1,6 +1,8 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -125,6 +127,85 @@ namespace BririDor.Tests
                 Assert.Equal(0, Page(board).Count);
                 board.Undo();
                 Assert.Equal(2, Page(board).Count);
+                // The undone delete put both back in another order; the next undo still takes the ellipse.
+                board.Undo();
+                Assert.Equal(1, Page(board).Count);
+                Assert.IsType<DrawRectangle>(Page(board)[0]);
+            });
+        }
+
+        static Button Symbol(MainForm form, string name)
+        {
+            Form pickers = form.OwnedForms.Single(f => f.Text == "Symbols");
+            return (Button)pickers.Controls.Find(name, true)[0];
+        }
+
+        [Fact]
+        public void AFormulaTypedAndPickedIntoThePlacedEditorIsWrittenOnTheBoard()
+        {
+            WithBoard((form, board) =>
+            {
+                form.Show();
+                form.toolBoxLeft.shapeComboBox.SelectedItem = DrawArea.DrawToolType.Equation;
+                Drag(board, 20, 20, 20, 20);
+                var editor = board.Controls.OfType<FormulaEditor.UCFormulaEditor>().Single();
+                foreach (char c in "x+1")
+                    typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { new KeyPressEventArgs(c) });
+                Symbol(form, "btn163").PerformClick();
+                ((Button)editor.Controls.Find("btnWrite", false)[0]).PerformClick();
+
+                var formula = (DrawEquation)Page(board)[0];
+                Assert.Equal("x+1" + (char)163, string.Concat(formula.FormulaObjectList.Select(o => o.Text)));
+                Assert.Empty(board.Controls.OfType<FormulaEditor.UCFormulaEditor>());
+                Drag(board, 20, 300, 20, 300);
+                Assert.Single(board.Controls.OfType<FormulaEditor.UCFormulaEditor>());
+            });
+        }
+
+        [Fact]
+        public void TheSymbolPickedIsWhatTheAsciiCodeToolDraws()
+        {
+            WithBoard((form, board) =>
+            {
+                form.Show();
+                form.toolBoxLeft.shapeComboBox.SelectedItem = DrawArea.DrawToolType.AsciiCode;
+                Symbol(form, "btn185").PerformClick();
+                Drag(board, 100, 100, 200, 180);
+                Assert.Equal(185, Private.Field<int>(Page(board)[0], "_AsciiCode"));
+            });
+        }
+
+        // The first pixel drawn on the board, row by row.
+        static Point FirstInk(DrawArea board)
+        {
+            using (var shot = new Bitmap(board.Width, board.Height))
+            {
+                board.DrawToBitmap(shot, new Rectangle(Point.Empty, shot.Size));
+                for (int y = 0; y < shot.Height; y++)
+                    for (int x = 0; x < shot.Width; x++)
+                        if (shot.GetPixel(x, y).R < 128)
+                            return new Point(x, y);
+            }
+            return Point.Empty;
+        }
+
+        [Fact]
+        public void PanAndRotateInTheViewMenuMoveTheZoomedDrawing()
+        {
+            WithBoard((form, board) =>
+            {
+                form.Show();
+                board.ActiveTool = DrawArea.DrawToolType.Rectangle;
+                Drag(board, 150, 150, 250, 200);
+                var view = (ToolStripMenuItem)form.MainMenuStrip.Items[2];
+                view.DropDownItems[0].PerformClick();  // Zoom In
+                Point zoomed = FirstInk(board);
+                view.DropDownItems[3].PerformClick();  // Pan
+                board.AutoScrollPosition = new Point(40, 30);
+                Point panned = FirstInk(board);
+                Assert.True(panned.X < zoomed.X && panned.Y < zoomed.Y, zoomed + " panned to " + panned);
+                view.DropDownItems[4].PerformClick();  // Rotate
+                Assert.NotEqual(panned, FirstInk(board));
             });
         }
 

@@ -350,9 +350,9 @@ namespace FormulaEditor
         /// </summary>
         public void AddFormulaCode(EquationArgs ea,FormulaPositionStyle style)
         {
-            // Caps Lock check. The mask keeps all 16 bits, so this is true when either the toggle
-            // bit or the key-down bit is set.
-            bool isCapsLocked = ((((ushort)GetKeyState(0x14)) & 0xffff) != 0);
+            // Caps Lock as the caller read it with the key (user32's GetKeyState is not there
+            // under Mono).
+            bool isCapsLocked = ea.IsCapsLockPressed;
             System.Drawing.Font currentFont = new System.Drawing.Font(ea.FontName, ea.FontSize, FontStyle.Bold, System.Drawing.GraphicsUnit.Pixel);
             TextBox newTextBox = new TextBox();
             string name="";
