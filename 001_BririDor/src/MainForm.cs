@@ -471,9 +471,20 @@ namespace BririDor
 
         internal static Form TraceNumberActivity(Random random)
         {
+            // The number to trace is shown above the pads; Check reads the pads and says there how
+            // it went.
             BririDor.MELSATEC.ucTraceNumber trace = new BririDor.MELSATEC.ucTraceNumber();
-            trace.CustomizeUI(random.Next(1, 1000).ToString());
-            return ActivityWindow("Trace a Number", trace);
+            string number = random.Next(1, 1000).ToString();
+            trace.CustomizeUI(number);
+            Form window = ActivityWindow("Trace a Number", trace);
+            Label shown = new Label { Text = "Trace " + number, Dock = DockStyle.Top, TextAlign = ContentAlignment.MiddleCenter };
+            Button check = new Button { Text = "Check", Dock = DockStyle.Bottom };
+            window.ClientSize = new Size(trace.Width, trace.Height + shown.Height + check.Height);
+            trace.Dock = DockStyle.Fill;
+            window.Controls.Add(shown);
+            window.Controls.Add(check);
+            check.Click += delegate { shown.Text = "Trace " + number + " - " + (trace.GetNumber() == number ? "Welldone" : "Try again."); };
+            return window;
         }
 
         internal static Form FractionActivity(Random random)

@@ -148,5 +148,26 @@ namespace BririDor.Tests
                 Assert.Equal(left[0].PixelMatrix, new SymbolServices().GetSymbol(symbolId).PixelData);
             });
         }
+
+        [Fact]
+        public void ASampleReviewedFromTheLeftPadLeavesASymbolTheLessonWindowOpensWith()
+        {
+            UiThread.Run(() =>
+            {
+                using (var main = new MainForm())
+                {
+                    main.Show();
+                    CmsFormsTests.MenuEntry(main, "Prepare Samples for the Standard").PerformClick();
+                    frmEVMain form = Application.OpenForms.OfType<frmEVMain>().Single();
+                    Write(Private.Field<DrawArea>(form, "drawArea1"), 10, 10, 90, 10);
+                    Private.Field<Button>(form, "btnConfirm1").PerformClick();
+                    Private.Field<Button>(form, "btnConfirm").PerformClick();
+                    Assert.Single(Samples());
+                    form.Close();
+                    CmsFormsTests.MenuEntry(main, "Lessons and Evaluation (Teacher)").PerformClick();
+                    Assert.Single(Application.OpenForms.OfType<frmEvaluate>()).Close();
+                }
+            });
+        }
     }
 }

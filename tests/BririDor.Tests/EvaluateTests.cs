@@ -8,6 +8,7 @@ using System.Linq;
 using System.Windows.Forms;
 using BririDor.CMS;
 using BririDor.EV;
+using BririDor.SYBEZO;
 using Xunit;
 using static BririDor.Tests.EvPadTests;
 using static BririDor.Tests.Private;
@@ -20,7 +21,7 @@ namespace BririDor.Tests
     public class EvaluateTests : IDisposable
     {
         readonly string workingDirectory = Environment.CurrentDirectory, dir;
-        readonly int course, lesson1, lesson2, symbolId;
+        readonly int course, lesson1, lesson2, symbolId, symbolM;
 
         public EvaluateTests()
         {
@@ -30,10 +31,10 @@ namespace BririDor.Tests
             // Training writes its .nn files in the working directory.
             Environment.CurrentDirectory = dir;
             course = new CourseServices().InsertCourse(new Course { CourseName = "Letters", IsActiveAsTeacher = true, Level = 1 });
-            lesson1 = Lesson("Lesson 1", 1);
-            lesson2 = Lesson("Lesson 2", 2);
+            lesson1 = Lesson("Lesson 1", 1, course);
+            lesson2 = Lesson("Lesson 2", 2, course);
             symbolId = new SymbolServices().InsertSymbol(new Symbol { SymbolName = "L", StandardID = lesson1, CourseID = course, WindowsFontData = "Arial|L" });
-            new SymbolServices().InsertSymbol(new Symbol { SymbolName = "M", StandardID = lesson2, CourseID = course, WindowsFontData = "Arial|M" });
+            symbolM = new SymbolServices().InsertSymbol(new Symbol { SymbolName = "M", StandardID = lesson2, CourseID = course, WindowsFontData = "Arial|M" });
         }
 
         public void Dispose()
@@ -41,7 +42,7 @@ namespace BririDor.Tests
             Environment.CurrentDirectory = workingDirectory;
         }
 
-        int Lesson(string name, int order)
+        static int Lesson(string name, int order, int course)
         {
             int id = new StandardServices().InsertStandard(new Standard { StandardName = name });
             // Standard has no member for its course: the lesson joins the course through its row.
@@ -52,6 +53,31 @@ namespace BririDor.Tests
             dt.Rows[0]["OrderNo"] = order;
             ut.Update(dt);
             return id;
+        }
+
+        /// <summary>Stores three written samples of one L-shaped stroke for the symbol.</summary>
+        static void Samples(int lesson, int symbol)
+        {
+            int n = 1;
+            foreach (string s in new[] { EvLogicTests.Matrix(EvLogicTests.Path(20, 10, 20, 100, 80, 100)), EvLogicTests.Matrix(EvLogicTests.Path(22, 12, 21, 98, 84, 101)), EvLogicTests.Matrix(EvLogicTests.Path(18, 8, 20, 103, 77, 99)) })
+                new StandardDataServices().InsertStandardData(new StandardData { StandardID = lesson, SymbolID = symbol, PixelMatrix = s, SampleNo = n++ });
+        }
+
+        /// <summary>Runs body on the lesson window the last of the Forms menu entries opens.</summary>
+        static void FromMenu(Action<frmEvaluate> body, params string[] entries)
+        {
+            UiThread.Run(() =>
+            {
+                using (var main = new MainForm())
+                {
+                    main.Show();
+                    foreach (string entry in entries)
+                        CmsFormsTests.MenuEntry(main, entry).PerformClick();
+                    frmEvaluate form = Application.OpenForms.OfType<frmEvaluate>().Single();
+                    try { body(form); }
+                    finally { form.Close(); }
+                }
+            });
         }
 
         /// <summary>
@@ -112,9 +138,7 @@ namespace BririDor.Tests
         [Fact]
         public void AWrittenSymbolIsScoredByTheTrainedNetworksAndTheStrokeChecks()
         {
-            int n = 1;
-            foreach (string s in new[] { EvLogicTests.Matrix(EvLogicTests.Path(20, 10, 20, 100, 80, 100)), EvLogicTests.Matrix(EvLogicTests.Path(22, 12, 21, 98, 84, 101)), EvLogicTests.Matrix(EvLogicTests.Path(18, 8, 20, 103, 77, 99)) })
-                new StandardDataServices().InsertStandardData(new StandardData { StandardID = lesson1, SymbolID = symbolId, PixelMatrix = s, SampleNo = n++ });
+            Samples(lesson1, symbolId);
             string failed;
             new TrainNetworkAForge().TrainNetPosition(lesson1, out failed);
             new TrainNetworkAForge().TrainNetPercentage(lesson1, out failed);
@@ -145,6 +169,46 @@ namespace BririDor.Tests
             });
             Assert.Equal(2, shown.Count);
             Assert.NotEqual(shown[0], shown[1]);
+        }
+
+        [Fact]
+        public void AfterAScoreTheLessonChosenWithTheMouseIsTheOneScored()
+        {
+            Samples(lesson1, symbolId);
+            Samples(lesson2, symbolM);
+            FromMenu(form =>
+            {
+                Select(form, "tabPage3");
+                ComboBox lessons = Field<ComboBox>(form, "cmbStandard");
+                foreach (int lesson in new[] { lesson1, lesson2 })
+                {
+                    // A pick with the mouse selects the combo, then the item; the second comes after
+                    // the first score's dialog.
+                    lessons.Select();
+                    lessons.SelectedValue = lesson;
+                    Write(Field<DrawArea>(form, "drawArea"), 21, 11, 20, 99, 82, 100);
+                    Answering(null, d => { }, () => Field<Button>(form, "btnConfirm").PerformClick());
+                }
+            }, "Train Lesson Networks", "Lessons and Evaluation (Learner)");
+            Assert.NotEmpty(new SymbolServices().GetSymbol(symbolM).Feedback);
+        }
+
+        [Fact]
+        public void TheNumbersTabEvaluatesTheNumberItShowsFirst()
+        {
+            int numbers = new CourseServices().InsertCourse(new Course { CourseName = "Numbers", IsActiveAsTeacher = true, Level = 2 });
+            int lesson = Lesson("Numbers 1", 1, numbers);
+            string one = EvLogicTests.Matrix(EvLogicTests.Path(40, 50, 75, 20, 75, 160));
+            int number = new SymbolServices().InsertSymbol(new Symbol { SymbolName = "1", StandardID = lesson, CourseID = numbers, MainType = Symbol.SymbolType.Number, DrawSample = "TN", AnimatedDelay = 200, PixelData = one });
+            new StandardDataServices().InsertStandardData(new StandardData { StandardID = lesson, SymbolID = number, PixelMatrix = one, SampleNo = 1 });
+            FromMenu(form =>
+            {
+                Field<ComboBox>(form, "cmbCourseTab1").SelectedValue = numbers;
+                Select(form, "panelNumber");
+                Write(Field<NumberTracing>(form, "ntp").drawArea1, 42, 52, 76, 22, 74, 158);
+                Field<Button>(form, "btnEvalNumber").PerformClick();
+                Assert.Contains("Your overall score is", Field<RichTextBox>(form, "txtScoreNummber").Text);
+            }, "Lessons and Evaluation (Learner)");
         }
 
         [Fact]

@@ -459,8 +459,8 @@ namespace BririDor.EV
 
             // The first sample saved while no animation is stored becomes the symbol's animation.
             // Its frames come from drawArea.imageList, which is filled while IsCaptureAnimation is
-            // set.
-            if (s.AnimatedImage == null)
+            // set; a sample copied from the left pad by Review brings no frames and leaves none.
+            if (s.AnimatedImage == null && drawArea.imageList.Count > 0)
             {
                 string location = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\BririDor\\BririDorBV\\temp.gif";
                 Gif.Components.AnimatedGifEncoder e = new Gif.Components.AnimatedGifEncoder();

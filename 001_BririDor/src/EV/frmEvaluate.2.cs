@@ -135,6 +135,7 @@ namespace BririDor.EV
             // CourseID holds the value from the last course combo read during the loaders above.
             fv._CourseID = CourseID;
             tabContents.Controls.Add(fv);
+            fv.Databind();
             RemoveTabs();
             CustomizeTabAsCousre(cmbCourseTab1);
             CheckForCourseLevel3();
@@ -1083,6 +1084,9 @@ namespace BririDor.EV
             ss.UpdateSymbol(sym);
             frmShowscore frm = new frmShowscore(totalScore, speedScore, posScore1, "");
             frm.ShowDialog();
+            // The combos take a pick only while focused. Under Mono the window manager makes this
+            // window active again when the dialog closes; without one the focus is given back here.
+            Focus();
             // The validation-fail marking is cleared only after the modal score dialog closes, so
             // the incorrect strokes stay highlighted while it is open.
             _drawArea.IsValidationFail = false;

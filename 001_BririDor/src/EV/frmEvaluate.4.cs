@@ -901,6 +901,9 @@ namespace BririDor.EV
                 {
                     cmbLessonNumber.SelectedValue = StandardID;
                 }
+                // The lesson tab's "Key Notes" (-1) names no number: the number shown is taken.
+                if (_SymbolID == -1 && cmbSymbolNumber.SelectedValue != null)
+                    int.TryParse(cmbSymbolNumber.SelectedValue.ToString(), out _SymbolID);
                 if (_SymbolID > 0)
                 {
                     cmbSymbolNumber.SelectedValue = _SymbolID;
