@@ -229,9 +229,15 @@ namespace BririDor
             drawArea.IsLocalEvent = true;
         }
 
+        // The full JID a chat event came from.
+        static string SenderJid(XMPPCommunication.StringEventArgs e)
+        {
+            return e.From + "@" + e.Server + "/" + e.Resource;
+        }
+
         XMPPContact Sender(XMPPCommunication.StringEventArgs e)
         {
-            return ChatRoster().Find(c => c.Jid.ToString() == e.From + "@" + e.Server + "/" + e.Resource);
+            return ChatRoster().Find(c => c.Jid.ToString() == SenderJid(e));
         }
 
         // Joining puts this board in the inviter's session, which the inviter controls.

@@ -19,7 +19,7 @@ namespace BririDor
         {
             XMPPCommunication chat = drawArea.skypeWrapper;
             EV.MobileServices mobile = new EV.MobileServices();
-            string jid = e.From + "@" + e.Server + "/" + e.Resource;
+            string jid = SenderJid(e);
             string[] request = (e.Message + "|").Split('|');
             int id;
             int.TryParse(request[1], out id);

@@ -60,7 +60,7 @@ namespace BririDor
             // Control is given as an invitation to present; a refusal is told to the asker.
             chat.BoardOnAskForControl += FromChat(e =>
             {
-                string asker = e.From + "@" + e.Server + "/" + e.Resource;
+                string asker = SenderJid(e);
                 if (MessageBox.Show(this, e.Message + " asks for control of the board. Give it?", "BririDor", MessageBoxButtons.YesNo) == DialogResult.Yes)
                     chat.InviteForPresenting(boardSessionId, asker);
                 else
