@@ -4,6 +4,7 @@ using System.Configuration;
 using System.Drawing;
 using System.Windows.Forms;
 using BririDor.CMS;
+using BririDor.Equation;
 using BririDor.XMPPLogic;
 using JabberChatModule;
 
@@ -169,6 +170,19 @@ namespace BririDor
             chat.BoardOnItalic += FromChat(e => { if (bool.Parse(e.Message) != drawArea.TextFontStyle.HasFlag(FontStyle.Italic)) italicButton_Click(null, e); });
             chat.BoardOnUnderline += FromChat(e => { if (bool.Parse(e.Message) != drawArea.TextFontStyle.HasFlag(FontStyle.Underline)) underlineButton_Click(null, e); });
             chat.BoardZoomInOut += FromChat(e => SetZoom(float.Parse(e.Message)));
+            chat.BoardOnSetPan += FromChat(e => SetPanning(true));
+            chat.BoardOnResetPan += FromChat(e => SetPanning(false));
+            chat.BoardRotateRight += FromChat(e => rotateMenuItem_Click(null, e));
+            chat.BoardRotateReset += FromChat(e => { drawArea.Rotation = 0; drawArea.Refresh(); });
+            // The formula editor the peer's click placed here takes what goes into the peer's.
+            chat.BoardFormulaButtonClick += FromChat(e => FormulaTool.ProcessTextData(drawArea, FormulaArgs(e.Message)));
+            chat.BoardOnFormulaBackspaceKey += FromChat(e => FormulaTool.DeleteFormulaItemByName(drawArea, e.Message));
+            chat.BoardOnFormulaUndo += FromChat(e => FormulaTool.UnDoFormula(drawArea));
+            chat.BoardFormulaWrite += FromChat(e => FormulaTool.WriteFormula(drawArea));
+            chat.BoardOnFormulaFocus += FromChat(e => FormulaTool.SetFormulaForcusedControl(drawArea, e.Message));
+            chat.BoardOnFontScriptChange += FromChat(e => FormulaTool.FormulaFontScriptChanaged(drawArea, e.Message));
+            chat.BoardOnLocationChanged += FromChat(e => FormulaTool.FormulaLocationChange(drawArea, e.Message));
+            chat.BoardOnFormulaSizeChanged += FromChat(e => FormulaTool.FormulaSizeChange(drawArea, e.Message));
             JoinPresenting(chat);
         }
 
@@ -187,6 +201,25 @@ namespace BririDor
         ToolImage ImageTool
         {
             get { return (ToolImage)drawArea.GetTool(DrawArea.DrawToolType.Image); }
+        }
+
+        Tool FormulaTool
+        {
+            get { return drawArea.GetTool(DrawArea.DrawToolType.Equation); }
+        }
+
+        // What goes into a formula editor, as the peer's editor takes it: "code;font;from the
+        // keyboard;Shift;Caps Lock;box name", one character a box as MainForm's callers make it.
+        static string FormulaData(EquationArgs ea)
+        {
+            return string.Join(";", ea.Code, ea.FontName, ea.IsFromKeyBoard, ea.IsShiftPressed, ea.IsCapsLockPressed, ea.ControlName);
+        }
+
+        static EquationArgs FormulaArgs(string data)
+        {
+            string[] f = data.Split(';');
+            return new EquationArgs { Code = f[0], FontName = f[1], IsFromKeyBoard = bool.Parse(f[2]), IsShiftPressed = bool.Parse(f[3]), IsCapsLockPressed = bool.Parse(f[4]),
+                ControlName = f[5], Length = 1, IsAsciiCovNeed = true, Width = 30, Height = 40 };
         }
 
         // What a peer did is not sent back to the session while this board repeats it.

@@ -68,6 +68,12 @@ namespace BririDor
             drawArea.ImageIDSendEvent += (s, e) => ToChat(chat => chat.SendImageID(e.Message));
             drawArea.TextToolTextChanged += (s, e) => ToChat(chat => chat.SkypeToolTextChanged(e.Text));
             drawArea.TextToolLostFocus += (s, e) => ToChat(chat => chat.SkypeToolTextLostFocus(e.Message));
+            drawArea.FormulaWrite += delegate { ToChat(chat => chat.SkypeFormulaWrite("")); };
+            drawArea.FormulaUnDo += delegate { ToChat(chat => chat.FormulaUndo("")); };
+            drawArea.FormulaLocation += (s, e) => ToChat(chat => chat.FormulaLocationChanged(e.Message));
+            drawArea.FormulaSizeCall += (s, e) => ToChat(chat => chat.FormulaSizeChanged(e.Message));
+            drawArea.FontScriptChange += (s, e) => ToChat(chat => chat.FormulaFontScript(e.Message));
+            drawArea.FormulaForcusChangedEvent += (s, e) => ToChat(chat => chat.FormulaFocus(e.Message));
             FormClosed += delegate { ToChat(chat => { drawArea.skypeWrapper = null; chat.CloseMe(); }); };
 
             AddFormEntry("Add Feedback Question", () => new frmAddQuestion());
@@ -161,6 +167,7 @@ namespace BririDor
             // Typing goes on to the formula editor while the pickers have the focus.
             window.KeyPreview = true;
             window.KeyPress += MainForm_KeyPress;
+            window.KeyDown += MainForm_KeyDown;
             return window;
         }
 
@@ -171,6 +178,7 @@ namespace BririDor
             drawArea.FunctionAsciiCode = int.Parse(button.Name.Substring(3));
             BririDor.Equation.EquationArgs ea = new BririDor.Equation.EquationArgs { Code = drawArea.FunctionAsciiCode.ToString(), FontName = button.Font.Name, Length = 1, IsAsciiCovNeed = true, Width = 30, Height = 40 };
             drawArea.GetTool(DrawArea.DrawToolType.Equation).ProcessTextData(drawArea, ea);
+            ToChat(chat => chat.SkypeFormulaButtonClick(FormulaData(ea)));
         }
 
         // Keys typed while a formula editor is on the board go into it, a character a box. Caps
@@ -178,11 +186,33 @@ namespace BririDor
         // under Mono IsKeyLocked does not follow it.
         void MainForm_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (char.IsControl(e.KeyChar) || !drawArea.Controls.OfType<FormulaEditor.UCFormulaEditor>().Any())
+            if (char.IsControl(e.KeyChar) || !ForFormula(sender))
                 return;
             bool shift = (ModifierKeys & Keys.Shift) != 0;
-            drawArea.GetTool(DrawArea.DrawToolType.Equation).ProcessKeyBoardTextData(drawArea, ((int)e.KeyChar).ToString(), 1, "Times New Roman", char.IsLetter(e.KeyChar) && char.IsUpper(e.KeyChar) != shift, shift, FormulaEditor.FormulaPositionStyle.General);
+            BririDor.Equation.EquationArgs ea = drawArea.GetTool(DrawArea.DrawToolType.Equation).ProcessKeyBoardTextData(drawArea, ((int)e.KeyChar).ToString(), 1, "Times New Roman", char.IsLetter(e.KeyChar) && char.IsUpper(e.KeyChar) != shift, shift, FormulaEditor.FormulaPositionStyle.General);
+            ToChat(chat => chat.SkypeFormulaButtonClick(FormulaData(ea)));
             e.Handled = true;
+        }
+
+        // Backspace and Delete take a box out of the formula editor, and the same box out of the
+        // peer's.
+        void MainForm_KeyDown(object sender, KeyEventArgs e)
+        {
+            if ((e.KeyCode != Keys.Back && e.KeyCode != Keys.Delete) || !ForFormula(sender))
+                return;
+            Tool equation = drawArea.GetTool(DrawArea.DrawToolType.Equation);
+            string name = e.KeyCode == Keys.Back ? equation.BackspaceFormulaItem(drawArea) : equation.DeleteFormulaItem(drawArea);
+            ToChat(chat => chat.FormulaBackspaceKey(name));
+            e.SuppressKeyPress = true;
+        }
+
+        // A key is for the formula editor on the board unless a text box outside it has the focus.
+        bool ForFormula(object window)
+        {
+            Control focused = (Control)window;
+            while (focused is ContainerControl && ((ContainerControl)focused).ActiveControl != null)
+                focused = ((ContainerControl)focused).ActiveControl;
+            return drawArea.Controls.OfType<FormulaEditor.UCFormulaEditor>().Any() && !(focused is TextBoxBase && !(focused.Parent is FormulaEditor.UCFormulaEditor));
         }
         #endregion
 
@@ -484,15 +514,22 @@ namespace BririDor
         // While panning, the scroll bars and a drag with the left button move the drawing.
         void panMenuItem_Click(object sender, EventArgs e)
         {
-            drawArea.Panning = !drawArea.Panning;
-            drawArea.Refresh();
+            SetPanning(!drawArea.Panning);
         }
 
-        // The drawing turns a quarter about the middle of the board.
+        void SetPanning(bool panning)
+        {
+            drawArea.Panning = panning;
+            drawArea.Refresh();
+            ToChat(chat => { if (panning) chat.SetPan(""); else chat.ResetPan(""); });
+        }
+
+        // The drawing turns a quarter about the middle of the board; the fourth turn resets it.
         void rotateMenuItem_Click(object sender, EventArgs e)
         {
             drawArea.Rotation = (drawArea.Rotation + 90) % 360;
             drawArea.Refresh();
+            ToChat(chat => { if (drawArea.Rotation == 0) chat.RorateReset(""); else chat.RorateRight(""); });
         }
         #endregion
 

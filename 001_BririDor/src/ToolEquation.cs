@@ -77,7 +77,7 @@ namespace BririDor
                 {
                     // The drawing object must be built first, while the editor still holds its
                     // objects, location and size.
-                    AddNewObject(drawArea, new DrawEquation(drawArea.Font, drawArea.EquationTextColor, drawArea.IsEquationBorderStrock, drawArea.LineWidth, drawArea.EquationBorderColor, ucf.objectList, ucf.Location, ucf.GetWidth(), ucf.GetHeight()));
+                    AddNewObject(drawArea, new DrawEquation(drawArea.Font, drawArea.EquationTextColor, drawArea.IsEquationBorderStrock, drawArea.LineWidth, drawArea.EquationBorderColor, ucf.objectList, Placed(drawArea, ucf), ucf.GetWidth(), ucf.GetHeight()));
                     
                     box.Remove();
                     // Controls.Find with false searches only direct children of drawArea, so an
@@ -98,9 +98,10 @@ namespace BririDor
             };
             ucf.FormulaLocationEvent += (object sender, EventArgs eArgs) =>
                 {
-                    // Sent as "X|Y", for example "120|45"; FormulaLocationChange reads the same
-                    // form.
-                    string msg = ucf.Location.X + "|" + ucf.Location.Y;
+                    // Sent as "X|Y", for example "120|45", the place on the board that scrolling
+                    // does not move; FormulaLocationChange reads the same form.
+                    Point at = Placed(drawArea, ucf);
+                    string msg = at.X + "|" + at.Y;
                     drawArea.FormulaLocationCall(msg);
                 };
             ucf.FormulaSizeEvent += (object sender, EventArgs eArgs) =>
@@ -160,7 +161,7 @@ namespace BririDor
             ActiveControlName = ucf.Name;
             ucf.Write += (object sender, EventArgs eArgs) =>
             {
-                AddNewObject(drawArea, new DrawEquation(drawArea.Font, drawArea.EquationTextColor, drawArea.IsEquationBorderStrock, drawArea.LineWidth, drawArea.EquationBorderColor, ucf.objectList, ucf.Location, ucf.GetWidth(), ucf.GetHeight()));
+                AddNewObject(drawArea, new DrawEquation(drawArea.Font, drawArea.EquationTextColor, drawArea.IsEquationBorderStrock, drawArea.LineWidth, drawArea.EquationBorderColor, ucf.objectList, Placed(drawArea, ucf), ucf.GetWidth(), ucf.GetHeight()));
 
                 box.Remove();
                 Control[] controls = drawArea.Controls.Find(ucf.Name, false);
@@ -179,7 +180,8 @@ namespace BririDor
             };
             ucf.FormulaLocationEvent += (object sender, EventArgs eArgs) =>
             {
-                string msg = ucf.Location.X + "|" + ucf.Location.Y;
+                Point at = Placed(drawArea, ucf);
+                string msg = at.X + "|" + at.Y;
                 drawArea.FormulaLocationCall(msg);
             };
             ucf.FormulaSizeEvent += (object sender, EventArgs eArgs) =>
@@ -316,7 +318,7 @@ namespace BririDor
                 foreach (Control con in controls)
                 {
                     FormulaEditor.UCFormulaEditor ucf = (FormulaEditor.UCFormulaEditor)con;
-                    ucf.SetLocation(x, y);
+                    ucf.SetLocation(x + drawArea.AutoScrollPosition.X, y + drawArea.AutoScrollPosition.Y);
                 }
             }
         }
@@ -457,6 +459,14 @@ namespace BririDor
                 return focusControl.Parent.Parent.Name.ToString();
             else
                 return focusControl.Name.ToString();
+        }
+
+        /// <summary>
+        /// Where the editor was placed on the board: scrolling moves the editor, not the drawing.
+        /// </summary>
+        static Point Placed(DrawArea drawArea, Control ucf)
+        {
+            return ucf.Location - (Size)drawArea.AutoScrollPosition;
         }
 
         /// <summary>

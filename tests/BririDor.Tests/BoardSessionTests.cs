@@ -220,6 +220,28 @@ namespace BririDor.Tests
         }
 
         [Fact]
+        public void AFormulaWrittenAndTheViewPannedAndTurnedCrossToTheOtherBoard()
+        {
+            Session((teacher, student) =>
+            {
+                teacher.toolBoxLeft.shapeComboBox.SelectedItem = DrawArea.DrawToolType.Equation;
+                DrawingTests.Drag(teacher.drawArea, 217, 20, 217, 20);
+                Pump(() => student.drawArea.Controls.OfType<FormulaEditor.UCFormulaEditor>().Any());
+                foreach (char c in "x+12")
+                    DrawingTests.Press(teacher, new KeyPressEventArgs(c));
+                DrawingTests.Press(teacher, new KeyEventArgs(Keys.Back));
+                ((Button)teacher.drawArea.Controls.OfType<FormulaEditor.UCFormulaEditor>().Single().Controls.Find("btnWrite", false)[0]).PerformClick();
+                Pump(() => Page(student).Count == 1);
+                Assert.Equal("x+1", string.Concat(((DrawEquation)Page(student)[0]).FormulaObjectList.Select(o => o.Text)));
+                Assert.Empty(student.drawArea.Controls.OfType<FormulaEditor.UCFormulaEditor>());
+
+                Private.Field<ToolStripMenuItem>(teacher, "panMenuItem").PerformClick();
+                Private.Field<ToolStripMenuItem>(teacher, "rotateMenuItem").PerformClick();
+                Pump(() => student.drawArea.Panning && student.drawArea.Rotation == 90);
+            });
+        }
+
+        [Fact]
         public void PictureCrossesByFtp()
         {
             var services = new ImageTransferParamsServices();

@@ -141,25 +141,40 @@ namespace BririDor.Tests
         }
 
         [Fact]
-        public void AFormulaTypedAndPickedIntoThePlacedEditorIsWrittenOnTheBoard()
+        public void AFormulaTypedAndPickedIntoThePlacedEditorIsWrittenWhereItWasShown()
         {
             WithBoard((form, board) =>
             {
                 form.Show();
                 form.toolBoxLeft.shapeComboBox.SelectedItem = DrawArea.DrawToolType.Equation;
-                Drag(board, 20, 20, 20, 20);
+                Drag(board, 217, 20, 217, 20);
                 var editor = board.Controls.OfType<FormulaEditor.UCFormulaEditor>().Single();
-                foreach (char c in "x+1")
-                    typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { new KeyPressEventArgs(c) });
+                foreach (char c in "x+12")
+                    Press(form, new KeyPressEventArgs(c));
+                Press(form, new KeyEventArgs(Keys.Back));
                 Symbol(form, "btn163").PerformClick();
+                // A key typed into the chat message box stays there.
+                form.toolBoxRight.textBoxMessage.Focus();
+                var chat = new KeyPressEventArgs('h');
+                Press(form, chat);
+                Assert.False(chat.Handled);
+                // Scrolled to reach write, the editor moves; the formula goes where it was shown.
+                board.AutoScrollPosition = new Point(240, 0);
+                Assert.True(editor.Left < 0);
                 ((Button)editor.Controls.Find("btnWrite", false)[0]).PerformClick();
 
                 var formula = (DrawEquation)Page(board)[0];
                 Assert.Equal("x+1" + (char)163, string.Concat(formula.FormulaObjectList.Select(o => o.Text)));
+                Assert.Equal(new Point(217, 20), formula.FormulaLocation);
                 Assert.Empty(board.Controls.OfType<FormulaEditor.UCFormulaEditor>());
                 Drag(board, 20, 300, 20, 300);
                 Assert.Single(board.Controls.OfType<FormulaEditor.UCFormulaEditor>());
             });
+        }
+
+        internal static void Press(Form form, EventArgs key)
+        {
+            typeof(Control).GetMethod(key is KeyEventArgs ? "OnKeyDown" : "OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { key });
         }
 
         [Fact]
