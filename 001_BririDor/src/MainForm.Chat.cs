@@ -107,9 +107,17 @@ namespace BririDor
             {
                 string[] part = e.Message.Split('|');
                 drawArea.GetTool((DrawArea.DrawToolType)Enum.Parse(typeof(DrawArea.DrawToolType), part[1])).ProcessRemoteDrawMsg(drawArea, part[0], int.Parse(part[2]));
+                if (part.Length > 3)
+                    TakeProperties(part[3]);
             });
             // "ID|;w,x,y;w,x,y...", with "@properties" when the board is synchronised.
-            chat.BoardOnFreeHandObjectSend += FromChat(e => drawArea.GetTool(DrawArea.DrawToolType.Polygon).ProcessRemoteDrawMsg(drawArea, e.Message.Split('@')[0], 0));
+            chat.BoardOnFreeHandObjectSend += FromChat(e =>
+            {
+                string[] part = e.Message.Split('@');
+                drawArea.GetTool(DrawArea.DrawToolType.Polygon).ProcessRemoteDrawMsg(drawArea, part[0], 0);
+                if (part.Length > 1)
+                    TakeProperties(part[1]);
+            });
             chat.BoardToolTextChanged += FromChat(e => { foreach (Control box in drawArea.Controls.Find("textBox1", false)) box.Text = e.Message; });
             chat.BoardTextToolLostFocus += FromChat(e => drawArea.Focus());
             // A peer's picture: its ID comes with the press that places it (the peer's file
@@ -182,6 +190,23 @@ namespace BririDor
         static Color ColorFrom(string[] fields, int start)
         {
             return Color.FromArgb(int.Parse(fields[start]), int.Parse(fields[start + 1]), int.Parse(fields[start + 2]));
+        }
+
+        // The properties SyncDrawObjects sends with an object, "R;G;B;width;fill R;G;B;filled;pen
+        // type;ID", given to the object the tool has just added to this page for it (and to its
+        // undo step).
+        void TakeProperties(string properties)
+        {
+            string[] p = properties.Split(';');
+            DrawObject o = ActiveGraphics[0];
+            o.Color = ColorFrom(p, 0);
+            o.PenWidth = int.Parse(p[3]);
+            o.FillColor = ColorFrom(p, 4);
+            o.Filled = bool.Parse(p[7]);
+            o.PenType = (DrawingPens.PenType)int.Parse(p[8]);
+            o.DrawPen = o.PenType == DrawingPens.PenType.Generic ? null : DrawingPens.SetCurrentPen(o.PenType);
+            drawArea.UpdateCommandHistory(new CommandAdd(o));
+            drawArea.Refresh();
         }
 
         ToolImage ImageTool
@@ -259,9 +284,24 @@ namespace BririDor
                 return;
             participant.IsAccepted = participant.IsContactAdded = true;
             drawArea.skypeManager.IsInTheBoard = drawArea.skypeManager.IsXMPPController = true;
-            // The participant who joins is sent what is on this page already (not a peer's action
-            // repeated here).
+            // The participant who joins is sent this board's settings and what is on this page
+            // already (not a peer's action repeated here).
             fromChat = false;
+            ToChat(chat =>
+            {
+                chat.SetLineColor(ColorData(drawArea.LineColor));
+                chat.SkypeSetLineWidth(drawArea.LineWidth.ToString());
+                chat.IsStroke(drawArea.IsStrock.ToString());
+                chat.SelectedLineType(((int)drawArea.PenType).ToString());
+                chat.SkypeFillColor(ColorData(drawArea.FillColor));
+                chat.SkypeFill(drawArea.DrawFilled.ToString());
+                chat.SetTextColor(drawArea.TextColor.R, drawArea.TextColor.G, drawArea.TextColor.B);
+                chat.TextFontType(drawArea.TextFontFamily.Name);
+                chat.FontSize(drawArea.TextSize.ToString());
+                chat.FontBold(drawArea.TextFontStyle.HasFlag(FontStyle.Bold).ToString());
+                chat.FontItalic(drawArea.TextFontStyle.HasFlag(FontStyle.Italic).ToString());
+                chat.FontUnderline(drawArea.TextFontStyle.HasFlag(FontStyle.Underline).ToString());
+            });
             SyncDrawObjects.SyncAll(drawArea);
         }
 

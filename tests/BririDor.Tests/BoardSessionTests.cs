@@ -109,11 +109,13 @@ namespace BririDor.Tests
             });
         }
 
-        // The teacher invites the student chosen in the participant list; the student says yes.
-        internal static void Session(Action<MainForm, MainForm> body)
+        // The teacher invites the student chosen in the participant list (after drawing first, if
+        // given); the student says yes.
+        internal static void Session(Action<MainForm, MainForm> body, Action<MainForm> first = null)
         {
             Online((teacher, student) =>
             {
+                first?.Invoke(teacher);
                 Participants(teacher).SelectedIndex = 0;
                 OnNextDialog(box => Click(box, "Yes"));
                 AddUser(teacher).PerformClick();
@@ -201,6 +203,16 @@ namespace BririDor.Tests
             });
         }
 
+        static void PickColor(Control swatch, Color color, EventHandler click)
+        {
+            swatch.BackColor = color;
+            OnNextDialog(dialog => Click(dialog, "OK"));
+            click(swatch, EventArgs.Empty);
+        }
+
+        // A black stroke and a blue, width 7, yellow-filled rectangle drawn before the student
+        // joins, and a rectangle drawn after with no setting changed, cross with the look they
+        // have on the teacher's board; so does a picture.
         [Fact]
         public void RectangleAndPictureCrossToTheOtherBoard()
         {
@@ -208,14 +220,28 @@ namespace BririDor.Tests
             {
                 teacher.CommandRectangle();
                 DrawingTests.Drag(teacher.drawArea, 50, 60, 150, 140);
-                Pump(() => Page(student).Count == 1);
+                Pump(() => Page(student).Count == 3);
                 var rectangle = Assert.IsType<DrawRectangle>(Page(student)[0]);
                 Assert.Equal(((DrawRectangle)Page(teacher)[0]).Rectangle, rectangle.Rectangle);
                 Assert.Equal(Page(teacher)[0].ID, rectangle.RemoteID);
+                Func<MainForm, int, string> look = (board, i) => Page(board)[i].Color.ToArgb() + ";" + Page(board)[i].PenWidth + ";" + Page(board)[i].FillColor.ToArgb() + ";" + Page(board)[i].Filled;
+                Assert.Equal(Enumerable.Range(0, 3).Select(i => look(teacher, i)), Enumerable.Range(0, 3).Select(i => look(student, i)));
+                Assert.Equal(Color.Blue.ToArgb() + ";7;" + Color.Yellow.ToArgb() + ";True", look(student, 0));
 
                 InsertPicture(teacher);
                 Assert.Equal(Color.Red.ToArgb(), PictureOn(student).GetPixel(20, 15).ToArgb());
                 Assert.Equal(((DrawImage)Page(teacher)[0]).Rectangle, ((DrawImage)Page(student)[0]).Rectangle);
+            }, teacher =>
+            {
+                teacher.CommandPolygon();
+                DrawingTests.Drag(teacher.drawArea, 100, 20, 160, 90);
+                PickColor(teacher.toolBoxLeft.ddlCBLineColor, Color.Blue, teacher.ddlCBLineColor_Click);
+                PickColor(teacher.toolBoxLeft.ddlCBFillColor, Color.Yellow, teacher.ddlCBFillColor_Click);
+                teacher.toolBoxLeft.cbxFill.Checked = true;
+                teacher.toolBoxLeft.trackBarLine.Value = 7;
+                teacher.trackBarLine_Scroll(teacher.toolBoxLeft.trackBarLine, EventArgs.Empty);
+                teacher.CommandRectangle();
+                DrawingTests.Drag(teacher.drawArea, 20, 20, 80, 70);
             });
         }
 
