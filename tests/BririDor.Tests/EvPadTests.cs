@@ -108,6 +108,19 @@ namespace BririDor.Tests
         }
 
         [Fact]
+        public void ALongStrokeWrittenWhileTheAnimationIsCapturedKeepsAllItsPoints()
+        {
+            OnForm(form =>
+            {
+                DrawArea pad = Private.Field<DrawArea>(form, "drawArea");
+                Assert.True(pad.IsCaptureAnimation);
+                Write(pad, 10, 10, 90, 10, 90, 90, 10, 90);
+                Private.Field<Button>(form, "btnConfirm").PerformClick();
+                Assert.Equal(31, Assert.Single(Samples()).PixelMatrix.Split(';').Length);
+            });
+        }
+
+        [Fact]
         public void AStoredSampleIsDrawnBackFromTheList()
         {
             OnForm(form =>

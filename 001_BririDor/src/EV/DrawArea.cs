@@ -168,7 +168,7 @@ namespace BririDor.EV
                 if (withBackground)
                     Background.Draw(g);
                 foreach (PointMatrixStroke ms in GraphicsList)
-                    ms.Draw(g, true);
+                    ms.Draw(g, ms != current);
             }
             return bmp;
         }
