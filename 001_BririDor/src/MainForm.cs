@@ -56,7 +56,7 @@ namespace BririDor
             ShowPage(0);
             viewMenu.DropDownOpening += delegate { panMenuItem.Checked = drawArea.Panning; };
             // A written formula leaves the formula tool free to place the next editor.
-            drawArea.FormulaWrite += delegate { drawArea.GetTool(DrawArea.DrawToolType.Equation).ResetIsFormulaControlAdded(); RefreshPages(); };
+            drawArea.FormulaWrite += delegate { FormulaTool.ResetIsFormulaControlAdded(); RefreshPages(); };
             // The page's thumbnail follows what is drawn on it.
             drawArea.MouseUp += delegate { RefreshPages(); };
             // What is done on the board goes on to the session (only while in one).
@@ -177,7 +177,7 @@ namespace BririDor
             Button button = (Button)sender;
             drawArea.FunctionAsciiCode = int.Parse(button.Name.Substring(3));
             BririDor.Equation.EquationArgs ea = new BririDor.Equation.EquationArgs { Code = drawArea.FunctionAsciiCode.ToString(), FontName = button.Font.Name, Length = 1, IsAsciiCovNeed = true, Width = 30, Height = 40 };
-            drawArea.GetTool(DrawArea.DrawToolType.Equation).ProcessTextData(drawArea, ea);
+            FormulaTool.ProcessTextData(drawArea, ea);
             ToChat(chat => chat.SkypeFormulaButtonClick(FormulaData(ea)));
         }
 
@@ -189,7 +189,7 @@ namespace BririDor
             if (char.IsControl(e.KeyChar) || !ForFormula(sender))
                 return;
             bool shift = (ModifierKeys & Keys.Shift) != 0;
-            BririDor.Equation.EquationArgs ea = drawArea.GetTool(DrawArea.DrawToolType.Equation).ProcessKeyBoardTextData(drawArea, ((int)e.KeyChar).ToString(), 1, "Times New Roman", char.IsLetter(e.KeyChar) && char.IsUpper(e.KeyChar) != shift, shift, FormulaEditor.FormulaPositionStyle.General);
+            BririDor.Equation.EquationArgs ea = FormulaTool.ProcessKeyBoardTextData(drawArea, ((int)e.KeyChar).ToString(), 1, "Times New Roman", char.IsLetter(e.KeyChar) && char.IsUpper(e.KeyChar) != shift, shift, FormulaEditor.FormulaPositionStyle.General);
             ToChat(chat => chat.SkypeFormulaButtonClick(FormulaData(ea)));
             e.Handled = true;
         }
@@ -200,8 +200,7 @@ namespace BririDor
         {
             if ((e.KeyCode != Keys.Back && e.KeyCode != Keys.Delete) || !ForFormula(sender))
                 return;
-            Tool equation = drawArea.GetTool(DrawArea.DrawToolType.Equation);
-            string name = e.KeyCode == Keys.Back ? equation.BackspaceFormulaItem(drawArea) : equation.DeleteFormulaItem(drawArea);
+            string name = e.KeyCode == Keys.Back ? FormulaTool.BackspaceFormulaItem(drawArea) : FormulaTool.DeleteFormulaItem(drawArea);
             ToChat(chat => chat.FormulaBackspaceKey(name));
             e.SuppressKeyPress = true;
         }
