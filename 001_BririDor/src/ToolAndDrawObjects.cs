@@ -369,9 +369,9 @@ namespace BririDor
             }
 
             if (Points.Count == 0) return;
-            // Without a new command, the incoming points are added to the current curve and its
-            // history entry is updated, not a new one added.
-            if (drawArea.IsNewCommand)
+            // A message holds the whole curve. Unless a new command or another curve's ID comes,
+            // it replaces the current curve's points and its history entry is updated.
+            if (drawArea.IsNewCommand || (newDrawBezier != null && newDrawBezier.RemoteID != ObjectID))
                 this.newDrawBezier = null;
 
             if (this.newDrawBezier == null)
@@ -401,6 +401,7 @@ namespace BririDor
             }
             else
             {
+                newDrawBezier.pointArray.Clear();
                 newDrawBezier.AddPointArray(Points);
                 drawArea.UpdateCommandHistory(new CommandAdd(newDrawBezier));
                 newDrawBezier.Invalidate();

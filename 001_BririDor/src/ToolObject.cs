@@ -71,8 +71,8 @@ namespace BririDor {
 			o.ID=id;
 			// link the new object for tracking in objects lists
 			drawArea.TheLayers[ActiveLayer].Graphics.Add(o);
-			// make sure we're capturing mouse events
-			drawArea.Capture = true;
+			// No mouse capture here: a press captures the mouse by itself, and an object received
+			// from the peer must not take the pointer from the window being clicked.
 			//refresh the selection marks
 			drawArea.Refresh();
 			return id;

@@ -267,6 +267,30 @@ namespace BririDor.Tests
             });
         }
 
+        // Two curves drawn before the invitation and two after it, the Bezier button pressed before each.
+        [Fact]
+        public void BezierCurvesStaySeparateOnBothBoards()
+        {
+            Action<MainForm, int> curves = (teacher, x) =>
+            {
+                foreach (int left in new[] { x, x + 100 })
+                {
+                    teacher.CommandBezier();
+                    DrawingTests.Drag(teacher.drawArea, left, 20, left + 10, 60);
+                    DrawingTests.Drag(teacher.drawArea, left + 40, 30, left + 40, 30);
+                }
+            };
+            Session((teacher, student) =>
+            {
+                curves(teacher, 300);
+                Func<MainForm, string> look = board => string.Join(" ", Enumerable.Range(0, Page(board).Count).Select(i => Page(board)[i]).OfType<DrawBezier>().Select(b => b.pointArray.Count + "@" + ((Point)b.pointArray[0]).X));
+                Pump(() => look(student).Split(' ').Length == 4);
+                Assert.Equal("3@400 3@300 3@100 3@0", look(teacher));
+                Assert.Equal(look(teacher), look(student));
+                Assert.False(student.drawArea.Capture);
+            }, teacher => curves(teacher, 0));
+        }
+
         [Fact]
         public void PictureCrossesByFtp()
         {
