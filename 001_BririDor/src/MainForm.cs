@@ -55,8 +55,9 @@ namespace BririDor
             FillToolBoxLeft();
             ShowPage(0);
             viewMenu.DropDownOpening += delegate { panMenuItem.Checked = drawArea.Panning; };
-            // A written formula leaves the formula tool free to place the next editor.
-            drawArea.FormulaWrite += delegate { FormulaTool.ResetIsFormulaControlAdded(); RefreshPages(); };
+            // A written formula leaves the formula tool free to place the next editor, and the
+            // board takes the keys back from the editor just removed.
+            drawArea.FormulaWrite += delegate { FormulaTool.ResetIsFormulaControlAdded(); RefreshPages(); drawArea.Focus(); };
             // The page's thumbnail follows what is drawn on it.
             drawArea.MouseUp += delegate { RefreshPages(); };
             // What is done on the board goes on to the session (only while in one).
