@@ -108,6 +108,31 @@ namespace BririDor.Tests
         }
 
         [Fact]
+        public void TheNextSymbolsAnimationHoldsOnlyItsOwnFrames()
+        {
+            var symbols = new SymbolServices();
+            Symbol t = symbols.GetSymbol(symbolId);
+            int l = symbols.InsertSymbol(new Symbol { SymbolName = "L", StandardID = standardId, CourseID = t.CourseID, WindowsFontData = "Arial|L" });
+            OnForm(form =>
+            {
+                SaveT(form, 10);
+                byte[] tFrames = symbols.GetSymbol(symbolId).AnimatedImage;
+                SaveT(form, 20);
+                SaveT(form, 30);
+                Private.Field<Button>(form, "btnTrain").PerformClick();
+                // L written with T's first strokes has as many frames as T's animation.
+                SaveT(form, 10);
+                Func<int, int> frames = id =>
+                {
+                    using (Image gif = Image.FromStream(new MemoryStream(symbols.GetSymbol(id).AnimatedImage)))
+                        return gif.GetFrameCount(FrameDimension.Time);
+                };
+                Assert.Equal(frames(symbolId), frames(l));
+                Assert.Equal(tFrames, symbols.GetSymbol(symbolId).AnimatedImage);
+            });
+        }
+
+        [Fact]
         public void ALongStrokeWrittenWhileTheAnimationIsCapturedKeepsAllItsPoints()
         {
             OnForm(form =>

@@ -148,6 +148,8 @@ namespace BririDor.EV
             animationTimer.Stop();
             animation.Clear();
             GraphicsList.Clear();
+            // The frames of the strokes cleared go with them.
+            imageList.Clear();
             Invalidate();
         }
 
