@@ -23,7 +23,7 @@ namespace BririDor {
 					drawArea.TheLayers[ActiveLayer].Graphics[0].PenWidth = 0;
 				}
 			}
-			// Releases the capture taken in AddNewObject.
+			// Releases the mouse the press captured.
 			drawArea.Capture = false;
 			drawArea.Refresh();
 		}
@@ -38,22 +38,7 @@ namespace BririDor {
 			return id+1;
 		}
 		protected void AddNewObject(DrawArea drawArea, DrawObject o) {
-			// get objects from the active layer
-			int ActiveLayer = drawArea.TheLayers.ActiveLayerIndex;
-			// turn off selection of all current objects
-			drawArea.TheLayers[ActiveLayer].Graphics.UnselectAll();
-			// leave the new one unselected
-			o.Selected = false;
-			o.Dirty = true;
-			//set ID
-			int id=NextObjectID(drawArea);
-			o.ID=id;
-			// link the new object for tracking in objects lists
-			drawArea.TheLayers[ActiveLayer].Graphics.Add(o);
-			// make sure we're capturing mouse events
-			drawArea.Capture = true;
-			//refresh the selection marks
-			drawArea.Refresh();
+			AddNewObject1(drawArea, o);
 		}
 		/// <summary>
 		/// Same as AddNewObject, but returns the ID it assigned so the caller can keep it.

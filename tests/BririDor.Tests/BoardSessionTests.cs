@@ -267,7 +267,8 @@ namespace BririDor.Tests
             });
         }
 
-        // Two curves drawn before the invitation and two after it, the Bezier button pressed before each.
+        // Two curves drawn before the invitation and two after it, the Bezier button pressed before
+        // each.
         [Fact]
         public void BezierCurvesStaySeparateOnBothBoards()
         {

@@ -77,6 +77,12 @@ namespace BririDor.Tests
             });
         }
 
+        static int Frames(byte[] animation)
+        {
+            using (Image gif = Image.FromStream(new MemoryStream(animation)))
+                return gif.GetFrameCount(FrameDimension.Time);
+        }
+
         StandardData[] Samples()
         {
             return new StandardDataServices().GetAllStandardData(standardId, symbolId);
@@ -102,8 +108,7 @@ namespace BririDor.Tests
                 Symbol s = new SymbolServices().GetSymbol(symbolId);
                 Assert.Equal(sd.PixelMatrix, s.PixelData);
                 Assert.True(frames > 2);
-                using (Image gif = Image.FromStream(new MemoryStream(s.AnimatedImage)))
-                    Assert.Equal(frames, gif.GetFrameCount(FrameDimension.Time));
+                Assert.Equal(frames, Frames(s.AnimatedImage));
             });
         }
 
@@ -122,12 +127,7 @@ namespace BririDor.Tests
                 Private.Field<Button>(form, "btnTrain").PerformClick();
                 // L written with T's first strokes has as many frames as T's animation.
                 SaveT(form, 10);
-                Func<int, int> frames = id =>
-                {
-                    using (Image gif = Image.FromStream(new MemoryStream(symbols.GetSymbol(id).AnimatedImage)))
-                        return gif.GetFrameCount(FrameDimension.Time);
-                };
-                Assert.Equal(frames(symbolId), frames(l));
+                Assert.Equal(Frames(symbols.GetSymbol(symbolId).AnimatedImage), Frames(symbols.GetSymbol(l).AnimatedImage));
                 Assert.Equal(tFrames, symbols.GetSymbol(symbolId).AnimatedImage);
             });
         }
