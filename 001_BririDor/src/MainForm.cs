@@ -55,9 +55,9 @@ namespace BririDor
             FillToolBoxLeft();
             ShowPage(0);
             viewMenu.DropDownOpening += delegate { panMenuItem.Checked = drawArea.Panning; };
-            // A written formula leaves the formula tool free to place the next editor, and the
-            // board takes the keys back from the editor just removed.
-            drawArea.FormulaWrite += delegate { FormulaTool.ResetIsFormulaControlAdded(); RefreshPages(); drawArea.Focus(); };
+            // A written formula leaves the formula tool free to place the next editor, and a board
+            // whose own editor was just removed takes the keys back (a peer's write leaves them).
+            drawArea.FormulaWrite += delegate { FormulaTool.ResetIsFormulaControlAdded(); RefreshPages(); if (!fromChat) drawArea.Focus(); };
             // The page's thumbnail follows what is drawn on it.
             drawArea.MouseUp += delegate { RefreshPages(); };
             // What is done on the board goes on to the session (only while in one).

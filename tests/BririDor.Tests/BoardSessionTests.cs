@@ -257,9 +257,12 @@ namespace BririDor.Tests
                     DrawingTests.Press(teacher, new KeyPressEventArgs(c));
                 DrawingTests.Press(teacher, new KeyEventArgs(Keys.Back));
                 ((Button)teacher.drawArea.Controls.OfType<FormulaEditor.UCFormulaEditor>().Single().Controls.Find("btnWrite", false)[0]).PerformClick();
+                // The student typing in the chat box keeps the keys when the teacher's write arrives.
+                student.toolBoxRight.textBoxMessage.Focus();
                 Pump(() => Page(student).Count == 1);
                 Assert.Equal("x+1", string.Concat(((DrawEquation)Page(student)[0]).FormulaObjectList.Select(o => o.Text)));
                 Assert.Empty(student.drawArea.Controls.OfType<FormulaEditor.UCFormulaEditor>());
+                Assert.True(student.toolBoxRight.textBoxMessage.Focused);
 
                 Private.Field<ToolStripMenuItem>(teacher, "panMenuItem").PerformClick();
                 Private.Field<ToolStripMenuItem>(teacher, "rotateMenuItem").PerformClick();
