@@ -273,6 +273,9 @@ namespace BririDor.CMS
             chkDownArrow.Checked = false;
             chkDiamond.Checked = false;
             chkFourSideStar.Checked = false;
+            chkBezier.Checked = false;
+            chkFreeHand.Checked = false;
+            chkImage.Checked = false;
         }
 
         /// <summary>
