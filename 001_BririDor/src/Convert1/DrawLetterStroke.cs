@@ -121,6 +121,8 @@ namespace BririDor.Convert1
 
 						SetPen(p, IsMouseUp);
 
+						g.DrawPath(p, graphicsPath);
+
 						if (myPointFArray.Length > 1)
 						{
 							if (pointArray2.Count >= 1)
@@ -195,16 +197,20 @@ namespace BririDor.Convert1
 				{
 					SolidBrush MyReal1Brush = new SolidBrush(MyColor1);
 
-					// SetPen always sets DashStyle.Solid, so this branch is always taken and
-					// DrawCurve is never reached.
+					// SetPen always sets DashStyle.Solid, so this branch is always taken and the
+					// else branches below are never reached.
 					if (p.DashStyle.ToString() == "Solid")
 					{
 					
-						// DrawBeziers needs at least 4 points; shorter final runs are drawn as a
-						// dot instead.
-						if (myPointFArray.Length >= 4)
+						// DrawBeziers needs 3n+1 points; other final runs of 4 or more points are
+						// drawn as a curve, shorter ones as a dot.
+						if (myPointFArray.Length >= 4 && (myPointFArray.Length - 1) % 3 == 0)
 						{
 							g.DrawBeziers(p, myPointFArray);
+						}
+						else if (myPointFArray.Length >= 4)
+						{
+							g.DrawCurve(p, myPointFArray, StrokeTension);
 						}
 						else
 						{
