@@ -30,12 +30,13 @@ namespace BririDor
         }
 
         /// <summary>
-        /// Only the rectangle and the base fields are copied.
+        /// The rectangle, the character code and the base fields are copied.
         /// </summary>
         public override DrawObject Clone()
         {
             DrawAsciiCode dp = new DrawAsciiCode();
             dp.Rectangle = Rectangle;
+            dp._AsciiCode = _AsciiCode;
             FillDrawObjectFields(dp);
             return dp;
         }

@@ -187,6 +187,10 @@ namespace BririDor.Tests
                 Symbol(form, "btn185").PerformClick();
                 Drag(board, 100, 100, 200, 180);
                 Assert.Equal(185, Private.Field<int>(Page(board)[0], "_AsciiCode"));
+                // Redo puts back the copy the history kept, character and all.
+                board.Undo();
+                board.Redo();
+                Assert.Equal(185, Private.Field<int>(Page(board)[0], "_AsciiCode"));
             });
         }
 
