@@ -53,6 +53,8 @@ namespace BririDor
             ret.Rectangle = Rectangle;
             ret._font = _font;
             ret._theText = _theText;
+            ret._IsStroke = _IsStroke;
+            ret._lineColor = _lineColor;
             FillDrawObjectFields(ret);
             return ret;
         }
