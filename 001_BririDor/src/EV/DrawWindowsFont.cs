@@ -257,7 +257,6 @@ namespace BririDor.EV
                         {
                             if (prevPoint.Y == point.Y)
                             {
-                                hCount++;
                                 tempal.Add(point);
                             }
                             ProcessPoints(ref points, ref count, tempal, ref prevPoint, hCount,false);
@@ -308,7 +307,6 @@ namespace BririDor.EV
                     {
                         if (prevPoint.X == point.X)
                         {
-                            hCount++;
                             tempal.Add(point);
                         }
                         ProcessPoints(ref points, ref count, tempal, ref prevPoint, hCount, false);
