@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using BririDor.EV;
 using Xunit;
 
@@ -58,6 +59,13 @@ namespace BririDor.Tests
             Assert.InRange(ec.TrainNetWritingAngle(1, out failed), 0, 0.1);
             Assert.NotNull(new SymbolServices().GetSymbol(symbolId).WrittenAngleData);
             Assert.True(ec.ComputeWritingAngle(samples[2], symbolId) > 0.5);
+
+            // A symbol of seven strokes gives more angles than the network's twelve inputs.
+            int seven = new SymbolServices().InsertSymbol(new Symbol { SymbolName = "E", StandardID = 1, WindowsFontData = "Arial|E" });
+            var bars = Enumerable.Range(0, 7).Select(i => EvLogicTests.Path(10, 10 + 12 * i, 90, 14 + 12 * i)).ToArray();
+            new StandardDataServices().InsertStandardData(new StandardData { StandardID = 1, SymbolID = seven, PixelMatrix = EvLogicTests.Matrix(bars), SampleNo = 1 });
+            Assert.InRange(ec.TrainNetWritingAngle(1, out failed), 0, 0.1);
+            Assert.NotNull(new SymbolServices().GetSymbol(seven).WrittenAngleData);
         }
     }
 }

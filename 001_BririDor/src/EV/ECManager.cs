@@ -397,8 +397,8 @@ namespace BririDor.EV
 
         /// <summary>
         /// Strokes are separated by '|', points by ';' and coordinates by ','. Empty point entries
-        /// are skipped. Returns min-max normalised angles of sampled points, padded with zeros to
-        /// at least 12.
+        /// are skipped. Returns min-max normalised angles of sampled points, cut or padded with
+        /// zeros to 12.
         /// </summary>
         public ArrayList CalculateWritingAngle(string PixelMatrix)
         {
@@ -423,8 +423,8 @@ namespace BririDor.EV
 
             int SampleCount = 1;
             // Points per stroke are chosen so that strokes times points stays within 12: 1→12,
-            // 2→6, 3→4, 4→3. Five or more strokes get 2, so past six strokes the list exceeds 12
-            // values. Empty strokes still count here.
+            // 2→6, 3→4, 4→3. Five or more strokes get 2, and values past the 12th are dropped
+            // after normalising. Empty strokes still count here.
             switch (strokes.Length)
             {
                 case 1:
@@ -487,8 +487,8 @@ namespace BririDor.EV
                 }
             }
             //normalize also
-            double maxAngle = (double)retVal1[0];
-            double minAngle = (double)retVal1[0];
+            double maxAngle = retVal1.Count > 0 ? (double)retVal1[0] : 0.0;
+            double minAngle = retVal1.Count > 0 ? (double)retVal1[0] : 0.0;
             for (int i = 0; i < retVal1.Count; i++)
             {
                 double value = (double)retVal1[i];
@@ -500,9 +500,12 @@ namespace BririDor.EV
             for (int i = 0; i < retVal1.Count; i++)
             {
                 double value = (double)retVal1[i];
-                retVal1[i] = ((value - minAngle) / (maxAngle - minAngle));
+                retVal1[i] = maxAngle > minAngle ? ((value - minAngle) / (maxAngle - minAngle)) : 0.0;
             }
 
+
+            if (retVal1.Count > 12)
+                retVal1.RemoveRange(12, retVal1.Count - 12);
 
             // Pads short lists with zeros up to the 12 network inputs.
             if (retVal1.Count < 12)
