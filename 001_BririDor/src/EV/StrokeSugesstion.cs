@@ -17,7 +17,7 @@ namespace BririDor.EV
 
         public void MakeAdjusments(List<CircleMark> MarkCircleList, Stroke StrokeList)
         {
-            for (int i = 0; i < MarkCircleList.Count - 1; i++)
+            for (int i = 0; i < MarkCircleList.Count; i++)
             {
                 CircleMark CM = MarkCircleList[i];
                 if (CM.IsChanged == true)
@@ -139,6 +139,12 @@ namespace BririDor.EV
                     for (int j = CM.SplitIndex + 1; j < segment.PointSet.Count; j++)
                     {
                         seg02.Add(segment.PointSet[j]);
+                    }
+
+                    if (seg02.Count == 0)
+                    {
+                        CM.IsSplit = false;
+                        continue;
                     }
 
                     double Length = 0;
