@@ -1033,8 +1033,10 @@ namespace BririDor.EV
 		public double Compute(int StandardID, int SampleNo, int SymbolID)
 		{
 			Standard std=stds.GetStandard(StandardID);
+			Symbol sym = sms.GetSymbol(SymbolID);
+			Stream ms = new MemoryStream(sym.PositionData);
 			//Load network just created.
-			ActivationNetwork mynetwork = (ActivationNetwork)Network.Load("");
+			ActivationNetwork mynetwork = (ActivationNetwork)Network.Load(ms);
 			
 			double[] ann_answer=new double[SampleZoneCount];
 			
@@ -1044,7 +1046,7 @@ namespace BririDor.EV
 			
 			for(int i = 0; i<SampleZoneCount; i++)
 			{
-				ann_answer[i] = (int)PixelPointList[i];
+				ann_answer[i] = (double)PixelPointList[i];
 			}
 			
 			double[] answer = mynetwork.Compute(ann_answer);
@@ -1536,8 +1538,8 @@ namespace BririDor.EV
 		}
 		
 		/// <summary>
-		/// Returns the distance to the nearest... the farthest sample, so a candidate is accepted
-		/// when at least one sample lies beyond maxdistance.
+		/// Returns the distance to the nearest sample, so a candidate is accepted only when every
+		/// sample lies beyond maxdistance.
 		/// </summary>
 		public static double CalculateDistanceFromRandomSample(ArrayList list,ArrayList RandomList)
 		{
@@ -1545,7 +1547,7 @@ namespace BririDor.EV
 			for(int i=0;i<list.Count;i++)
 			{
 				double temp= EuclidianDist((ArrayList)list[i],RandomList);
-				if(temp>result)
+				if(i==0 || temp<result)
 				{
 					result=temp;
 				}
@@ -2315,8 +2317,10 @@ namespace BririDor.EV
 			{
 				StandardData sampledata=samples[i];
 				
-				// Every sample is included, one block each, so ComputeAvgWidth sums differences
-				// over all stored samples.
+				// Every sample with a pixel matrix is included, one block each, so ComputeAvgWidth
+				// sums differences over those stored samples.
+				if(sampledata.PixelMatrix=="")
+					continue;
 				string newVelocityString=SubSampleAvgWidthMatrix(SubSampleLineWidthVelocityMatrix(sampledata.PixelMatrix));
 				
 				if(SampleFileName.Length>0)
