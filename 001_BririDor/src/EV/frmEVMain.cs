@@ -157,8 +157,8 @@ namespace BririDor.EV
                 _SymbolID = tmpSymbolID;
                 _CourseId = tmpCourseid;
                 StandardID = tmpStandardID;
-                cmbStandard.SelectedValue = StandardID;
                 cmbCourse.SelectedValue = _CourseId;
+                cmbStandard.SelectedValue = StandardID;
                 cmbSymbol.SelectedValue = _SymbolID;
  
                 cmbStandard.Enabled = false;
@@ -550,6 +550,7 @@ namespace BririDor.EV
                 // Data holds the intercept choices collected since the last Check Standard.
                 sd.InterceptData = Data;
                 new StandardDataServices().InsertStandardData(sd);
+                Data = "";
             }
             else
             {
@@ -817,6 +818,7 @@ namespace BririDor.EV
                     nt.HideControls();
                     nt.SetParametersAndShowSymbol(s.PixelData, s.AnimatedDelay,s);
                     panel2.Controls.Add(nt);
+                    LoadRefSample(s);
                 }
             }
         }
@@ -1516,8 +1518,8 @@ namespace BririDor.EV
             }
             
             
-            // Data is reset here only. The intercept dialogs then append to it until the next
-            // check or save.
+            // Data is reset here and after a save. The intercept dialogs then append to it until
+            // the next check or save.
             Data = "";
             string pixelMatrix = "";
             lblSegmentName.Text = "";
