@@ -213,6 +213,7 @@ namespace BririDor.EV
 
         private void SetNumberTracingData(Symbol s)
         {
+            if (s == null) return;
             if (s.MainType == Symbol.SymbolType.Number)
             {
                 if (s != null)
@@ -237,6 +238,7 @@ namespace BririDor.EV
         /// </summary>
         private void SetNumberTracingData(Symbol s, int StandardDataID)
         {
+            if (s == null) return;
             if (s.MainType == Symbol.SymbolType.Number)
             {
                 if (s != null)
@@ -526,8 +528,6 @@ namespace BririDor.EV
                     if (_SymbolID > 0)
                     {
                         Symbol s = ss.GetSymbol(_SymbolID);
-                        // The symbol is passed without a null check, so a missing symbol fails
-                        // inside SetNumberTracingData.
                         SetNumberTracingData(s, StandardDataId);
                         SetGuidedArraow();
                         SetGuideLineDots();
