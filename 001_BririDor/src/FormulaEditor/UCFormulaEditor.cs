@@ -362,6 +362,10 @@ namespace FormulaEditor
             if (ea.ControlName==string.Empty)
             {
                  name = DateTime.Now.Day.ToString() + DateTime.Now.Hour.ToString() + DateTime.Now.Minute.ToString() + DateTime.Now.Second.ToString() + DateTime.Now.Millisecond.ToString();
+                while (FindObject(name) != null)
+                {
+                    name = name + "0";
+                }
                 ea.ControlName = name;
             }
             else
