@@ -46,6 +46,18 @@ namespace GIS
             return false;
         }
 
+        /// <summary>
+        /// Hash code consistent with Equals
+        /// </summary>
+        /// <returns>Hash of the X and Y coordinates</returns>
+        public override int GetHashCode()
+        {
+            unchecked
+            {
+                return (_x.GetHashCode() * 397) ^ _y.GetHashCode();
+            }
+        }
+
         #region Accessors
         /// <summary>
         /// The setters make a point mutable, so its equality can change after it is stored.
