@@ -152,10 +152,10 @@ namespace BririDor
 			// consider that list erase is valid command
 			bool ret = graphicsList.Count > 0;
 			graphicsList.Clear();
-			// The dirty flag is cleared only when something was actually removed.
+			// The dirty flag is set only when something was actually removed.
 			if (ret)
 			{
-				_isDirty = false;
+				_isDirty = true;
 			}
 			return ret;
 		}
