@@ -13,9 +13,13 @@ namespace BririDor.MELSATEC
         RecognizerContext oRC1;
         RecognizerContext oRC2;
         RecognizerContext oRC3;
+        Point pnNumber2Origin;
+        Point pnNumber3Origin;
         public ucTraceNumber()
         {
             InitializeComponent();
+            pnNumber2Origin = pnNumber2.Location;
+            pnNumber3Origin = pnNumber3.Location;
 
             oInk1 = new InkOverlay();            
             oInk1.Handle = pnNumber1.Handle;         
@@ -51,6 +55,8 @@ namespace BririDor.MELSATEC
         {
             if (Number.Length == 3)
             {
+                pnNumber2.Location = pnNumber2Origin;
+                pnNumber3.Location = pnNumber3Origin;
                 pnNumber1.Visible = true;
                 pnNumber2.Visible = true;
                 pnNumber3.Visible = true;
@@ -58,6 +64,7 @@ namespace BririDor.MELSATEC
             // A single digit uses only the middle pad.
             if (Number.Length == 1)
             {
+                pnNumber2.Location = pnNumber2Origin;
                 pnNumber2.Visible = true;
                 pnNumber1.Visible = false;
                 pnNumber3.Visible = false;
