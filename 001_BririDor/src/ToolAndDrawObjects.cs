@@ -244,6 +244,7 @@ namespace BririDor
             {
                 this._drawingInProcess = false;
                 newDrawBezier = null;
+                return;
             }
             Point backPoint = drawArea.BackTrackMouse(new Point(e.X, e.Y));
             if (drawArea.PenType == DrawingPens.PenType.Generic)
