@@ -42,8 +42,8 @@ namespace BririDor
 
 		public override void OnMouseUp(DrawArea drawArea, MouseEventArgs e)
 		{
-			// Null only before the first local mouse-down; afterwards it holds the last cylinder,
-			// local or remote.
+			// Null only before the first local mouse-down; afterwards it holds the last local
+			// cylinder.
 			if (drawArea.IsLocalEvent && newCylinder!=null)
 			{
 				//Convert local Points to network points.
@@ -98,7 +98,7 @@ namespace BririDor
 		/// </summary>
 		private void ProcessRemoteEvent(DrawArea drawArea, int X, int Y, int width, int height, int RemoteObjectID)
 		{
-
+			DrawCylinder newCylinder;
 			if (drawArea.PenType == DrawingPens.PenType.Generic)
 			{
 				newCylinder = new DrawCylinder(X, Y, width, height, drawArea.LineColor, drawArea.FillColor, drawArea.DrawFilled, drawArea.LineWidth);
