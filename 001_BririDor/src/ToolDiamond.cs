@@ -63,7 +63,7 @@ namespace BririDor
 			public override void OnMouseUp(DrawArea drawArea, MouseEventArgs e)
 		{
 			// Null only before the first local mouse-down; afterwards it holds the last diamond,
-			// local or remote.
+			// drawn locally.
 			if (drawArea.IsLocalEvent && newDiamond !=null )
 			{
 				//Convert local Points to network points.
@@ -101,7 +101,7 @@ namespace BririDor
 		{
 			if (drawArea.PenType == DrawingPens.PenType.Generic)
 			{
-				newDiamond = new DrawDiamond(X, Y, width, height, drawArea.LineColor, drawArea.FillColor, drawArea.DrawFilled, drawArea.LineWidth);
+				DrawDiamond newDiamond = new DrawDiamond(X, Y, width, height, drawArea.LineColor, drawArea.FillColor, drawArea.DrawFilled, drawArea.LineWidth);
 				newDiamond.RemoteID = RemoteObjectID;
 				AddNewObject(drawArea, newDiamond);
 				drawArea.AddCommandToHistory(new CommandAdd(newDiamond));
@@ -109,7 +109,7 @@ namespace BririDor
 			}
 			else
 			{
-				newDiamond = new DrawDiamond(X, Y, width, height, drawArea.PenType, drawArea.FillColor, drawArea.DrawFilled);
+				DrawDiamond newDiamond = new DrawDiamond(X, Y, width, height, drawArea.PenType, drawArea.FillColor, drawArea.DrawFilled);
 				newDiamond.RemoteID = RemoteObjectID;
 				AddNewObject(drawArea, newDiamond);
 				drawArea.AddCommandToHistory(new CommandAdd(newDiamond));
