@@ -12,8 +12,8 @@ namespace BririDor
 	internal class ToolEllipse : ToolRectangle
 	{
 		/// <summary>
-		/// Kept between mouse down and mouse up so the finished shape can be sent; a remote message
-		/// overwrites it.
+		/// Kept between mouse down and mouse up so the finished shape can be sent; remote messages
+		/// build their shapes in a separate local.
 		/// </summary>
 		private DrawEllipse newEllipse;
 		private int ObjectID;
@@ -109,6 +109,8 @@ namespace BririDor
 	
 		private void ProcessRemoteEvent(DrawArea drawArea,int X, int Y,int width, int height, int RemoteObjectID)
 		{
+			DrawEllipse newEllipse;
+			int ObjectID;
 			// Only the geometry arrives, so colour, fill and pen come from this computer's current
 			// settings.
 			if (drawArea.PenType == DrawingPens.PenType.Generic)
