@@ -88,7 +88,17 @@ namespace BririDor
                     }
                     else
                     {
-                        Bitmap img = (Bitmap)Bitmap.FromFile(ofd.FileName);
+                        Bitmap img;
+                        try
+                        {
+                            img = (Bitmap)Bitmap.FromFile(ofd.FileName);
+                        }
+                        catch (Exception)
+                        {
+                            ofd.Dispose();
+                            base.OnMouseUp(drawArea, e);
+                            return;
+                        }
                         ((DrawImage)drawArea.TheLayers[ActiveLayer].Graphics[0]).TheImage = img;
                         CommunicationMgr(drawArea, ofd, img);
                     }
