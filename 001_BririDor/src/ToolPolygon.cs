@@ -200,14 +200,15 @@ namespace BririDor
         private void PrcoessRemoteEvent(DrawArea drawArea, string data)
         {
 
+            DrawPolygon localStroke = newPolygon;
             char[] splitter = {'|'};
             string[] subs = data.Split(splitter);
             if (subs.Length == 2)
             {
                 char[] splitter2 = { ';' };
                 string[] points = subs[1].Split(splitter2);
-                // Replaces the field the local tool draws into, so a stroke in progress is no
-                // longer referenced by it.
+                // Uses the field the local tool draws into. Its previous value is restored at the
+                // end of this method.
                 newPolygon = new DrawPolygon(drawArea.PenType, drawArea.FillColor, drawArea.DrawFilled,  drawArea.LineColor);
                 // Keeps the sender's id so later messages can refer to this object.
                 newPolygon.RemoteID = int.Parse(subs[0]);
@@ -231,6 +232,7 @@ namespace BririDor
             }
             newPolygon.Invalidate();
             drawArea.Refresh();
+            newPolygon = localStroke;
         }
 
         /// <summary>
@@ -239,6 +241,7 @@ namespace BririDor
         private void PrcoessRemoteEventEx(DrawArea drawArea, string data)
         {
 
+            DrawPolygon localStroke = newPolygon;
             char[] splitter = { '|' };
             string[] subs = data.Split(splitter);
             if (subs.Length == 2)
@@ -262,6 +265,7 @@ namespace BririDor
             drawArea.AddCommandToHistory(new CommandAdd(newPolygon));
             newPolygon.Invalidate();
             drawArea.Refresh();
+            newPolygon = localStroke;
         }
 
         public override void ProcessRemoteDrawMsg(DrawArea drawArea, String msg, int ObjectID)

@@ -1,3 +1,4 @@
+using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using BririDor.CMS;
@@ -38,6 +39,26 @@ namespace BririDor.Tests
                 Assert.False(student.drawArea.skypeManager.Validate());
                 Pump(() => teacher.drawArea.skypeManager.PresenterHandle == "");
                 Assert.Equal(1, toolChoices);
+            });
+        }
+
+        // The teacher's stroke drawn before the invitation reaches the student; the stroke the
+        // student then draws as presenter is a new one.
+        [Fact]
+        public void APresentersStrokeIsNewAfterAStrokeReceived()
+        {
+            Session((teacher, student) =>
+            {
+                OnNextDialog(give => { Click(give, "Yes"); OnNextDialog(take => Click(take, "Yes")); });
+                Menu(student, "Ask for Control");
+                Pump(() => teacher.drawArea.skypeManager.PresenterHandle == "student@localhost/student" && Page(student).Count == 1);
+                student.CommandPolygon();
+                DrawingTests.Drag(student.drawArea, 300, 300, 360, 340);
+                Assert.Equal(new Point(300, 300), ((DrawPolygon)Page(student)[0]).pointArray[0]);
+            }, teacher =>
+            {
+                teacher.CommandPolygon();
+                DrawingTests.Drag(teacher.drawArea, 100, 20, 160, 90);
             });
         }
 
