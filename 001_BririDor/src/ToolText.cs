@@ -36,8 +36,8 @@ namespace BririDor
 		{
 			Point P = drawArea.BackTrackMouse(new Point(e.X, e.Y));						
 			TextBox textBox = new TextEditor();
-			// Every box shares this name, so the Find on focus loss removes every box with it, not
-			// just this one.
+			// Every box shares this name, so the Find on focus loss checks for this exact box
+			// before removing.
 			textBox.Name = "textBox1";
 			ActiveControlName = textBox.Name;
 			textBox.Multiline = true;
@@ -86,7 +86,8 @@ namespace BririDor
 					foreach (Control control in controls)
 					{
 						TextBox TB = (TextBox)control;
-						drawArea.Controls.Remove(TB);
+						if (TB == textBox)
+							drawArea.Controls.Remove(TB);
 					}
 
 					// The remote identifier is passed on as a string so listeners can tie the box
