@@ -200,6 +200,7 @@ namespace BririDor{
         }
         private void ProcessRemoteEvent(DrawArea drawArea, int X, int Y, int width, int height, int RemoteObjectID)
         {
+            DrawCube newCube;
             // A received cube uses this side's pen, colours and fill settings, since the message
             // carries none.
             if (drawArea.PenType == DrawingPens.PenType.Generic)

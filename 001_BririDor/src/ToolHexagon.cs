@@ -130,6 +130,7 @@ namespace BririDor
         /// </summary>
         private void ProcessRemoteEvent(DrawArea drawArea, int X, int Y, int width, int height, int RemoteObjectID)
         {
+            DrawHexagon newHexagon;
             if (drawArea.PenType == DrawingPens.PenType.Generic)
             {
                 // Style comes from this board's current settings, not from the message.

@@ -10,8 +10,7 @@ namespace BririDor
     class ToolLeftArrow: ToolPolygons
     {
        /// <summary>
-       /// Also overwritten by ProcessRemoteEvent, so OnMouseUp sends whichever arrow this holds at
-       /// release.
+       /// The arrow drawn locally, which OnMouseUp sends; ProcessRemoteEvent builds its own.
        /// </summary>
        private DrawLeftArrow newLeftArrow = null;
 
@@ -110,6 +109,7 @@ namespace BririDor
        }
        private void ProcessRemoteEvent(DrawArea drawArea, int X, int Y, int width, int height, int RemoteObjectID)
        {
+           DrawLeftArrow newLeftArrow;
            // Drawn with this side's current pen and colours, which may differ from the sender's.
            if(drawArea.PenType==DrawingPens.PenType.Generic)
                newLeftArrow= new DrawLeftArrow(  X,Y,width,height,

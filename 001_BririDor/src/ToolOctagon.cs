@@ -126,6 +126,7 @@ namespace BririDor
         /// </summary>
         private void ProcessRemoteEvent(DrawArea drawArea, int X, int Y, int width, int height, int RemoteObjectID)
         {
+            DrawOctagon newOctagon;
             if (drawArea.PenType == DrawingPens.PenType.Generic)
             {
                 // The remote shape is drawn with this board's current pen and colours, not the

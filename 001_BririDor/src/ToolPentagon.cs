@@ -10,8 +10,7 @@ namespace BririDor
     class ToolPentagon: ToolPolygons
     {
        /// <summary>
-       /// Shared by local drawing and remote redraw. ProcessRemoteEvent overwrites it, and
-       /// OnMouseUp sends whichever pentagon it holds at release.
+       /// The pentagon drawn locally, which OnMouseUp sends; ProcessRemoteEvent builds its own.
        /// </summary>
        private DrawPentagon newPentagon = null;
 
@@ -111,6 +110,7 @@ namespace BririDor
 
        private void ProcessRemoteEvent(DrawArea drawArea, int X, int Y, int width, int height, int RemoteObjectID)
        {
+           DrawPentagon newPentagon;
            // Colours and pen come from the receiver's own settings, since only the geometry
            // arrives in the message.
            if(drawArea.PenType==DrawingPens.PenType.Generic)

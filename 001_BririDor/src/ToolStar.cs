@@ -93,6 +93,7 @@ namespace BririDor
         }
         private void ProcessRemoteEvent(DrawArea drawArea, int X, int Y, int width, int height, int RemoteObjectID)
         {
+            DrawStar newStar;
            
             // The message carries geometry only, so colour, fill and width come from this
             // machine's current settings. The shape is added to undo history like a local one.

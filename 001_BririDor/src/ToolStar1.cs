@@ -137,6 +137,7 @@ namespace BririDor
         //Call-back function after executing remote call
         void ProcessRemoteEvent(DrawArea drawArea, int X, int Y, int width, int height, int RemoteObjectID)
         {
+            DrawStar1 newStar1;
             // Pen, colors and fill come from this side's current settings, not from the sender.
             if (drawArea.PenType == DrawingPens.PenType.Generic)
                 newStar1 = new DrawStar1 (X, Y, width, height, 

@@ -140,6 +140,7 @@ namespace BririDor
         //Call-back function after executing remote call
         void ProcessRemoteEvent(DrawArea drawArea, int X, int Y, int width, int height, int RemoteObjectID)
         {
+            DrawTriangle newTriangle;
             // Only position and size travel in the message, so pen, colors and fill come from this
             // side's current settings.
             if (drawArea.PenType == DrawingPens.PenType.Generic)

@@ -103,6 +103,7 @@ namespace BririDor
         /// </summary>
         private void ProcessRemoteEvent(DrawArea drawArea, int X, int Y, int width, int height, int RemoteObjectID)
         {
+            DrawUpArrow newUpArrow;
             if (drawArea.PenType == DrawingPens.PenType.Generic)
             {
                 newUpArrow = new DrawUpArrow(X, Y, width, height, drawArea.LineColor, drawArea.FillColor, drawArea.DrawFilled, drawArea.LineWidth);
