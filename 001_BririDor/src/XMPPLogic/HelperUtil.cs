@@ -1,4 +1,4 @@
-// XMPPCommunication.3.cs imports the namespace HelperUtil; nothing from it is used.
+// XMPPCommunication.BoardEvents.cs imports the namespace HelperUtil; nothing from it is used.
 namespace HelperUtil
 {
 }
