@@ -44,21 +44,21 @@ namespace FormulaEditor
         /// FormulaLocationEvent or FormulaSizeEvent back to it.
         /// </summary>
         private bool isLocal = true;
-        private event ChangedEventWrite ka;
-        private event ChangedEventWrite kb;
+        private event ChangedEventWrite write;
+        private event ChangedEventWrite undo;
         private TextBox focusedTb = null;
         public string focusControlName = "";
         /// <summary>
         /// Caret position captured when a box was clicked, not the live caret.
         /// </summary>
         public int SelectionStarts = 0;
-        private  event FormulaLocation kc; 
-        private  event FormulaSize kd;
-        private  event FontScript ke;
-        private  event FontScript kf;
-        private  event FontScript kg;
-        private event FocusChanged kh;
-        private event FontScript ki;
+        private  event FormulaLocation formulaLocationEvent; 
+        private  event FormulaSize formulaSizeEvent;
+        private  event FontScript normal;
+        private  event FontScript subscript;
+        private  event FontScript superscript;
+        private event FocusChanged focusChangedEvent;
+        private event FontScript supersub;
         private bool IsSuperscriptAdded = false;
 
         /// <summary>
@@ -91,25 +91,25 @@ namespace FormulaEditor
         {
             add
             {
-                ChangedEventWrite changedEventWrite2 = this.ka;
+                ChangedEventWrite changedEventWrite2 = this.write;
                 ChangedEventWrite changedEventWrite;
                 do
                 {
                     changedEventWrite = changedEventWrite2;
                     ChangedEventWrite value2 = (ChangedEventWrite)System.Delegate.Combine(changedEventWrite, value);
-                    changedEventWrite2 = System.Threading.Interlocked.CompareExchange<ChangedEventWrite>(ref this.ka, value2, changedEventWrite);
+                    changedEventWrite2 = System.Threading.Interlocked.CompareExchange<ChangedEventWrite>(ref this.write, value2, changedEventWrite);
                 }
                 while (changedEventWrite2 != changedEventWrite);
             }
             remove
             {
-                ChangedEventWrite changedEventWrite2 = this.ka;
+                ChangedEventWrite changedEventWrite2 = this.write;
                 ChangedEventWrite changedEventWrite;
                 do
                 {
                     changedEventWrite = changedEventWrite2;
                     ChangedEventWrite value2 = (ChangedEventWrite)System.Delegate.Remove(changedEventWrite, value);
-                    changedEventWrite2 = System.Threading.Interlocked.CompareExchange<ChangedEventWrite>(ref this.ka, value2, changedEventWrite);
+                    changedEventWrite2 = System.Threading.Interlocked.CompareExchange<ChangedEventWrite>(ref this.write, value2, changedEventWrite);
                 }
                 while (changedEventWrite2 != changedEventWrite);
             }
@@ -118,25 +118,25 @@ namespace FormulaEditor
         {
             add
             {
-                ChangedEventWrite changedEventWrite2 = this.kb;
+                ChangedEventWrite changedEventWrite2 = this.undo;
                 ChangedEventWrite changedEventWrite;
                 do
                 {
                     changedEventWrite = changedEventWrite2;
                     ChangedEventWrite value2 = (ChangedEventWrite)System.Delegate.Combine(changedEventWrite, value);
-                    changedEventWrite2 = System.Threading.Interlocked.CompareExchange<ChangedEventWrite>(ref this.kb, value2, changedEventWrite);
+                    changedEventWrite2 = System.Threading.Interlocked.CompareExchange<ChangedEventWrite>(ref this.undo, value2, changedEventWrite);
                 }
                 while (changedEventWrite2 != changedEventWrite);
             }
             remove
             {
-                ChangedEventWrite changedEventWrite2 = this.kb;
+                ChangedEventWrite changedEventWrite2 = this.undo;
                 ChangedEventWrite changedEventWrite;
                 do
                 {
                     changedEventWrite = changedEventWrite2;
                     ChangedEventWrite value2 = (ChangedEventWrite)System.Delegate.Remove(changedEventWrite, value);
-                    changedEventWrite2 = System.Threading.Interlocked.CompareExchange<ChangedEventWrite>(ref this.kb, value2, changedEventWrite);
+                    changedEventWrite2 = System.Threading.Interlocked.CompareExchange<ChangedEventWrite>(ref this.undo, value2, changedEventWrite);
                 }
                 while (changedEventWrite2 != changedEventWrite);
             }
@@ -145,25 +145,25 @@ namespace FormulaEditor
             {
                 add
                 {
-                    FormulaLocation changedEventWrite2 = this.kc;
+                    FormulaLocation changedEventWrite2 = this.formulaLocationEvent;
                     FormulaLocation changedEventWrite;
                     do
                     {
                         changedEventWrite = changedEventWrite2;
                         FormulaLocation value2 = (FormulaLocation)System.Delegate.Combine(changedEventWrite, value);
-                        changedEventWrite2 = System.Threading.Interlocked.CompareExchange<FormulaLocation>(ref this.kc, value2, changedEventWrite);
+                        changedEventWrite2 = System.Threading.Interlocked.CompareExchange<FormulaLocation>(ref this.formulaLocationEvent, value2, changedEventWrite);
                     }
                     while (changedEventWrite2 != changedEventWrite);
                 }
                 remove
                 {
-                    FormulaLocation changedEventWrite2 = this.kc;
+                    FormulaLocation changedEventWrite2 = this.formulaLocationEvent;
                     FormulaLocation changedEventWrite;
                     do
                     {
                         changedEventWrite = changedEventWrite2;
                         FormulaLocation value2 = (FormulaLocation)System.Delegate.Remove(changedEventWrite, value);
-                        changedEventWrite2 = System.Threading.Interlocked.CompareExchange<FormulaLocation>(ref this.kc, value2, changedEventWrite);
+                        changedEventWrite2 = System.Threading.Interlocked.CompareExchange<FormulaLocation>(ref this.formulaLocationEvent, value2, changedEventWrite);
                     }
                     while (changedEventWrite2 != changedEventWrite);
                 }
@@ -172,25 +172,25 @@ namespace FormulaEditor
             {
                 add
                 {
-                    FormulaSize changedEventWrite2 = this.kd;
+                    FormulaSize changedEventWrite2 = this.formulaSizeEvent;
                     FormulaSize changedEventWrite;
                     do
                     {
                         changedEventWrite = changedEventWrite2;
                         FormulaSize value2 = (FormulaSize)System.Delegate.Combine(changedEventWrite, value);
-                        changedEventWrite2 = System.Threading.Interlocked.CompareExchange<FormulaSize>(ref this.kd, value2, changedEventWrite);
+                        changedEventWrite2 = System.Threading.Interlocked.CompareExchange<FormulaSize>(ref this.formulaSizeEvent, value2, changedEventWrite);
                     }
                     while (changedEventWrite2 != changedEventWrite);
                 }
                 remove
                 {
-                    FormulaSize changedEventWrite2 = this.kd;
+                    FormulaSize changedEventWrite2 = this.formulaSizeEvent;
                     FormulaSize changedEventWrite;
                     do
                     {
                         changedEventWrite = changedEventWrite2;
                         FormulaSize value2 = (FormulaSize)System.Delegate.Remove(changedEventWrite, value);
-                        changedEventWrite2 = System.Threading.Interlocked.CompareExchange<FormulaSize>(ref this.kd, value2, changedEventWrite);
+                        changedEventWrite2 = System.Threading.Interlocked.CompareExchange<FormulaSize>(ref this.formulaSizeEvent, value2, changedEventWrite);
                     }
                     while (changedEventWrite2 != changedEventWrite);
                 }
@@ -199,25 +199,25 @@ namespace FormulaEditor
             {
                 add
                 {
-                    FontScript changedEventWrite2 = this.ke;
+                    FontScript changedEventWrite2 = this.normal;
                     FontScript changedEventWrite;
                     do
                     {
                         changedEventWrite = changedEventWrite2;
                         FontScript value2 = (FontScript)System.Delegate.Combine(changedEventWrite, value);
-                        changedEventWrite2 = System.Threading.Interlocked.CompareExchange<FontScript>(ref this.ke, value2, changedEventWrite);
+                        changedEventWrite2 = System.Threading.Interlocked.CompareExchange<FontScript>(ref this.normal, value2, changedEventWrite);
                     }
                     while (changedEventWrite2 != changedEventWrite);
                 }
                 remove
                 {
-                    FontScript changedEventWrite2 = this.ke;
+                    FontScript changedEventWrite2 = this.normal;
                     FontScript changedEventWrite;
                     do
                     {
                         changedEventWrite = changedEventWrite2;
                         FontScript value2 = (FontScript)System.Delegate.Remove(changedEventWrite, value);
-                        changedEventWrite2 = System.Threading.Interlocked.CompareExchange<FontScript>(ref this.ke, value2, changedEventWrite);
+                        changedEventWrite2 = System.Threading.Interlocked.CompareExchange<FontScript>(ref this.normal, value2, changedEventWrite);
                     }
                     while (changedEventWrite2 != changedEventWrite);
                 }
@@ -226,25 +226,25 @@ namespace FormulaEditor
             {
                 add
                 {
-                    FontScript changedEventWrite2 = this.kf;
+                    FontScript changedEventWrite2 = this.subscript;
                     FontScript changedEventWrite;
                     do
                     {
                         changedEventWrite = changedEventWrite2;
                         FontScript value2 = (FontScript)System.Delegate.Combine(changedEventWrite, value);
-                        changedEventWrite2 = System.Threading.Interlocked.CompareExchange<FontScript>(ref this.kf, value2, changedEventWrite);
+                        changedEventWrite2 = System.Threading.Interlocked.CompareExchange<FontScript>(ref this.subscript, value2, changedEventWrite);
                     }
                     while (changedEventWrite2 != changedEventWrite);
                 }
                 remove
                 {
-                    FontScript changedEventWrite2 = this.kf;
+                    FontScript changedEventWrite2 = this.subscript;
                     FontScript changedEventWrite;
                     do
                     {
                         changedEventWrite = changedEventWrite2;
                         FontScript value2 = (FontScript)System.Delegate.Remove(changedEventWrite, value);
-                        changedEventWrite2 = System.Threading.Interlocked.CompareExchange<FontScript>(ref this.kf, value2, changedEventWrite);
+                        changedEventWrite2 = System.Threading.Interlocked.CompareExchange<FontScript>(ref this.subscript, value2, changedEventWrite);
                     }
                     while (changedEventWrite2 != changedEventWrite);
                 }
@@ -253,25 +253,25 @@ namespace FormulaEditor
             {
                 add
                 {
-                    FontScript changedEventWrite2 = this.kg;
+                    FontScript changedEventWrite2 = this.superscript;
                     FontScript changedEventWrite;
                     do
                     {
                         changedEventWrite = changedEventWrite2;
                         FontScript value2 = (FontScript)System.Delegate.Combine(changedEventWrite, value);
-                        changedEventWrite2 = System.Threading.Interlocked.CompareExchange<FontScript>(ref this.kg, value2, changedEventWrite);
+                        changedEventWrite2 = System.Threading.Interlocked.CompareExchange<FontScript>(ref this.superscript, value2, changedEventWrite);
                     }
                     while (changedEventWrite2 != changedEventWrite);
                 }
                 remove
                 {
-                    FontScript changedEventWrite2 = this.kg;
+                    FontScript changedEventWrite2 = this.superscript;
                     FontScript changedEventWrite;
                     do
                     {
                         changedEventWrite = changedEventWrite2;
                         FontScript value2 = (FontScript)System.Delegate.Remove(changedEventWrite, value);
-                        changedEventWrite2 = System.Threading.Interlocked.CompareExchange<FontScript>(ref this.kg, value2, changedEventWrite);
+                        changedEventWrite2 = System.Threading.Interlocked.CompareExchange<FontScript>(ref this.superscript, value2, changedEventWrite);
                     }
                     while (changedEventWrite2 != changedEventWrite);
                 }
@@ -281,25 +281,25 @@ namespace FormulaEditor
             {
                 add
                 {
-                    FocusChanged changedEventWrite2 = this.kh;
+                    FocusChanged changedEventWrite2 = this.focusChangedEvent;
                     FocusChanged changedEventWrite;
                     do
                     {
                         changedEventWrite = changedEventWrite2;
                         FocusChanged value2 = (FocusChanged)System.Delegate.Combine(changedEventWrite, value);
-                        changedEventWrite2 = System.Threading.Interlocked.CompareExchange<FocusChanged>(ref this.kh, value2, changedEventWrite);
+                        changedEventWrite2 = System.Threading.Interlocked.CompareExchange<FocusChanged>(ref this.focusChangedEvent, value2, changedEventWrite);
                     }
                     while (changedEventWrite2 != changedEventWrite);
                 }
                 remove
                 {
-                    FocusChanged changedEventWrite2 = this.kh;
+                    FocusChanged changedEventWrite2 = this.focusChangedEvent;
                     FocusChanged changedEventWrite;
                     do
                     {
                         changedEventWrite = changedEventWrite2;
                         FocusChanged value2 = (FocusChanged)System.Delegate.Remove(changedEventWrite, value);
-                        changedEventWrite2 = System.Threading.Interlocked.CompareExchange<FocusChanged>(ref this.kh, value2, changedEventWrite);
+                        changedEventWrite2 = System.Threading.Interlocked.CompareExchange<FocusChanged>(ref this.focusChangedEvent, value2, changedEventWrite);
                     }
                     while (changedEventWrite2 != changedEventWrite);
                 }
@@ -308,25 +308,25 @@ namespace FormulaEditor
             {
                 add
                 {
-                    FontScript changedEventWrite2 = this.ki;
+                    FontScript changedEventWrite2 = this.supersub;
                     FontScript changedEventWrite;
                     do
                     {
                         changedEventWrite = changedEventWrite2;
                         FontScript value2 = (FontScript)System.Delegate.Combine(changedEventWrite, value);
-                        changedEventWrite2 = System.Threading.Interlocked.CompareExchange<FontScript>(ref this.ki, value2, changedEventWrite);
+                        changedEventWrite2 = System.Threading.Interlocked.CompareExchange<FontScript>(ref this.supersub, value2, changedEventWrite);
                     }
                     while (changedEventWrite2 != changedEventWrite);
                 }
                 remove
                 {
-                    FontScript changedEventWrite2 = this.ki;
+                    FontScript changedEventWrite2 = this.supersub;
                     FontScript changedEventWrite;
                     do
                     {
                         changedEventWrite = changedEventWrite2;
                         FontScript value2 = (FontScript)System.Delegate.Remove(changedEventWrite, value);
-                        changedEventWrite2 = System.Threading.Interlocked.CompareExchange<FontScript>(ref this.ki, value2, changedEventWrite);
+                        changedEventWrite2 = System.Threading.Interlocked.CompareExchange<FontScript>(ref this.supersub, value2, changedEventWrite);
                     }
                     while (changedEventWrite2 != changedEventWrite);
                 }
@@ -486,7 +486,7 @@ namespace FormulaEditor
                 focusControlName = newTextBox.Name;
                 SelectionStarts = newTextBox.SelectionStart;
                 StringEventArgs1 owea = new StringEventArgs1(newTextBox.Name);
-                kh(this, owea);
+                focusChangedEvent(this, owea);
             };
             // The box is shown before the list changes. When inserting, InsertFormulaItem rebuilds
             // every box from the reordered list anyway.
@@ -584,7 +584,7 @@ namespace FormulaEditor
                 TextBox newTextBox = (TextBox)item;
                 this.Controls.Remove(newTextBox);
             }
-            ka(this, e);
+            write(this, e);
             
         }
           public int GetWidth()
@@ -663,7 +663,7 @@ namespace FormulaEditor
                         focusControlName = newTextBox.Name;
                         SelectionStarts = newTextBox.SelectionStart;
                         StringEventArgs1 owea = new StringEventArgs1(focusControlName);
-                        kh(this, owea);
+                        focusChangedEvent(this, owea);
                     };
   this.Controls.Add(newTextBox);
                 }
@@ -1148,7 +1148,7 @@ namespace FormulaEditor
                     objectList.Remove(fo);
                     RedrawControls();
                 }
-                kb(this, e);
+                undo(this, e);
             }
         }
         /// <summary>
@@ -1199,9 +1199,9 @@ namespace FormulaEditor
                 Point p = this.Location;
                 int x = p.X;
                 string str = x.ToString() + "|" + this.Location.Y.ToString();
-                if (kc != null)
+                if (formulaLocationEvent != null)
                 {
-                    kc(this, e);
+                    formulaLocationEvent(this, e);
                 }
             }
         }
@@ -1259,9 +1259,9 @@ namespace FormulaEditor
         {
             if (isLocal)
             {
-                if (kd != null)
+                if (formulaSizeEvent != null)
                 {
-                    kd(this, e);
+                    formulaSizeEvent(this, e);
                 }
             }
         }
@@ -1273,7 +1273,7 @@ namespace FormulaEditor
         {
             if (rbSubscript.Checked)
             {
-                kf(this, e);
+                subscript(this, e);
             }
         }
 
@@ -1281,7 +1281,7 @@ namespace FormulaEditor
         {
             if (rbNormal.Checked)
             {
-                ke(this, e);
+                normal(this, e);
             }
         }
 
@@ -1289,7 +1289,7 @@ namespace FormulaEditor
         {
             if (rbSuperscript.Checked)
             {
-                kg(this, e);
+                superscript(this, e);
             }
         }
 
@@ -1428,9 +1428,9 @@ namespace FormulaEditor
         /// </summary>
         private void rbSuperSub_CheckedChanged(object sender, EventArgs e)
         {
-            if (ki!=null)
+            if (supersub!=null)
             {
-                ki(this, e);
+                supersub(this, e);
             }
         }
     }
