@@ -30,12 +30,13 @@ namespace BririDor.XMPPLogic
 
         public event EventHandler<StringEventArgs> BoardRotateReset
         {
-            // Subscribing here adds the handler to qj, so whatever raises qj reaches it.
+            // Subscribing here adds the handler to boardRotateReset, so whatever raises
+            // boardRotateReset reaches it.
             // Subscribers get the remote user's data as StringEventArgs.
-            add { qj += value; }
+            add { boardRotateReset += value; }
             // To unsubscribe, pass the same handler that was added. A handler added twice must be
             // removed twice.
-            remove { qj -= value; }
+            remove { boardRotateReset -= value; }
         }
 
         /// <summary>
@@ -44,26 +45,26 @@ namespace BririDor.XMPPLogic
         /// </summary>
         public event EventHandler<StringEventArgs> BoardLineType
         {
-            add { qk += value; }
-            remove { qk -= value; }
+            add { boardLineType += value; }
+            remove { boardLineType -= value; }
         }
 
         public event EventHandler<StringEventArgs> BoardIsFill
         {
-            add { ql += value; }
-            remove { ql -= value; }
+            add { boardIsFill += value; }
+            remove { boardIsFill -= value; }
         }
 
         public event EventHandler<StringEventArgs> BoardIsFillColor
         {
-            add { qm += value; }
-            remove { qm -= value; }
+            add { boardIsFillColor += value; }
+            remove { boardIsFillColor -= value; }
         }
 
         public event EventHandler<StringEventArgs> BoardZoomInOut
         {
-            add { qn += value; }
-            remove { qn -= value; }
+            add { boardZoomInOut += value; }
+            remove { boardZoomInOut -= value; }
         }
 
         /// <summary>
@@ -72,26 +73,26 @@ namespace BririDor.XMPPLogic
         /// </summary>
         public event EventHandler<StringEventArgs> BoardPresenter
         {
-            add { qo += value; }
-            remove { qo -= value; }
+            add { boardPresenter += value; }
+            remove { boardPresenter -= value; }
         }
 
         public event EventHandler<StringEventArgs> BoardStopPresenter
         {
-            add { qp += value; }
-            remove { qp -= value; }
+            add { boardStopPresenter += value; }
+            remove { boardStopPresenter -= value; }
         }
 
         public event EventHandler<StringEventArgs> BoardRemoveLayer
         {
-            add { qq += value; }
-            remove { qq -= value; }
+            add { boardRemoveLayer += value; }
+            remove { boardRemoveLayer -= value; }
         }
 
         public event EventHandler<StringEventArgs> BoardSetLineWidth
         {
-            add { qr += value; }
-            remove { qr -= value; }
+            add { boardSetLineWidth += value; }
+            remove { boardSetLineWidth -= value; }
         }
 
         /// <summary>
@@ -100,20 +101,20 @@ namespace BririDor.XMPPLogic
         /// </summary>
         public event EventHandler<StringEventArgs> BoardUndo
         {
-            add { qt += value; }
-            remove { qt -= value; }
+            add { boardUndo += value; }
+            remove { boardUndo -= value; }
         }
 
         public event EventHandler<StringEventArgs> BoardToolTextChanged
         {
-            add { qu += value; }
-            remove { qu -= value; }
+            add { boardToolTextChanged += value; }
+            remove { boardToolTextChanged -= value; }
         }
 
         public event EventHandler<StringEventArgs> BoardSendImage
         {
-            add { qv += value; }
-            remove { qv -= value; }
+            add { boardSendImage += value; }
+            remove { boardSendImage -= value; }
         }
 
         /// <summary>
@@ -122,68 +123,68 @@ namespace BririDor.XMPPLogic
         /// </summary>
         public event EventHandler<StringEventArgs> BoardSendFtpFileName
         {
-            add { qw += value; }
-            remove { qw -= value; }
+            add { boardSendFtpFileName += value; }
+            remove { boardSendFtpFileName -= value; }
         }
 
         public event EventHandler<StringEventArgs> BoardLayerSelectionChanged
         {
-            add { qx += value; }
-            remove { qx -= value; }
+            add { boardLayerSelectionChanged += value; }
+            remove { boardLayerSelectionChanged -= value; }
         }
 
         public event EventHandler<StringEventArgs> BoardRedo
         {
-            add { qy += value; }
-            remove { qy -= value; }
+            add { boardRedo += value; }
+            remove { boardRedo -= value; }
         }
 
         public event EventHandler<StringEventArgs> BoardTextToolLostFocus
         {
-            add { qz += value; }
-            remove { qz -= value; }
+            add { boardTextToolLostFocus += value; }
+            remove { boardTextToolLostFocus -= value; }
         }
 
         public event EventHandler<StringEventArgs> BoardFormulaToolClick
         {
-            add { ra += value; }
-            remove { ra -= value; }
+            add { boardFormulaToolClick += value; }
+            remove { boardFormulaToolClick -= value; }
         }
 
         public event EventHandler<StringEventArgs> BoardFormulaButtonClick
         {
-            add { rb += value; }
-            remove { rb -= value; }
+            add { boardFormulaButtonClick += value; }
+            remove { boardFormulaButtonClick -= value; }
         }
 
         public event EventHandler<StringEventArgs> BoardFormulaWrite
         {
-            add { rd += value; }
-            remove { rd -= value; }
+            add { boardFormulaWrite += value; }
+            remove { boardFormulaWrite -= value; }
         }
 
         public event EventHandler<StringEventArgs> BoardOnLineStatus
         {
-            add { re += value; }
-            remove { re -= value; }
+            add { boardOnLineStatus += value; }
+            remove { boardOnLineStatus -= value; }
         }
 
         public event EventHandler<StringEventArgs> BoardOnTextMessage
         {
-            add { rf += value; }
-            remove { rf -= value; }
+            add { boardOnTextMessage += value; }
+            remove { boardOnTextMessage -= value; }
         }
 
         public event EventHandler<StringEventArgs> BoardOnAskForControl
         {
-            add { rg += value; }
-            remove { rg -= value; }
+            add { boardOnAskForControl += value; }
+            remove { boardOnAskForControl -= value; }
         }
 
         public event EventHandler<StringEventArgs> BoardOnFeedBackQuesSync
         {
-            add { rh += value; }
-            remove { rh -= value; }
+            add { boardOnFeedBackQuesSync += value; }
+            remove { boardOnFeedBackQuesSync -= value; }
         }
 
         #endregion
@@ -191,13 +192,14 @@ namespace BririDor.XMPPLogic
         #region "End - Events For Recieve Packets From XMPPClient.cs"
 
         /// <summary>
-        /// This event is declared outside the first region but is wired the same way through ri.
+        /// This event is declared outside the first region but is wired the same way through
+        /// boardOnSessionId.
         /// Subscribers receive the session id as StringEventArgs.
         /// </summary>
         public event EventHandler<StringEventArgs> BoardOnSessionId
         {
-            add { ri += value; }
-            remove { ri -= value; }
+            add { boardOnSessionId += value; }
+            remove { boardOnSessionId -= value; }
         }
 
         #endregion

@@ -572,7 +572,7 @@ namespace BririDor.XMPPLogic
                     break;
                 case ApplicationMessage.MessageType.COPY_BOOK_SEND_PPT:
                 case ApplicationMessage.MessageType.COPY_BOOK_SEND_PPT_ENDED:
-                    OnRemoveParticipant(this, new StringEventArgs(appMsg.Data, xmppMsg.From.User, xmppMsg.From.Resource, xmppMsg.From.Server));
+                    OnSendPPT(this, new StringEventArgs(appMsg.Data, xmppMsg.From.User, xmppMsg.From.Resource, xmppMsg.From.Server));
                     break;
                 case ApplicationMessage.MessageType.INVITE_ACK:
                     break;

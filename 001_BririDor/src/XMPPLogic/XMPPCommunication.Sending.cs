@@ -20,68 +20,68 @@ namespace BririDor.XMPPLogic
     {
         public event EventHandler<StringEventArgs> BoardOnLocalLink
         {
-            add { ux += value; }
-            remove { ux -= value; }
+            add { boardOnLocalLink += value; }
+            remove { boardOnLocalLink -= value; }
         }
         public event EventHandler<StringEventArgs> BoardOnSyncRotation
         {
-            add { uy += value; }
-            remove { uy -= value; }
+            add { boardOnSyncRotation += value; }
+            remove { boardOnSyncRotation -= value; }
         }
         public event EventHandler<StringEventArgs> BoardOnSyncImage
         {
-            add { uz += value; }
-            remove { uz -= value; }
+            add { boardOnSyncImage += value; }
+            remove { boardOnSyncImage -= value; }
         }
         public event EventHandler<StringEventArgs> BoardOnSyncText
         {
-            add { va += value; }
-            remove { va -= value; }
+            add { boardOnSyncText += value; }
+            remove { boardOnSyncText -= value; }
         }
         public event EventHandler<StringEventArgs> CopybookMobileText
         {
-            add { vb += value; }
-            remove { vb -= value; }
+            add { copybookMobileText += value; }
+            remove { copybookMobileText -= value; }
         }
         public event EventHandler<StringEventArgs> Copybook_CourseSend
         {
-            add { vc += value; }
-            remove { vc -= value; }
+            add { copybook_CourseSend += value; }
+            remove { copybook_CourseSend -= value; }
         }
         public event EventHandler<StringEventArgs> Copybook_LessonSend
         {
-            add { vd += value; }
-            remove { vd -= value; }
+            add { copybook_LessonSend += value; }
+            remove { copybook_LessonSend -= value; }
         }
         public event EventHandler<StringEventArgs> Copybook_SymbolSend
         {
-            add { ve += value; }
-            remove { ve -= value; }
+            add { copybook_SymbolSend += value; }
+            remove { copybook_SymbolSend -= value; }
         }
         public event EventHandler<StringEventArgs> Copybook_SendStdLessonImage
         {
-            add { vf += value; }
-            remove { vf -= value; }
+            add { copybook_SendStdLessonImage += value; }
+            remove { copybook_SendStdLessonImage -= value; }
         }
         public event EventHandler<StringEventArgs> Copybook_SendSymLessonImage
         {
-            add { vg += value; }
-            remove { vg -= value; }
+            add { copybook_SendSymLessonImage += value; }
+            remove { copybook_SendSymLessonImage -= value; }
         }
         public event EventHandler<StringEventArgs> Copybook_SendZooneLine
         {
-            add { vh += value; }
-            remove { vh -= value; }
+            add { copybook_SendZooneLine += value; }
+            remove { copybook_SendZooneLine -= value; }
         }
         public event EventHandler<StringEventArgs> Copybook_SendGuideLine
         {
-            add { vi += value; }
-            remove { vi -= value; }
+            add { copybook_SendGuideLine += value; }
+            remove { copybook_SendGuideLine -= value; }
         }
         public event EventHandler<StringEventArgs> Copybook_SendPPT
         {
-            add { vj += value; }
-            remove { vj -= value; }
+            add { copybook_SendPPT += value; }
+            remove { copybook_SendPPT -= value; }
         }
         public List<string> MyPresenseList = new List<string>();
         public string _myJid = "";
@@ -177,7 +177,7 @@ namespace BririDor.XMPPLogic
                         person.IsInterrupted = true;
                     }
                 }
-                pv(this, null);
+                presenceEvent(this, null);
             }
         }
         /// <summary>
@@ -251,7 +251,7 @@ namespace BririDor.XMPPLogic
                 PresenceCount++;
             }
             #endregion
-            pv(this, null);
+            presenceEvent(this, null);
         }
         public void SendMessage(Jid receeverJid, string message)
         {
@@ -268,21 +268,21 @@ namespace BririDor.XMPPLogic
             }
         }
         /// <summary>
-        /// pu is raised before the blocking message box, so its subscribers run first.
+        /// errorEvent is raised before the blocking message box, so its subscribers run first.
         /// </summary>
         void XmppCon_OnAuthError(object sender, Element e)
         {
-            pu(this, null);
+            errorEvent(this, null);
             MessageBox.Show("Authentication Failed.", "BririDor");
         }
 
         /// <summary>
-        /// The error is reported through pu first, then shown to the user with the exception's
-        /// message.
+        /// The error is reported through errorEvent first, then shown to the user with the
+        /// exception's message.
         /// </summary>
         void XmppCon_OnError(object sender, Exception ex)
         {
-            pu(this, null);
+            errorEvent(this, null);
 
             MessageBox.Show(ex.Message, "BririDor");
         }
@@ -305,14 +305,15 @@ namespace BririDor.XMPPLogic
 
         }
         /// <summary>
-        /// IsRosterLoaded is set before pp is raised, and pp is raised only if it has subscribers.
+        /// IsRosterLoaded is set before rosterEndEvent is raised, and rosterEndEvent is raised only
+        /// if it has subscribers.
         /// </summary>
         void XmppCon_OnRosterEnd(object sender)
         {
             IsRosterLoaded = true;
-            if (pp != null)
+            if (rosterEndEvent != null)
             {
-                pp(this, null);
+                rosterEndEvent(this, null);
             }
 
 
@@ -324,14 +325,14 @@ namespace BririDor.XMPPLogic
         }
 
         /// <summary>
-        /// IsLoginSuccess is set before pq is raised, so pq's subscribers see the login as
-        /// successful.
+        /// IsLoginSuccess is set before loggedEvent is raised, so loggedEvent's subscribers see the
+        /// login as successful.
         /// </summary>
         void XmppCon_OnLogin(object sender)
         {
             IsLoginSuccess = true;
 
-            pq(this, null);
+            loggedEvent(this, null);
         }
 
         #region "MY CODE"
@@ -361,13 +362,14 @@ namespace BririDor.XMPPLogic
             return true;
         }
         /// <summary>
-        /// pw is raised before encoding, so its subscribers run before the image data is sent.
+        /// imageTransferStartsEvent is raised before encoding, so its subscribers run before the
+        /// image data is sent.
         /// </summary>
         public void TransferImage(Image bmp, System.Drawing.Imaging.ImageFormat type)
         {
-            if (pw != null)
+            if (imageTransferStartsEvent != null)
             {
-                pw(this, null);
+                imageTransferStartsEvent(this, null);
             }
             string s = ImageToBase64(bmp, type);
 
@@ -382,9 +384,9 @@ namespace BririDor.XMPPLogic
 
         public void TransferImage(Bitmap bmp)
         {
-            if (pw != null)
+            if (imageTransferStartsEvent != null)
             {
-                pw(this, null);
+                imageTransferStartsEvent(this, null);
             }
             string s = ImageToBase64(bmp);
 

@@ -5,17 +5,24 @@ namespace BririDor.XMPPLogic
     public partial class XMPPCommunication
     {
         // Delegates behind the board events declared with add/remove in the other parts.
-        private EventHandler<StringEventArgs> qj, qk, ql, qm, qn, qo, qp, qq, qr, qt, qu, qv, qw, qx, qy, qz;
-        private EventHandler<StringEventArgs> ra, rb, rd, re, rf, rg, rh, ri;
-        private EventHandler<StringEventArgs> ux, uy, uz, va, vb, vc, vd, ve, vf, vg, vh, vi, vj;
+        private EventHandler<StringEventArgs> boardRotateReset, boardLineType, boardIsFill, boardIsFillColor,
+            boardZoomInOut, boardPresenter, boardStopPresenter, boardRemoveLayer, boardSetLineWidth, boardUndo,
+            boardToolTextChanged, boardSendImage, boardSendFtpFileName, boardLayerSelectionChanged, boardRedo,
+            boardTextToolLostFocus;
+        private EventHandler<StringEventArgs> boardFormulaToolClick, boardFormulaButtonClick, boardFormulaWrite,
+            boardOnLineStatus, boardOnTextMessage, boardOnAskForControl, boardOnFeedBackQuesSync, boardOnSessionId;
+        private EventHandler<StringEventArgs> boardOnLocalLink, boardOnSyncRotation, boardOnSyncImage, boardOnSyncText,
+            copybookMobileText, copybook_CourseSend, copybook_LessonSend, copybook_SymbolSend,
+            copybook_SendStdLessonImage, copybook_SendSymLessonImage, copybook_SendZooneLine, copybook_SendGuideLine,
+            copybook_SendPPT;
 
         // The log-in events under the names the connection handlers raise them by; an event
         // without subscribers gives a handler that does nothing.
-        private EventHandler<EventArgs> pp { get { return OnRosterEnd ?? NoSubscriber; } }
-        private EventHandler<EventArgs> pq { get { return OnLoggd ?? NoSubscriber; } }
-        private EventHandler<EventArgs> pu { get { return OnError ?? NoSubscriber; } }
-        private EventHandler<EventArgs> pv { get { return OnPresence ?? NoSubscriber; } }
-        private EventHandler<EventArgs> pw { get { return OnImageTransferStarts ?? NoSubscriber; } }
+        private EventHandler<EventArgs> rosterEndEvent { get { return OnRosterEnd ?? NoSubscriber; } }
+        private EventHandler<EventArgs> loggedEvent { get { return OnLoggd ?? NoSubscriber; } }
+        private EventHandler<EventArgs> errorEvent { get { return OnError ?? NoSubscriber; } }
+        private EventHandler<EventArgs> presenceEvent { get { return OnPresence ?? NoSubscriber; } }
+        private EventHandler<EventArgs> imageTransferStartsEvent { get { return OnImageTransferStarts ?? NoSubscriber; } }
 
         private static void NoSubscriber(object sender, EventArgs e)
         {
@@ -33,29 +40,29 @@ namespace BririDor.XMPPLogic
         void OnBoardAddLayer(object sender, StringEventArgs e) { if (BoardAddNewLayer != null) BoardAddNewLayer(sender, e); }
         void OnBoardRotateLeft(object sender, StringEventArgs e) { if (BoardRotateLeft != null) BoardRotateLeft(sender, e); }
         void OnBoardRotateRight(object sender, StringEventArgs e) { if (BoardRotateRight != null) BoardRotateRight(sender, e); }
-        void OnBoardRotateReset(object sender, StringEventArgs e) { if (qj != null) qj(sender, e); }
-        void OnBoardLineType(object sender, StringEventArgs e) { if (qk != null) qk(sender, e); }
-        void OnBoardIsFill(object sender, StringEventArgs e) { if (ql != null) ql(sender, e); }
-        void OnBoardFillColor(object sender, StringEventArgs e) { if (qm != null) qm(sender, e); }
-        void OnBoardZoomInOut(object sender, StringEventArgs e) { if (qn != null) qn(sender, e); }
-        void OnBoardPresenter(object sender, StringEventArgs e) { if (qo != null) qo(sender, e); }
-        void OnBoardStopPresenter(object sender, StringEventArgs e) { if (qp != null) qp(sender, e); }
-        void OnBoardRemoveLayer(object sender, StringEventArgs e) { if (qq != null) qq(sender, e); }
-        void OnBoardSetlineWidth(object sender, StringEventArgs e) { if (qr != null) qr(sender, e); }
-        void OnBoardUndo(object sender, StringEventArgs e) { if (qt != null) qt(sender, e); }
-        void OnBoardToolTextChanged(object sender, StringEventArgs e) { if (qu != null) qu(sender, e); }
-        void OnBoardSendMessage(object sender, StringEventArgs e) { if (qv != null) qv(sender, e); }
-        void OnSendFtpFileName(object sender, StringEventArgs e) { if (qw != null) qw(sender, e); }
-        void OnBoardLayerSelectionChanged(object sender, StringEventArgs e) { if (qx != null) qx(sender, e); }
-        void OnBoardRedo(object sender, StringEventArgs e) { if (qy != null) qy(sender, e); }
-        void OnBoardToolTextLostFocus(object sender, StringEventArgs e) { if (qz != null) qz(sender, e); }
-        void OnBoardFormulaToolClick(object sender, StringEventArgs e) { if (ra != null) ra(sender, e); }
-        void OnBoardFormulaButtonClick(object sender, StringEventArgs e) { if (rb != null) rb(sender, e); }
-        void OnBoardFormulaWrite(object sender, StringEventArgs e) { if (rd != null) rd(sender, e); }
-        void OnTextMessageReceived(object sender, StringEventArgs e) { if (rf != null) rf(sender, e); }
-        void OnAskForControl(object sender, StringEventArgs e) { if (rg != null) rg(sender, e); }
-        void OnFeedbackSync(object sender, StringEventArgs e) { if (rh != null) rh(sender, e); }
-        void OnReceivSessionId(object sender, StringEventArgs e) { if (ri != null) ri(sender, e); }
+        void OnBoardRotateReset(object sender, StringEventArgs e) { if (boardRotateReset != null) boardRotateReset(sender, e); }
+        void OnBoardLineType(object sender, StringEventArgs e) { if (boardLineType != null) boardLineType(sender, e); }
+        void OnBoardIsFill(object sender, StringEventArgs e) { if (boardIsFill != null) boardIsFill(sender, e); }
+        void OnBoardFillColor(object sender, StringEventArgs e) { if (boardIsFillColor != null) boardIsFillColor(sender, e); }
+        void OnBoardZoomInOut(object sender, StringEventArgs e) { if (boardZoomInOut != null) boardZoomInOut(sender, e); }
+        void OnBoardPresenter(object sender, StringEventArgs e) { if (boardPresenter != null) boardPresenter(sender, e); }
+        void OnBoardStopPresenter(object sender, StringEventArgs e) { if (boardStopPresenter != null) boardStopPresenter(sender, e); }
+        void OnBoardRemoveLayer(object sender, StringEventArgs e) { if (boardRemoveLayer != null) boardRemoveLayer(sender, e); }
+        void OnBoardSetlineWidth(object sender, StringEventArgs e) { if (boardSetLineWidth != null) boardSetLineWidth(sender, e); }
+        void OnBoardUndo(object sender, StringEventArgs e) { if (boardUndo != null) boardUndo(sender, e); }
+        void OnBoardToolTextChanged(object sender, StringEventArgs e) { if (boardToolTextChanged != null) boardToolTextChanged(sender, e); }
+        void OnBoardSendMessage(object sender, StringEventArgs e) { if (boardSendImage != null) boardSendImage(sender, e); }
+        void OnSendFtpFileName(object sender, StringEventArgs e) { if (boardSendFtpFileName != null) boardSendFtpFileName(sender, e); }
+        void OnBoardLayerSelectionChanged(object sender, StringEventArgs e) { if (boardLayerSelectionChanged != null) boardLayerSelectionChanged(sender, e); }
+        void OnBoardRedo(object sender, StringEventArgs e) { if (boardRedo != null) boardRedo(sender, e); }
+        void OnBoardToolTextLostFocus(object sender, StringEventArgs e) { if (boardTextToolLostFocus != null) boardTextToolLostFocus(sender, e); }
+        void OnBoardFormulaToolClick(object sender, StringEventArgs e) { if (boardFormulaToolClick != null) boardFormulaToolClick(sender, e); }
+        void OnBoardFormulaButtonClick(object sender, StringEventArgs e) { if (boardFormulaButtonClick != null) boardFormulaButtonClick(sender, e); }
+        void OnBoardFormulaWrite(object sender, StringEventArgs e) { if (boardFormulaWrite != null) boardFormulaWrite(sender, e); }
+        void OnTextMessageReceived(object sender, StringEventArgs e) { if (boardOnTextMessage != null) boardOnTextMessage(sender, e); }
+        void OnAskForControl(object sender, StringEventArgs e) { if (boardOnAskForControl != null) boardOnAskForControl(sender, e); }
+        void OnFeedbackSync(object sender, StringEventArgs e) { if (boardOnFeedBackQuesSync != null) boardOnFeedBackQuesSync(sender, e); }
+        void OnReceivSessionId(object sender, StringEventArgs e) { if (boardOnSessionId != null) boardOnSessionId(sender, e); }
         void OnFeedBackQuestion(object sender, StringEventArgs e) { if (BoardOnAskFeedbackQuestion != null) BoardOnAskFeedbackQuestion(sender, e); }
         void OnCollectAnswer(object sender, StringEventArgs e) { if (BoardOnCollectAnswer != null) BoardOnCollectAnswer(sender, e); }
         void OnSendFeedback(object sender, StringEventArgs e) { if (BoardOnSendAnswer != null) BoardOnSendAnswer(sender, e); }
@@ -127,18 +134,18 @@ namespace BririDor.XMPPLogic
         void OnMouseWheelPosition(object sender, StringEventArgs e) { if (BoardOnMousewheelPos != null) BoardOnMousewheelPos(sender, e); }
         void OnTrackBarPositionChanged(object sender, StringEventArgs e) { if (BoardOnZoomTrackBar != null) BoardOnZoomTrackBar(sender, e); }
         void OnInternetLink(object sender, StringEventArgs e) { if (BoardOnInternetLink != null) BoardOnInternetLink(sender, e); }
-        void OnLocalLink(object sender, StringEventArgs e) { if (ux != null) ux(sender, e); }
-        void OnRotationSyc(object sender, StringEventArgs e) { if (uy != null) uy(sender, e); }
-        void OnImageSyc(object sender, StringEventArgs e) { if (uz != null) uz(sender, e); }
-        void OnTextSyc(object sender, StringEventArgs e) { if (va != null) va(sender, e); }
-        void OnCopyBook(object sender, StringEventArgs e) { if (vb != null) vb(sender, e); }
-        void OnSendCourse(object sender, StringEventArgs e) { if (vc != null) vc(sender, e); }
-        void OnSendLessons(object sender, StringEventArgs e) { if (vd != null) vd(sender, e); }
-        void OnSendSymbols(object sender, StringEventArgs e) { if (ve != null) ve(sender, e); }
-        void OnSendStdLessonsImages(object sender, StringEventArgs e) { if (vf != null) vf(sender, e); }
-        void OnSendSymLessonsImages(object sender, StringEventArgs e) { if (vg != null) vg(sender, e); }
-        void OnSendZoneLines(object sender, StringEventArgs e) { if (vh != null) vh(sender, e); }
-        void OnSendGuideLines(object sender, StringEventArgs e) { if (vi != null) vi(sender, e); }
-        void OnRemoveParticipant(object sender, StringEventArgs e) { if (vj != null) vj(sender, e); }
+        void OnLocalLink(object sender, StringEventArgs e) { if (boardOnLocalLink != null) boardOnLocalLink(sender, e); }
+        void OnRotationSyc(object sender, StringEventArgs e) { if (boardOnSyncRotation != null) boardOnSyncRotation(sender, e); }
+        void OnImageSyc(object sender, StringEventArgs e) { if (boardOnSyncImage != null) boardOnSyncImage(sender, e); }
+        void OnTextSyc(object sender, StringEventArgs e) { if (boardOnSyncText != null) boardOnSyncText(sender, e); }
+        void OnCopyBook(object sender, StringEventArgs e) { if (copybookMobileText != null) copybookMobileText(sender, e); }
+        void OnSendCourse(object sender, StringEventArgs e) { if (copybook_CourseSend != null) copybook_CourseSend(sender, e); }
+        void OnSendLessons(object sender, StringEventArgs e) { if (copybook_LessonSend != null) copybook_LessonSend(sender, e); }
+        void OnSendSymbols(object sender, StringEventArgs e) { if (copybook_SymbolSend != null) copybook_SymbolSend(sender, e); }
+        void OnSendStdLessonsImages(object sender, StringEventArgs e) { if (copybook_SendStdLessonImage != null) copybook_SendStdLessonImage(sender, e); }
+        void OnSendSymLessonsImages(object sender, StringEventArgs e) { if (copybook_SendSymLessonImage != null) copybook_SendSymLessonImage(sender, e); }
+        void OnSendZoneLines(object sender, StringEventArgs e) { if (copybook_SendZooneLine != null) copybook_SendZooneLine(sender, e); }
+        void OnSendGuideLines(object sender, StringEventArgs e) { if (copybook_SendGuideLine != null) copybook_SendGuideLine(sender, e); }
+        void OnSendPPT(object sender, StringEventArgs e) { if (copybook_SendPPT != null) copybook_SendPPT(sender, e); }
     }
 }
