@@ -54,7 +54,7 @@ namespace BririDor
             pos = FormatMessage(FORMAT_MESSAGE_FROM_SYSTEM, ref Arguments, errorNum, 0, msgText, 128, 0);
 
             // If the message has CR/LF at the end, strip them off.
-            if (pos > 2) msgText = msgText.Remove(((int)(pos) - 2), 2);
+            if (pos > 2) msgText = msgText.Remove((pos - 2), 2);
 
             // Build a message string based on the results.
             msgText = "\r\n" + functionName + "\r\n" + "Result = " + msgText + "\r\n";

@@ -1111,12 +1111,12 @@ namespace BririDor
 			// 4 border pixels give 52. The box only grows and never shrinks when text is removed.
 			int NoOfLine = BririDor2TextBox.GetLineFromCharIndex(BririDor2TextBox.TextLength) + 1;
 			int Difference = BririDor2TextBox.Height - BririDor2TextBox.ClientSize.Height;
-			int Check = ((int)BririDor2TextBox.Font.Height * (int)NoOfLine) + 3 + (int)Difference;
+			int Check = (BririDor2TextBox.Font.Height * NoOfLine) + 3 + Difference;
 
 
 			if(BririDor2TextBox.Height <= Check)
 			{
-				BririDor2TextBox.Height = ((int)BririDor2TextBox.Font.Height * (int)NoOfLine) + 3 + (int)Difference;
+				BririDor2TextBox.Height = (BririDor2TextBox.Font.Height * NoOfLine) + 3 + Difference;
 			}
 
 		}

@@ -92,7 +92,7 @@ namespace BririDor
             // Text is always drawn in blue. The configured Color and FillColor do not affect it.
             Brush bBrush = new SolidBrush(Color.Blue);
             if (this.DrawPen == null)
-                p = new Pen(this.Color, (float)this.PenWidth);
+                p = new Pen(this.Color, PenWidth);
             else
                 p = (Pen)this.DrawPen.Clone();
 

@@ -52,7 +52,7 @@ namespace BririDor
             Brush brush = new SolidBrush(this.FillColor);
             if (this.DrawPen == null)
             {
-                drawPen = new Pen(this.Color, (float)this.PenWidth);
+                drawPen = new Pen(this.Color, PenWidth);
             }
             else
             {

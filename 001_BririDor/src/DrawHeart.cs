@@ -88,7 +88,7 @@ namespace BririDor
             Pen p;
             Brush bBrush = new SolidBrush(this.FillColor);
             if (this.DrawPen == null)
-                p = new Pen(this.Color, (float)this.PenWidth);
+                p = new Pen(this.Color, PenWidth);
             else
                 p = (Pen)this.DrawPen.Clone();
 

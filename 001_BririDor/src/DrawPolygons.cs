@@ -189,7 +189,7 @@ namespace BririDor
 			List<Point> points = new List<Point>();
 			float step = 360f / sides;
 			// Use a float for more accuracy (yes, it matters)
-			float angle = (float)startingAngle;
+			float angle = startingAngle;
 			for (double i = startingAngle; i < startingAngle + 360.0; i += step) // go in a circle
 			{
 				points.Add(DegreesToXY(angle, rec, center)); // add the point
@@ -209,7 +209,7 @@ namespace BririDor
 			List<Point> points = new List<Point>();
 			float step = 360f / sides;
 			// Use a float for more accuracy (yes, it matters)
-			float angle = (float)startingAngle;
+			float angle = startingAngle;
 			for (double i = startingAngle; i < startingAngle + 360.0; i += step) // go in a circle
 			{
 				points.Add(DegreesToXY1(angle, rec, center)); // add the point
@@ -248,11 +248,11 @@ namespace BririDor
 			xy = new Point();
 			double radians = (double)degrees * Math.PI / 180.0;
 			// Width/2 and Height/2 are the ellipse radii. The int cast truncates toward zero.
-			xy.X = (int)(Math.Cos(radians) * (double)rec.Width / 2.0 + (double)origin.X);
+			xy.X = (int)(Math.Cos(radians) * rec.Width / 2.0 + origin.X);
             // The angle is negated because screen Y grows downward, so angles turn
             // counterclockwise on screen. 90 degrees with height 60 and origin Y 30 gives Y 0, the
             // top edge.
-            xy.Y = (int)(Math.Sin(-radians) * (double)rec.Height / 2.0 + (double)origin.Y);
+            xy.Y = (int)(Math.Sin(-radians) * rec.Height / 2.0 + origin.Y);
 			return xy;
 		}
 
@@ -263,8 +263,8 @@ namespace BririDor
 			double radians = (double)degrees * Math.PI / 180.0;
 			// Dividing by 4 gives radii of a quarter of the size, an ellipse half as large as in
 			// DegreesToXY.
-			xy.X = (int)(Math.Cos(radians) * (double)rec.Width / 4 + (double)origin.X);
-			xy.Y = (int)(Math.Sin(-radians) * (double)rec.Height / 4 + (double)origin.Y);
+			xy.X = (int)(Math.Cos(radians) * rec.Width / 4 + origin.X);
+			xy.Y = (int)(Math.Sin(-radians) * rec.Height / 4 + origin.Y);
 			return xy;
 		}
 

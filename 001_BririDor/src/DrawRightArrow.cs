@@ -25,7 +25,7 @@ namespace BririDor
             // Clone copies the rectangle and passes the rest to FillDrawObjectFields.
             newdo.Rectangle = this.Rectangle;
             FillDrawObjectFields(newdo);
-            return (DrawObject)newdo;
+            return newdo;
         }
         public DrawRightArrow(int x, int y, int width, int height)
         {

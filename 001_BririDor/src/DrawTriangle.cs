@@ -76,7 +76,7 @@ namespace BririDor
             Brush brush = new SolidBrush(this.FillColor);
             if (this.DrawPen == null)
             {
-                drawPen = new Pen(this.Color, (float)this.PenWidth);
+                drawPen = new Pen(this.Color, PenWidth);
             }
             else
             {
@@ -114,7 +114,7 @@ namespace BririDor
 
         public double circleX(int sides, int angle)
         {
-            double num = ((double)angle) / ((double)sides);
+            double num = angle / ((double)sides);
             // Subtracting halfPI starts the first vertex at the top: for angle 0 the result is
             // cos(-pi/2)=0 and, in circleY, sin(-pi/2)=-1.
             return Math.Cos((((2.0 * num) * 3.1415926535897931) - halfPI));
@@ -124,7 +124,7 @@ namespace BririDor
         {
             // Angle here is a vertex index out of sides; for sides 3 and angle 1, num is 1/3,
             // giving 120 degrees around the circle.
-            double num = ((double)angle) / ((double)sides);
+            double num = angle / ((double)sides);
             return Math.Sin((((2.0 * num) * 3.1415926535897931) - halfPI));
         }
 

@@ -114,7 +114,7 @@ namespace BririDor
             // The text box takes up the middle half of the dialog: for a 200x100 dialog it is
             // 100x50, placed at offset (50,25).
             textBox.Size = new Size(dg.NormalizeRectangle.Width/2, dg.NormalizeRectangle.Height/2);
-            textBox.Font = (Font)drawArea.TextFont;
+            textBox.Font = drawArea.TextFont;
             textBox.ForeColor = drawArea.TextColor;
             textBox.WordWrap = false;
             textBox.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
@@ -148,7 +148,7 @@ namespace BririDor
                // on the length.
                dg.DialogTextID = this.AddNewObject1(drawArea,
                     new DrawText( textBox.Left, textBox.Top,
-                        displayedString, (Font)font, textColor,
+                        displayedString, font, textColor,
                         false, drawArea.LineWidth, drawArea.LineColor,true));
                 if (textBox.Text.Length > 0)
                 {

@@ -277,7 +277,7 @@ namespace BririDor
                 }
                 else
                 {
-                    drawArea.CartoonImag = (Bitmap)bmp;
+                    drawArea.CartoonImag = bmp;
                     // This overload sends size before position, the reverse of
                     // CompressImageAndSend.
                     drawArea.skypeWrapper.ObjectSize(((DrawImage)drawArea.TheLayers[al].Graphics[0]).Rectangle.Width.ToString() + "|" +

@@ -89,7 +89,7 @@ namespace BririDor
             int Y = int.Parse(parts[1]);
             int width = int.Parse(parts[2]);
             int height = int.Parse(parts[3]);
-            ProcessRemoteEvent(drawArea, X, Y, width, height, (int)ObjectID);
+            ProcessRemoteEvent(drawArea, X, Y, width, height, ObjectID);
         }
         private void ProcessRemoteEvent(DrawArea drawArea, int X, int Y, int width, int height, int RemoteObjectID)
         {

@@ -445,7 +445,7 @@ namespace BririDor.CMS
             // lblTitle
             // 
             this.lblTitle.AutoSize = true;
-            this.lblTitle.Font = new Font("Microsoft Sans Serif", 12F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+            this.lblTitle.Font = new Font("Microsoft Sans Serif", 12F, FontStyle.Bold, GraphicsUnit.Point, 0);
             this.lblTitle.Location = new Point(175, 9);
             this.lblTitle.Name = "lblTitle";
             this.lblTitle.Size = new Size(202, 20);

@@ -280,7 +280,7 @@ namespace BririDor.CMS
             // label1
             // 
             this.label1.AutoSize = true;
-            this.label1.Font = new Font("Microsoft Sans Serif", 9.75F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+            this.label1.Font = new Font("Microsoft Sans Serif", 9.75F, FontStyle.Bold, GraphicsUnit.Point, 0);
             this.label1.ForeColor = SystemColors.ButtonHighlight;
             this.label1.Location = new Point(10, 47);
             this.label1.Name = "label1";
@@ -305,7 +305,7 @@ namespace BririDor.CMS
             // label2
             // 
             this.label2.AutoSize = true;
-            this.label2.Font = new Font("Microsoft Sans Serif", 9.75F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+            this.label2.Font = new Font("Microsoft Sans Serif", 9.75F, FontStyle.Bold, GraphicsUnit.Point, 0);
             this.label2.ForeColor = SystemColors.ButtonHighlight;
             this.label2.Location = new Point(280, 47);
             this.label2.Name = "label2";
@@ -323,7 +323,7 @@ namespace BririDor.CMS
             // 
             // btnSearch
             // 
-            this.btnSearch.Font = new Font("Microsoft Sans Serif", 9.75F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+            this.btnSearch.Font = new Font("Microsoft Sans Serif", 9.75F, FontStyle.Bold, GraphicsUnit.Point, 0);
             this.btnSearch.ForeColor = SystemColors.ButtonHighlight;
             this.btnSearch.Location = new Point(747, 38);
             this.btnSearch.Name = "btnSearch";
@@ -335,7 +335,7 @@ namespace BririDor.CMS
             // 
             // btnClose
             // 
-            this.btnClose.Font = new Font("Microsoft Sans Serif", 9.75F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+            this.btnClose.Font = new Font("Microsoft Sans Serif", 9.75F, FontStyle.Bold, GraphicsUnit.Point, 0);
             this.btnClose.ForeColor = SystemColors.ButtonHighlight;
             this.btnClose.Location = new Point(747, 112);
             this.btnClose.Name = "btnClose";

@@ -31,7 +31,7 @@ namespace BririDor.EV
 
                 this.CenterX1 = this.CenterX;
                 this.CenterY2 = this.CenterY;
-                g.FillEllipse(this.BackColor, (float)this.CenterX - 5, (float)this.CenterY - 5,
+                g.FillEllipse(this.BackColor, CenterX - 5, CenterY - 5,
                    Radious, Radious);
             }
         }
@@ -47,7 +47,7 @@ namespace BririDor.EV
 
                 this.CenterX1 = this.CenterX;
                 this.CenterY2 = this.CenterY;
-                g.FillEllipse(this.BackColor, (float)this.CenterX , (float)this.CenterY ,
+                g.FillEllipse(this.BackColor, CenterX, CenterY,
                    Radious, Radious);
 
             }
@@ -58,8 +58,8 @@ namespace BririDor.EV
 
             System.Drawing.PointF Centerpoint = new System.Drawing.PointF(this.CenterX1, this.CenterY2);
 
-            double radiusX = ((double)(this.Radious / 2));
-            double radiusY = ((double)(this.Radious / 2));
+            double radiusX = this.Radious / 2;
+            double radiusY = this.Radious / 2;
             // check for bogus ellipse
             if (radiusX <= 0.0 || radiusY <= 0.0)
             {
@@ -186,7 +186,7 @@ namespace BririDor.EV
 
                 this.CenterX1 = this.CenterX;
                 this.CenterY2 = this.CenterY;
-                g.FillEllipse(this.BackColor, (float)this.CenterX - 5, (float)this.CenterY - 5,
+                g.FillEllipse(this.BackColor, CenterX - 5, CenterY - 5,
                    Radious, Radious);
                 
             }
@@ -197,8 +197,8 @@ namespace BririDor.EV
 
             System.Drawing.PointF Centerpoint = new System.Drawing.PointF(this.CenterX1, this.CenterY2);
 
-            double radiusX = ((double)(this.Radious / 2));
-            double radiusY = ((double)(this.Radious / 2));
+            double radiusX = this.Radious / 2;
+            double radiusY = this.Radious / 2;
             // check for bogus ellipse
             if (radiusX <= 0.0 || radiusY <= 0.0)
             {

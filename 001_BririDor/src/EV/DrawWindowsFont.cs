@@ -403,9 +403,9 @@ namespace BririDor.EV
                 if (CheckLineInYRange(line, (Y1+(2*temp)), (Y1+(3*temp))))
                     ctemp2 = ctemp2 + 1;
             }
-            map.Add((double)ctemp);
-            map.Add((double)ctemp1);
-            map.Add((double)ctemp2);
+            map.Add(ctemp);
+            map.Add(ctemp1);
+            map.Add(ctemp2);
             return map;
         }
         /// <summary>
@@ -452,9 +452,9 @@ namespace BririDor.EV
                 if (CheckLineInXRange(line, (X1 + (2 * temp)), (X1 + (3 * temp))))
                     ctemp2 = ctemp2 + 1;
             }
-            map.Add((double)ctemp);
-            map.Add((double)ctemp1);
-            map.Add((double)ctemp2);
+            map.Add(ctemp);
+            map.Add(ctemp1);
+            map.Add(ctemp2);
             return map;
         }
         public static bool CheckLineInXRange(string line, int X1, int X2)

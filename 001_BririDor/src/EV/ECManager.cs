@@ -279,7 +279,7 @@ namespace BririDor.EV
                 // Blob indices run from 1 to totalComponents.
                 for (int i = 1; i <= totalComponents; i++)
                 {
-                    List<IntPoint> hull = (List<IntPoint>)bm.hulls[i];
+                    List<IntPoint> hull = bm.hulls[i];
                     double newArea = CalArea(hull);
                     int pixels = bm.area[i];
                     // blobHullArea starts at 0, so only positive hull areas are ever kept.
@@ -296,7 +296,7 @@ namespace BririDor.EV
                     double tot = blobHullArea + totalPixels;
                     sample.Add(((double)blobHullArea) / tot);
 
-                    sample.Add(((double)totalPixels) / tot);
+                    sample.Add(totalPixels / tot);
 
                 }
             }

@@ -254,7 +254,7 @@ namespace BririDor.EV
                     // offset by 12 when DotSize is 8.
                     int dotScale = 1;
 					if(PenWidth>4)
-					    dotScale = (int) PenWidth/4;
+					    dotScale = PenWidth / 4;
 
 					if ( ptss.Length >= 1)
 					{
@@ -449,7 +449,7 @@ namespace BririDor.EV
                 // whatever the field holds.
                 int DotSize = 1;
 					if(PenWidth>4)
-					    DotSize = (int) PenWidth/4;
+					    DotSize = PenWidth / 4;
 
 					if ( ptss.Length >= 1)
 					{
@@ -523,7 +523,7 @@ namespace BririDor.EV
 		{
 			get
 			{
-				return (int)pointArray.Count;
+				return pointArray.Count;
 			}
 		}
 		#endregion

@@ -601,7 +601,7 @@ namespace BririDor.EV
             }
             #endregion
             // The segment takes the loop's indices after any merge has shifted them.
-            Segment ss = new Segment(count + 1, (double)lp.Width, wrDi, wrDiV, st1, st2, lp.PointsSet, this._StrokeNumber + "-" + (count + 1),
+            Segment ss = new Segment(count + 1, lp.Width, wrDi, wrDiV, st1, st2, lp.PointsSet, this._StrokeNumber + "-" + (count + 1),
                 st, lp.StartIndex, lp.EndIndex);
             ss.Loop1 = lp;
             #region <<Added For Vimala>>

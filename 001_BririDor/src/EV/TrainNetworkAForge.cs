@@ -475,7 +475,7 @@ namespace BririDor.EV
 				PointList.Add(ptnew);
 			}
 			
-			int mm=(int)PointList.Count;
+			int mm=PointList.Count;
 			PointF[] pts=new PointF[mm];
 			
 			for(int n=0; n<mm; n++)
@@ -701,7 +701,7 @@ namespace BririDor.EV
 				SpeedList.Add(time1);
 			}
 			
-			int mm=(int)PointList.Count;
+			int mm=PointList.Count;
 			Point[] pts=new Point[mm];
 			
 			for(int n=0; n<mm; n++)
@@ -742,8 +742,8 @@ namespace BririDor.EV
 				}
 			}
 			
-			XFieldSize = Math.Round(((double)MaxXLoc-(double)MinXLoc)/SkipFactorX,MidpointRounding.AwayFromZero);
-			yFieldSize = Math.Round(((double)MaxYLoc-(double)MinYloc)/SkipFactorY,MidpointRounding.AwayFromZero);
+			XFieldSize = Math.Round((MaxXLoc - (double)MinXLoc)/SkipFactorX,MidpointRounding.AwayFromZero);
+			yFieldSize = Math.Round((MaxYLoc - (double)MinYloc)/SkipFactorY,MidpointRounding.AwayFromZero);
 			
 			if(MinYloc+yFieldSize*SkipFactorY<MaxYLoc)
 				yFieldSize=yFieldSize+1;
@@ -894,7 +894,7 @@ namespace BririDor.EV
 			System.Drawing.Drawing2D.Matrix scalematrix=new System.Drawing.Drawing2D.Matrix();
 			scalematrix.Scale(0.15f,0.15f); //opposite of 6.6
 			
-			int mm=(int)PointList.Count;
+			int mm=PointList.Count;
 			Point[] pts=new Point[mm];
 			
 			for(int n=0; n<mm; n++)
@@ -938,8 +938,8 @@ namespace BririDor.EV
 				}
 			}
 			
-			XFieldSize = Math.Round(((double)MaxXLoc-(double)MinXLoc)/SkipFactorX,MidpointRounding.AwayFromZero);
-			yFieldSize = Math.Round(((double)MaxYLoc-(double)MinYloc)/SkipFactorY,MidpointRounding.AwayFromZero);
+			XFieldSize = Math.Round((MaxXLoc - (double)MinXLoc)/SkipFactorX,MidpointRounding.AwayFromZero);
+			yFieldSize = Math.Round((MaxYLoc - (double)MinYloc)/SkipFactorY,MidpointRounding.AwayFromZero);
 			
 			if(MinYloc+yFieldSize*SkipFactorY<MaxYLoc)
 				yFieldSize=yFieldSize+1;
@@ -1254,11 +1254,11 @@ namespace BririDor.EV
 			{
 				if(sampledata.StrokeCount>maxstrokecount)
 				{
-					maxstrokecount=(double)sampledata.StrokeCount;
+					maxstrokecount=sampledata.StrokeCount;
 				}
 				if(sampledata.StrokeCount<minstrokecount)
 				{
-					minstrokecount=(double)sampledata.StrokeCount;
+					minstrokecount=sampledata.StrokeCount;
 				}
 			}
 			
@@ -1365,22 +1365,22 @@ namespace BririDor.EV
 			
 			input[sample.Length]=new double[2];
 			output[sample.Length]=new double[1];
-			input[sample.Length][0]=(double)0;
-			input[sample.Length][1]=(double)0;
-			output[sample.Length][0]=(double)0;
+			input[sample.Length][0]=0;
+			input[sample.Length][1]=0;
+			output[sample.Length][0]=0;
 			
 			//Add confender for negative sample
 			input[sample.Length+1]=new double[2];
 			output[sample.Length+1]=new double[1];
-			input[sample.Length+1][0]=(double)1;
-			input[sample.Length+1][1]=(double)0;
-			output[sample.Length+1][0]=(double)0;
+			input[sample.Length+1][0]=1;
+			input[sample.Length+1][1]=0;
+			output[sample.Length+1][0]=0;
 			
 			input[sample.Length+2]=new double[2];
 			output[sample.Length+2]=new double[1];
-			input[sample.Length+2][0]=(double)0;
-			input[sample.Length+2][1]=(double)1;
-			output[sample.Length+2][0]=(double)0;
+			input[sample.Length+2][0]=0;
+			input[sample.Length+2][1]=1;
+			output[sample.Length+2][0]=0;
 			
 			BackPropagationLearning teacher = new BackPropagationLearning(network);
 			
@@ -1591,7 +1591,7 @@ namespace BririDor.EV
 			System.Drawing.Drawing2D.Matrix scalematrix=new System.Drawing.Drawing2D.Matrix();
 			scalematrix.Scale(1f,1f);
 			
-			int mm=(int)PointList.Count;
+			int mm=PointList.Count;
 			PointF[] pts=new PointF[mm];
 			
 			for(int n=0; n<mm; n++)
@@ -1919,7 +1919,7 @@ namespace BririDor.EV
 			System.Drawing.Drawing2D.Matrix scalematrix=new System.Drawing.Drawing2D.Matrix();
 			scalematrix.Scale(1f,1f);
 			
-			int mm=(int)PointList.Count;
+			int mm=PointList.Count;
 			PointF[] pts=new PointF[mm];
 			
 			for(int n=0; n<mm; n++)
@@ -1963,8 +1963,8 @@ namespace BririDor.EV
 			int SubSample_YDia= (int)(MaxYLoc-MinYloc)/4;
 			
 			int SampleNo=0;
-			PointF p1=new PointF((float)(int)MinXLoc,(float)(int)(MinYloc+SubSample_YDia));
-			PointF p2=new PointF((float)((int)MinXLoc+2*SubSample_XDia),(float)((int)MinYloc+SubSample_YDia));
+			PointF p1=new PointF((int)MinXLoc, (int)(MinYloc + SubSample_YDia));
+			PointF p2=new PointF((int)MinXLoc + 2 * SubSample_XDia, (int)MinYloc + SubSample_YDia);
 			if (CheckIntercept(pts,p1,p2))
 			{
 				Percentlist[SampleNo]=(double)1;

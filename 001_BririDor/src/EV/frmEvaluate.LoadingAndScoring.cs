@@ -384,7 +384,7 @@ namespace BririDor.EV
                     BririDor.EV.Symbol s = ss.GetSymbol(tmpS);
                     // Letters use tabPage3, numbers use panelNumber and fraction challenges use
                     // neither. The Contains checks keep a page from being added twice.
-                    if ((int)s.MainType == (int)BririDor.EV.Symbol.SymbolType.Letter)
+                    if (s.MainType == BririDor.EV.Symbol.SymbolType.Letter)
                     {
                         if (tabControl1.TabPages.Contains(panelNumber))
                         {

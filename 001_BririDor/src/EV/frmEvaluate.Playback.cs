@@ -281,9 +281,8 @@ namespace BririDor.EV
             Symbol sym = ss.GetSymbol(_SymbolID);
             if (sym != null)
             {
-                // MainType 0 means the letter font tab is reloaded. Any other type goes to number
-                // tracing.
-                if ((int)sym.MainType == 0)
+                // A letter reloads the letter font tab. Any other type goes to number tracing.
+                if (sym.MainType == Symbol.SymbolType.Letter)
                 {
                     SetTab3SymbolChange();
 

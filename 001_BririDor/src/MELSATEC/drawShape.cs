@@ -152,7 +152,7 @@ namespace BririDor.MELSATEC
                     float angle = (float)item;
 
                     // Works out to the slice angle itself.
-                    sweepAngel = (float)360 * angle / 360;
+                    sweepAngel = 360 * angle / 360;
 
                     arcAngelList.Add(startAngel);
                     Pen myPenOutLine1 = new Pen(penColor, 2);

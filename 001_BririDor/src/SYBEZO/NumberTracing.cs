@@ -117,7 +117,7 @@ namespace BririDor.SYBEZO
 			// 
 			// btnClear1
 			// 
-			this.btnClear1.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.btnClear1.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
 			this.btnClear1.Location = new System.Drawing.Point(86, 159);
 			this.btnClear1.Name = "btnClear1";
 			this.btnClear1.Size = new System.Drawing.Size(55, 34);
@@ -128,7 +128,7 @@ namespace BririDor.SYBEZO
 			// 
 			// btnPay1
 			// 
-			this.btnPay1.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.btnPay1.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
 			this.btnPay1.Location = new System.Drawing.Point(6, 159);
 			this.btnPay1.Name = "btnPay1";
 			this.btnPay1.Size = new System.Drawing.Size(61, 34);
@@ -454,8 +454,8 @@ namespace BririDor.SYBEZO
 							
 								// Raw points are mapped as raw * Scale + Scaleoffset; with Scale 2
 								// and Scaleoffset 5, x = 10 becomes 25.
-								ga.StartPoint = new PointF( ((PointF)points[0]).X* (float)drawArea.Scale + (float)drawArea.Scaleoffset,((PointF)points[0]).Y* (float)drawArea.Scale+ (float)drawArea.Scaleoffset);
-								ga.EndPoint = new PointF(((PointF)points[6]).X* (float)drawArea.Scale+ (float)drawArea.Scaleoffset,((PointF)points[6]).Y* (float)drawArea.Scale+ (float)drawArea.Scaleoffset);
+								ga.StartPoint = new PointF( ((PointF)points[0]).X* drawArea.Scale + drawArea.Scaleoffset, ((PointF)points[0]).Y* drawArea.Scale + drawArea.Scaleoffset);
+								ga.EndPoint = new PointF(((PointF)points[6]).X* drawArea.Scale + drawArea.Scaleoffset, ((PointF)points[6]).Y* drawArea.Scale + drawArea.Scaleoffset);
 								ga.Label = guideline.ToString();
 								drawArea.GuideArrowList.Add(ga);
 							}
