@@ -10,7 +10,6 @@ using agsXMPP.protocol.iq.vcard;
 using System.Runtime.Remoting;
 using System.Net.NetworkInformation;
 using System.Web.Configuration;
-using HelperUtil;
 using Point = System.Drawing.Point;
 using agsXMPP.Collections;
 using System.Net.Security;
