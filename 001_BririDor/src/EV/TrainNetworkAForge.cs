@@ -742,8 +742,8 @@ namespace BririDor.EV
 				}
 			}
 			
-			XFieldSize = Math.Round((MaxXLoc - (double)MinXLoc)/SkipFactorX,MidpointRounding.AwayFromZero);
-			yFieldSize = Math.Round((MaxYLoc - (double)MinYloc)/SkipFactorY,MidpointRounding.AwayFromZero);
+			XFieldSize = Math.Round(((double)MaxXLoc-(double)MinXLoc)/SkipFactorX,MidpointRounding.AwayFromZero);
+			yFieldSize = Math.Round(((double)MaxYLoc-(double)MinYloc)/SkipFactorY,MidpointRounding.AwayFromZero);
 			
 			if(MinYloc+yFieldSize*SkipFactorY<MaxYLoc)
 				yFieldSize=yFieldSize+1;
@@ -938,8 +938,8 @@ namespace BririDor.EV
 				}
 			}
 			
-			XFieldSize = Math.Round((MaxXLoc - (double)MinXLoc)/SkipFactorX,MidpointRounding.AwayFromZero);
-			yFieldSize = Math.Round((MaxYLoc - (double)MinYloc)/SkipFactorY,MidpointRounding.AwayFromZero);
+			XFieldSize = Math.Round(((double)MaxXLoc-(double)MinXLoc)/SkipFactorX,MidpointRounding.AwayFromZero);
+			yFieldSize = Math.Round(((double)MaxYLoc-(double)MinYloc)/SkipFactorY,MidpointRounding.AwayFromZero);
 			
 			if(MinYloc+yFieldSize*SkipFactorY<MaxYLoc)
 				yFieldSize=yFieldSize+1;

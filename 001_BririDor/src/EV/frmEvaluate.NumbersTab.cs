@@ -216,14 +216,11 @@ namespace BririDor.EV
             if (s == null) return;
             if (s.MainType == Symbol.SymbolType.Number)
             {
-                if (s != null)
-                {
-                    ntp.NewDrawing();
-                    nt.SetParametersAndShowSymbol(s.PixelData, s.AnimatedDelay,s);
-                    ntp.HideControls();
-                    nt.HideClearButton();
-                    ntp.SetGuideLine(s);
-                }
+                ntp.NewDrawing();
+                nt.SetParametersAndShowSymbol(s.PixelData, s.AnimatedDelay,s);
+                ntp.HideControls();
+                nt.HideClearButton();
+                ntp.SetGuideLine(s);
             }
             else
             {
@@ -241,17 +238,14 @@ namespace BririDor.EV
             if (s == null) return;
             if (s.MainType == Symbol.SymbolType.Number)
             {
-                if (s != null)
+                ntp.NewDrawing();
+                StandardData std = stdds.GetStandardData(StandardDataID);
+                if (std != null)
                 {
-                    ntp.NewDrawing();
-                    StandardData std = stdds.GetStandardData(StandardDataID);
-                    if (std != null)
-                    {
-                        nt.SetParametersAndShowSymbol(std.PixelMatrix, s.AnimatedDelay, s);
-                        ntp.HideControls();
-                        nt.HideClearButton();
-                        ntp.SetGuideLine(s);
-                    }
+                    nt.SetParametersAndShowSymbol(std.PixelMatrix, s.AnimatedDelay, s);
+                    ntp.HideControls();
+                    nt.HideClearButton();
+                    ntp.SetGuideLine(s);
                 }
             }
             else
