@@ -61,6 +61,7 @@ namespace BririDor
 
         public DrawEquation(int x, int y, string textToDraw, Font textFont,Color textColor)
         {
+            SetRectangle(x, y, 1, 1);
             _theText = textToDraw;
             _font = textFont;
             this.Color = textColor;
@@ -70,6 +71,7 @@ namespace BririDor
 
         public DrawEquation(int x, int y, string textToDraw, Font textFont, Color textColor,bool isStroke,int lineWidth,Color lineColor)
         {
+            SetRectangle(x, y, 1, 1);
             _theText = textToDraw;
             _font = textFont;
             _IsStroke = isStroke;
@@ -80,6 +82,7 @@ namespace BririDor
         }
         public DrawEquation(int x, int y, string textToDraw, Font textFont, Color textColor, bool isStroke, int lineWidth, Color lineColor, bool isDialogText)
         {
+            SetRectangle(x, y, 1, 1);
             _theText = textToDraw;
             _font = textFont;
             _IsStroke = isStroke;

@@ -117,6 +117,42 @@ namespace BririDor.Tests
             Assert.Empty(loops);
         }
 
+        static Stroke Analysed(string fontData, List<PointF> points, params string[] horizontalLines)
+        {
+            TestDatabase.Fresh();
+            int id = new SymbolServices().InsertSymbol(new Symbol { SymbolName = "l", StandardID = 1, WindowsFontData = fontData });
+            ZoneLine[] lines = horizontalLines.Select(y => new ZoneLine { StartPoint = "0," + y }).ToArray();
+            var speeds = points.Select(p => 0.0).ToList();
+            return new Stroke(1, 0, Utils.WrttingDirectionH.LeftToRight, Utils.WrttingDirectionV.TopToBottom, Utils.DrawingZone.Zone_1_1,
+                Utils.DrawingZone.Zone_1_1, points, lines, new ZoneLine[0], speeds, speeds, id);
+        }
+
+        [Fact]
+        public void ALoopThatTakesItsLeadInAndLeadOutSpansTheirPoints()
+        {
+            Stroke l = Analysed("Vimala Alphabet|l", Path(0, 100, 60, 40, 80, 10, 50, 0, 30, 20, 70, 80, 100, 80, 120, 40));
+            Segment loop = l.SegmentList.Single(s => s.Type1 == Segment.SegmentType.Loop);
+            Assert.Equal(0, loop.StartIndex);
+            Assert.Equal(loop.PointSet.Count - 1, loop.EndIndex);
+            Assert.Equal(new PointF(100, 80), loop.PointSet.Last());
+        }
+
+        [Fact]
+        public void AStrokeReachesTheZonesOfItsHighestAndLowestPoints()
+        {
+            Stroke low = Analysed("Arial|l", Path(10, 190, 50, 250), "0", "90", "180", "270");
+            Assert.Equal("Horizontal Zone-3", low.MinYPosAt.ZoneName);
+            Assert.Equal("Horizontal Zone-3", low.MaxYPosAt.ZoneName);
+        }
+
+        [Fact]
+        public void ARunTooShortToBeALineLeavesNoPointsToTheNextLine()
+        {
+            string points;
+            Assert.Equal(1, DrawWindowsFont.GetNumberOfHorizontalLines("0,0;1,0;5,5;6,6;7,6;8,6;9,6", out points));
+            Assert.Equal(";6,6;7,6;8,6;9,6", points);
+        }
+
         [Fact]
         public void CrossingStrokesAreReportedWithWhereTheyCross()
         {

@@ -160,6 +160,61 @@ namespace BririDor.Tests
         }
 
         [Fact]
+        public void ACrossingChosenOnAStoredSampleIsKeptWithIt()
+        {
+            OnForm(form =>
+            {
+                DrawArea pad = Private.Field<DrawArea>(form, "drawArea");
+                Write(pad, 10, 50, 90, 50);
+                Write(pad, 50, 10, 50, 100);
+                Private.Field<Button>(form, "btnConfirm").PerformClick();
+                CellClick(form, 3, 0);
+                Private.Field<Button>(form, "btnCheckStandard").PerformClick();
+                DrawArea check = Private.Field<DrawArea>(form, "drawAreaCheckSeg");
+                CirclIntercept crossing = check.IntereptCircleList.First();
+                // A crossing mark answers clicks once it is painted.
+                check.Refresh();
+                // Answer the crossing question with its first choice.
+                var timer = new Timer { Interval = 50 };
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form open in Application.OpenForms.OfType<frmInterceptOption>().ToList())
+                    {
+                        timer.Stop();
+                        open.AcceptButton.PerformClick();
+                    }
+                };
+                timer.Start();
+                Mouse(check, "OnMouseDown", crossing.CenterX, crossing.CenterY);
+                Assert.Equal("|1,2," + (int)crossing.CenterX + "," + (int)crossing.CenterY + ",1", Assert.Single(Samples()).InterceptData);
+            });
+        }
+
+        [Fact]
+        public void ANumbersLineListOffersItsOwnZoneLines()
+        {
+            var symbols = new SymbolServices();
+            string one = "60,50,4,0,0;75,35,4,21,100;75,140,4,105,100";
+            int[] numbers = new[] { 1, 2 }.Select(n => symbols.InsertSymbol(new Symbol { SymbolName = n.ToString(), StandardID = standardId, MainType = Symbol.SymbolType.Number, AnimatedDelay = 200, PixelData = one })).ToArray();
+            var ut = new DatabaseUtils();
+            foreach (string y in new[] { "40", "140" })
+            {
+                DataTable dt = ut.GetDataTableForInsert("ZoneLine");
+                new ZoneLine { SymbolID = numbers[0], StartPoint = "0," + y, Direction = ZoneLine.LineDirection.Horizontal, ImageType = ZoneLine.ImageType1.Number }.FillDataTableForInsert(dt);
+                ut.Insert(dt, "ID");
+            }
+            OnForm(form =>
+            {
+                ComboBox symbol = Private.Field<ComboBox>(form, "cmbSymbol");
+                ComboBox lines = Private.Field<ComboBox>(Private.Field<BririDor.SYBEZO.NumberTracing>(form, "nt"), "cmbSelectLine");
+                symbol.SelectedValue = numbers[0];
+                Assert.Equal(new[] { "Horizontal Line-1", "Horizontal Line-2" }, lines.Items.Cast<string>());
+                symbol.SelectedValue = numbers[1];
+                Assert.Empty(lines.Items);
+            });
+        }
+
+        [Fact]
         public void DeletingTheFirstSampleRenumbersTheOthersAndMakesTheNextTheReference()
         {
             OnForm(form =>

@@ -194,6 +194,69 @@ namespace BririDor.Tests
         }
 
         [Fact]
+        public void AFontMadeSymbolIsScoredFromTheWritingOnThePad()
+        {
+            Samples(lesson1, symbolId);
+            string failed;
+            new TrainNetworkAForge().TrainNetPosition(lesson1, out failed);
+            new TrainNetworkAForge().TrainNetPercentage(lesson1, out failed);
+            new ECManager().TrainNetWritingAngle(lesson1, out failed);
+            var symbols = new SymbolServices();
+            Symbol sym = symbols.GetSymbol(symbolId);
+            sym.IsCreatedImageFromFont = true;
+            symbols.UpdateSymbol(sym);
+            OnForm(true, form =>
+            {
+                Select(form, "tabPage3");
+                DrawArea pad = Field<DrawArea>(form, "drawArea1");
+                foreach (float[] writing in new[] { new float[] { 21, 11, 20, 99, 82, 100 }, new float[] { 25, 15, 24, 95, 70, 96 } })
+                {
+                    Write(pad, writing);
+                    string matrix = Utils.PreparePointMatrix(pad);
+                    Answering(null, d => { }, () => Field<Button>(form, "button2").PerformClick());
+                    Assert.Equal(matrix, symbols.GetSymbol(symbolId).DrawSample);
+                }
+            });
+        }
+
+        [Fact]
+        public void TheSlideArrowsKeepToTheSlidesOfTheChosenLesson()
+        {
+            var slides = new StandardPPTServices();
+            using (var b = new Bitmap(8, 6))
+            using (var png = new MemoryStream())
+            {
+                b.Save(png, ImageFormat.Png);
+                for (int i = 0; i < 3; i++)
+                    slides.InsertStandardPPT(new StandardPPT { StandardID = lesson1, ImagePPT = png.ToArray(), Type = StandardPPT.ContentType.Lesson });
+            }
+            OnForm(false, form =>
+            {
+                ComboBox lessons = Field<ComboBox>(form, "cmbLessonTab1");
+                Button next = Field<Button>(form, "btnMoveNext"), prev = Field<Button>(form, "btnMovePrev");
+                foreach (string leave in new[] { "lesson", "delete" })
+                {
+                    lessons.Focus();
+                    lessons.SelectedValue = lesson1;
+                    next.PerformClick();
+                    next.PerformClick();
+                    Assert.Equal("Page 3 of 3 Pages", Field<Label>(form, "lblPPTNo").Text);
+                    // Leaving the slides for a lesson without any, or deleting them, leaves nothing to go back to.
+                    if (leave == "lesson")
+                    {
+                        lessons.Focus();
+                        lessons.SelectedValue = lesson2;
+                    }
+                    else
+                        Answering(null, d => { }, () => Field<Button>(form, "btnDeletePPT").PerformClick());
+                    prev.PerformClick();
+                    Assert.Equal("", Field<Label>(form, "lblPPTNo").Text);
+                }
+                Assert.Empty(slides.GetAllStandardPPT(lesson1, StandardPPT.ContentType.Lesson));
+            });
+        }
+
+        [Fact]
         public void TheNumbersTabEvaluatesTheNumberItShowsFirst()
         {
             int numbers = new CourseServices().InsertCourse(new Course { CourseName = "Numbers", IsActiveAsTeacher = true, Level = 2 });

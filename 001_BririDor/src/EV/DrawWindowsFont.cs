@@ -317,8 +317,8 @@ namespace BririDor.EV
             return count;
         }
         /// <summary>
-        /// On a run too short to count, tempal is left as it is, so its points carry over into the
-        /// next run.
+        /// tempal is emptied after every run, so a run too short to count leaves no points for the
+        /// next one.
         /// </summary>
         private static void ProcessPoints(ref string points, ref int count, ArrayList tempal, ref Point prevPoint, int hCount,bool addPrev)
         {
@@ -342,8 +342,8 @@ namespace BririDor.EV
                     Point temp = (Point)tempal[j];
                     points +=  ";" + temp.X + "," + temp.Y;
                 }
-                tempal.Clear();
             }
+            tempal.Clear();
         }
         /// <summary>
         /// Gives the bounding box over every section of a "|"-joined point string. The starting

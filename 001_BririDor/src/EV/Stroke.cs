@@ -716,9 +716,9 @@ namespace BririDor.EV
             {
                 pts.Add(p);
             }
-            // StartIndex is set from EndIndex plus the appended count, so after this call
-            // StartIndex no longer marks the first point of PointsSet. EndIndex is left unchanged.
-            lp.StartIndex = lp.EndIndex + SegPoints.Count;
+            // Moves the loop end on by the number of points appended, so EndIndex stays aligned
+            // with the last point of the merged PointsSet.
+            lp.EndIndex = lp.EndIndex + SegPoints.Count;
             lp.PointsSet.Clear();
             lp.PointsSet = pts;
             SegPoints.Clear();
@@ -855,9 +855,8 @@ namespace BririDor.EV
             if (this._pointSet.Count > 0)
             {
                 float maxY = 0;
-                // minY starts at 180, so a stroke lying entirely below y = 180 leaves minY at 180.
                 // maxY starts at 0, so all-negative Y values leave it at 0.
-                float minY = 180;
+                float minY = float.MaxValue;
                 foreach (PointF pt in this._pointSet)
                 {
                     if (pt.Y > maxY)

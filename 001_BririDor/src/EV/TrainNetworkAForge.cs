@@ -1224,7 +1224,7 @@ namespace BririDor.EV
 				return 0;
 			
 			//Load network just created.
-			ActivationNetwork mynetwork = (ActivationNetwork)Network.Load("");
+			ActivationNetwork mynetwork = (ActivationNetwork)Network.Load(StandardID.ToString()+"Stk.nn");
 			
 			double[] ann_answer=new double[2];
 			

@@ -1540,7 +1540,7 @@ namespace BririDor.EV
             if (!pixelMatrix.Equals(""))
             {
                 // The stored intercept choices of the viewed sample are cleared, because the
-                // dialogs below collect them again.
+                // dialogs below collect them again and add them to it.
                 if (StandardDataID > 0)
                 {
                     StandardData sdd = stdds.GetStandardData(StandardDataID);

@@ -451,13 +451,15 @@ namespace BririDor.EV
         /// <summary>
         /// Loads slides for the lesson when the symbol value is "-1", and for the symbol otherwise.
         /// PPTIndex and the page label are set only when at least one slide exists. With no slides,
-        /// the picture stays cleared and the label stays empty.
+        /// the picture stays cleared, the label stays empty and PPTIndex stays -1, so the arrows
+        /// do nothing.
         /// </summary>
         private void LoadPPT()
         {
             if (cmbSymbolTab1.SelectedValue != null)
             {
                 lblPPTNo.Text = "";
+                PPTIndex = -1;
                 if (cmbSymbolTab1.SelectedValue.ToString().Equals("-1"))
                 {
                     if (cmbLessonTab1.SelectedValue != null)
@@ -649,7 +651,8 @@ namespace BririDor.EV
         }
         /// <summary>
         /// Deletes every slide for the lesson when the symbol value is "-1", and for the symbol
-        /// otherwise. The list and picture are cleared so the arrows do not read deleted slides.
+        /// otherwise. The list, picture and index are cleared so the arrows do not read deleted
+        /// slides.
         /// </summary>
         private void btnDeletePPT_Click(object sender, EventArgs e)
         {
@@ -670,6 +673,7 @@ namespace BririDor.EV
                             picPPTTab1.Image = null;
                         }
                         lblPPTNo.Text = "";
+                        PPTIndex = -1;
                         MessageBox.Show("PPT deleted successfully", "PPT Delete");
                     }
                     else
@@ -685,6 +689,7 @@ namespace BririDor.EV
                             picPPTTab1.Image = null;
                         }
                         lblPPTNo.Text = "";
+                        PPTIndex = -1;
                         MessageBox.Show("PPT deleted successfully", "PPT Delete");
                     }
                 }

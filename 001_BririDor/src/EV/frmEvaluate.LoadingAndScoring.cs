@@ -938,14 +938,7 @@ namespace BririDor.EV
                     // Font-made symbols are scored as a pixel matrix taken from the rendered
                     // image. Other symbols are scored from their raw point lists.
                     point = DrawWindowsFont.GetPixelMatrixFromImage((Bitmap)im, 0, 0, 0);
-                    if (sym.DrawSample == "")
-                    {
-                        print = Utils.PreparePointMatrix(_drawArea);
-                    }
-                    else
-                    {
-                        print = sym.DrawSample;
-                    }
+                    print = Utils.PreparePointMatrix(_drawArea);
 
 
                 }
@@ -972,8 +965,7 @@ namespace BririDor.EV
             double refT, curT;
             refT = curT = 0;
             // The writing angle and width/height ratio are computed from print, not point. For
-            // font-made symbols, print is the stored draw sample when one exists, so these
-            // measures follow that sample rather than the fresh strokes.
+            // font-made symbols, print is the strokes on the pad, while point is the rendered image.
             double writingAngle = emanager.ComputeWritingAngle(print, _SymbolID);
             double arWH = emanager.ComputeWidthHeightRatio(print, _SymbolID);
             SymbolResult sr = new SymbolResult();

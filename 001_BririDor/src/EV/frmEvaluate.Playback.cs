@@ -413,7 +413,7 @@ namespace BririDor.EV
             axWindowsMediaPlayer1.Ctlcontrols.play();
         }
 
-        private void axWindowsMediaPlayer1_PlayStateChange(object sender, AxWMPLib._WMPOCXEvents_PlayStateChangeEvent e)
+        private async void axWindowsMediaPlayer1_PlayStateChange(object sender, AxWMPLib._WMPOCXEvents_PlayStateChangeEvent e)
         {
             if (axWindowsMediaPlayer1.playState == WMPPlayState.wmppsMediaEnded || axWindowsMediaPlayer1.playState == WMPPlayState.wmppsStopped)
             {
@@ -426,18 +426,21 @@ namespace BririDor.EV
                         // selected.
                         if (IsSymbolAudioRepeat && axWindowsMediaPlayer1.playState == WMPPlayState.wmppsStopped && IsAutoStopMediaPlayer)
                         {
-                            // This sleep blocks the UI thread for 5 seconds before the replay
-                            // starts.
-                            System.Threading.Thread.Sleep(5000);
-                            axWindowsMediaPlayer1.Ctlcontrols.play();
+                            // The replay starts after 5 seconds unless the form was closed or the
+                            // player stopped by hand meanwhile. The form is not blocked while it
+                            // waits.
+                            await System.Threading.Tasks.Task.Delay(5000);
+                            if (IsAutoStopMediaPlayer)
+                                axWindowsMediaPlayer1.Ctlcontrols.play();
                         }
                     }
                     else if (StandardID > 0)
                     {
                         if (IsLessonAudioRepeat && axWindowsMediaPlayer1.playState == WMPPlayState.wmppsStopped && IsAutoStopMediaPlayer)
                         {
-                            System.Threading.Thread.Sleep(5000);
-                            axWindowsMediaPlayer1.Ctlcontrols.play();
+                            await System.Threading.Tasks.Task.Delay(5000);
+                            if (IsAutoStopMediaPlayer)
+                                axWindowsMediaPlayer1.Ctlcontrols.play();
                         }
                     }
                 }
@@ -835,6 +838,8 @@ namespace BririDor.EV
                             // Saving as JPG makes PowerPoint write a folder named after the deck,
                             // with one image per slide, under FileName1.
                             oPres.SaveAs(fileName1, Microsoft.Office.Interop.PowerPoint.PpSaveAsFileType.ppSaveAsJPG, Microsoft.Office.Core.MsoTriState.msoFalse);
+                            oPres.Close();
+                            oPowerPoint.Quit();
 
                             DirectoryInfo dirInfo = new DirectoryInfo(fileName1);
 
@@ -878,6 +883,8 @@ namespace BririDor.EV
                             string fileName = Path.GetFileNameWithoutExtension(openFileDialog1.FileName);
                             fileName1 = FileName1 + fileName;
                             oPres.SaveAs(fileName1, Microsoft.Office.Interop.PowerPoint.PpSaveAsFileType.ppSaveAsJPG, Microsoft.Office.Core.MsoTriState.msoFalse);
+                            oPres.Close();
+                            oPowerPoint.Quit();
 
                             DirectoryInfo dirInfo = new DirectoryInfo(fileName1);
 

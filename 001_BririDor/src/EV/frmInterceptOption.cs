@@ -15,10 +15,12 @@ namespace BririDor.EV
         private RectangleIntercept[] options = { new RectangleIntercept { LeftX = 20, LeftY = 45 }, new RectangleIntercept { LeftX = 20, LeftY = 75 } };
         private string[] optionNames = { "The strokes must cross here", "The strokes may only touch here" };
         private int choice = 1;
+        private int standardDataID;
 
         public frmInterceptOption(CirclIntercept crossing, int standardDataID)
         {
             this.crossing = crossing;
+            this.standardDataID = standardDataID;
             Text = "Stroke crossing";
             FormBorderStyle = FormBorderStyle.FixedDialog;
             StartPosition = FormStartPosition.CenterParent;
@@ -37,6 +39,22 @@ namespace BririDor.EV
         private string Describe()
         {
             return crossing.StrokeNumber1 + "," + crossing.StrokeNumber2 + "," + (int)crossing.CenterX + "," + (int)crossing.CenterY + "," + choice;
+        }
+
+        /// <summary>
+        /// A stored sample that is being viewed cannot be confirmed again, so the choice is added
+        /// to its crossing choices here, as Confirm adds them to a new sample.
+        /// </summary>
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            base.OnFormClosed(e);
+            if (standardDataID > 0)
+            {
+                StandardDataServices stdds = new StandardDataServices();
+                StandardData sd = stdds.GetStandardData(standardDataID);
+                sd.InterceptData = sd.InterceptData + "|" + Data;
+                stdds.UpdateStandardData(sd);
+            }
         }
 
         protected override void OnPaint(PaintEventArgs e)

@@ -393,8 +393,8 @@ namespace BririDor.SYBEZO
 			// is raised after mytimerInterval has already been set.
 			trackBar1.Value = delayTime;
 			PlayMe();
-			this.SetColorCombo(this.alHlZoneLine.Count ,alVlZoneLine.Count);
 			SetGuideLine(s);
+			this.SetColorCombo(this.alHlZoneLine.Count ,alVlZoneLine.Count);
 		}
 
 		public void SetGuideLine(BririDor.EV.Symbol s)

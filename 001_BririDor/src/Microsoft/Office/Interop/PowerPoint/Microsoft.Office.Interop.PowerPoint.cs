@@ -56,13 +56,15 @@ namespace Microsoft.Office.Interop.PowerPoint
 	#region Interfaces
 	#region _Application
 	/// <summary>
-	/// Embedded interop type, matched by GUID. Only the Presentations property is declared, and its
-	/// DispId must match the COM interface.
+	/// Embedded interop type, matched by GUID. Only Quit and the Presentations property are
+	/// declared, and their DispIds must match the COM interface.
 	/// </summary>
 	[ComImport, Guid("91493442-5A91-11CF-8700-00AA0060263B"), DefaultMember("Name"), TypeIdentifier]
 	public interface _Application
 	{
 	#region Methods
+		[DispId(2021)]
+		void Quit();
 	#endregion
 
 	#region Properties
