@@ -63,6 +63,16 @@ namespace BririDor.Tests
                 new StandardDataServices().InsertStandardData(new StandardData { StandardID = lesson, SymbolID = symbol, PixelMatrix = s, SampleNo = n++ });
         }
 
+        /// <summary>Stores the samples and trains the lesson's position, shape and angle networks on them.</summary>
+        static void TrainedSamples(int lesson, int symbol)
+        {
+            Samples(lesson, symbol);
+            string failed;
+            new TrainNetworkAForge().TrainNetPosition(lesson, out failed);
+            new TrainNetworkAForge().TrainNetPercentage(lesson, out failed);
+            new ECManager().TrainNetWritingAngle(lesson, out failed);
+        }
+
         /// <summary>Runs body on the lesson window the last of the Forms menu entries opens.</summary>
         static void FromMenu(Action<frmEvaluate> body, params string[] entries)
         {
@@ -138,11 +148,7 @@ namespace BririDor.Tests
         [Fact]
         public void AWrittenSymbolIsScoredByTheTrainedNetworksAndTheStrokeChecks()
         {
-            Samples(lesson1, symbolId);
-            string failed;
-            new TrainNetworkAForge().TrainNetPosition(lesson1, out failed);
-            new TrainNetworkAForge().TrainNetPercentage(lesson1, out failed);
-            new ECManager().TrainNetWritingAngle(lesson1, out failed);
+            TrainedSamples(lesson1, symbolId);
 
             var shown = new List<string>();
             OnForm(true, form =>
@@ -196,11 +202,7 @@ namespace BririDor.Tests
         [Fact]
         public void AFontMadeSymbolIsScoredFromTheWritingOnThePad()
         {
-            Samples(lesson1, symbolId);
-            string failed;
-            new TrainNetworkAForge().TrainNetPosition(lesson1, out failed);
-            new TrainNetworkAForge().TrainNetPercentage(lesson1, out failed);
-            new ECManager().TrainNetWritingAngle(lesson1, out failed);
+            TrainedSamples(lesson1, symbolId);
             var symbols = new SymbolServices();
             Symbol sym = symbols.GetSymbol(symbolId);
             sym.IsCreatedImageFromFont = true;
