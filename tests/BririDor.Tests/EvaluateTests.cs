@@ -301,6 +301,30 @@ namespace BririDor.Tests
         }
 
         [Fact]
+        public void ATabSwitchCarriesTheLessonTabsChoiceToTheTabOpened()
+        {
+            TrainedSamples(lesson1, symbolId);
+            int empty = new CourseServices().InsertCourse(new Course { CourseName = "Empty", IsActiveAsTeacher = true, Level = 1 });
+            OnForm(false, form =>
+            {
+                Select(form, "tabPage3");
+                Select(form, "tabPage1");
+                // Key Notes, the lesson itself, names no symbol of the practice tab; the writing tab keeps its own.
+                ComboBox symbols = Field<ComboBox>(form, "cmbSymbolTab1");
+                symbols.Focus();
+                symbols.SelectedValue = -1;
+                Select(form, "tabPage2");
+                Assert.Null(Field<ComboBox>(form, "cmbSymbolTab2").SelectedValue);
+                Assert.Equal(symbolId, Field<ComboBox>(form, "cmbSymbol").SelectedValue);
+                // A course without lessons opens the writing tab with no lesson.
+                Select(form, "tabPage1");
+                Field<ComboBox>(form, "cmbCourseTab1").SelectedValue = empty;
+                Select(form, "tabPage3");
+                Assert.Null(Field<ComboBox>(form, "cmbStandard").SelectedValue);
+            });
+        }
+
+        [Fact]
         public void TheTeacherSetsAndDeletesTheImageOfTheChosenLesson()
         {
             string picture = Path.Combine(dir, "lesson.png");

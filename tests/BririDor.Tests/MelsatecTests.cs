@@ -67,6 +67,10 @@ namespace BririDor.Tests
                     click.Invoke(shape, new object[] { new MouseEventArgs(MouseButtons.Left, 1, inSlice(0).X, inSlice(0).Y, 0) });
                     Assert.EndsWith("Try again.", window.Text);
                 }
+                // The bars, like the pie, paint nothing before a fraction is set.
+                using (var bars = new drawShape { ShapeIndex = 1 })
+                using (var image = new Bitmap(bars.Width, bars.Height))
+                    bars.DrawToBitmap(image, new Rectangle(Point.Empty, bars.Size));
             });
         }
     }

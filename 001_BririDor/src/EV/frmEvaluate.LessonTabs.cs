@@ -869,7 +869,7 @@ namespace BririDor.EV
                 // A _SymbolID of -1 means a lesson-level selection rather than a specific symbol.
                 if (_SymbolID == -1)
                 {
-                    cmbSymbol.SelectedValue = _SymbolID;
+                    cmbSymbolTab2.SelectedValue = _SymbolID;
                     SetTab2SymbolChange();
                 }
             }

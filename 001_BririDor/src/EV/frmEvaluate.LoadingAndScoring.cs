@@ -309,10 +309,9 @@ namespace BririDor.EV
             }
             else
             {
-                if (TabindexChanged)
+                if (TabindexChanged && cmbStandard.Items.Count > 0)
                 {
-                    // With no remembered lesson, a tab switch selects the first item. This throws
-                    // if the list is empty.
+                    // With no remembered lesson, a tab switch selects the first item, if any.
                     cmbStandard.SelectedIndex = 0;
                 }
             }

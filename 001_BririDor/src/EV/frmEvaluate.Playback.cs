@@ -180,7 +180,7 @@ namespace BririDor.EV
 
                 SymbolServices ss = new SymbolServices();
                 Symbol sym = ss.GetSymbol(_SymbolID);
-                if (sym != null)
+                if (sym != null && sym.Audio != null)
                 {
                     MemoryStream strm = new MemoryStream(sym.Audio);
                     System.Media.SoundPlayer player = new System.Media.SoundPlayer(strm);
@@ -836,7 +836,10 @@ namespace BririDor.EV
                             string fileName = Path.GetFileNameWithoutExtension(openFileDialog1.FileName);
                             fileName1 = FileName1 + fileName;
                             // Saving as JPG makes PowerPoint write a folder named after the deck,
-                            // with one image per slide, under FileName1.
+                            // with one image per slide, under FileName1. The folder may hold an
+                            // earlier export of a deck of that name: only files written from now
+                            // on are this deck's slides.
+                            DateTime exported = DateTime.Now;
                             oPres.SaveAs(fileName1, Microsoft.Office.Interop.PowerPoint.PpSaveAsFileType.ppSaveAsJPG, Microsoft.Office.Core.MsoTriState.msoFalse);
                             oPres.Close();
                             oPowerPoint.Quit();
@@ -845,7 +848,7 @@ namespace BririDor.EV
 
                             // The slides are ordered by file creation time, which is assumed to
                             // follow the order in which PowerPoint exported them.
-                            FileInfo[] ifile = dirInfo.GetFiles().OrderBy(p => p.CreationTime).ToArray();
+                            FileInfo[] ifile = dirInfo.GetFiles().Where(p => p.LastWriteTime >= exported).OrderBy(p => p.CreationTime).ToArray();
                             int i = 1;
                             foreach (FileInfo file in ifile)
                             {
@@ -882,13 +885,14 @@ namespace BririDor.EV
                             string fileName1 = "";
                             string fileName = Path.GetFileNameWithoutExtension(openFileDialog1.FileName);
                             fileName1 = FileName1 + fileName;
+                            DateTime exported = DateTime.Now;
                             oPres.SaveAs(fileName1, Microsoft.Office.Interop.PowerPoint.PpSaveAsFileType.ppSaveAsJPG, Microsoft.Office.Core.MsoTriState.msoFalse);
                             oPres.Close();
                             oPowerPoint.Quit();
 
                             DirectoryInfo dirInfo = new DirectoryInfo(fileName1);
 
-                            FileInfo[] ifile = dirInfo.GetFiles().OrderBy(p => p.CreationTime).ToArray();
+                            FileInfo[] ifile = dirInfo.GetFiles().Where(p => p.LastWriteTime >= exported).OrderBy(p => p.CreationTime).ToArray();
                             int i = 1;
                             foreach (FileInfo file in ifile)
                             {

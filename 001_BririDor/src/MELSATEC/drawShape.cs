@@ -203,7 +203,7 @@ namespace BririDor.MELSATEC
                     return;
                 }
             }
-            else
+            else if (Denominator != 0)
             {
                 startX = DevideHoriAndDrawRec(g, startX, Numerator, Denominator);
             }
